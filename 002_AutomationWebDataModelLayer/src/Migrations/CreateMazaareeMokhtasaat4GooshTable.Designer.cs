@@ -1,0 +1,12 @@
+using AutomationWeb.DataModelLayer.Models.Domain;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+
+namespace AutomationWeb.DataModelLayer.Migrations
+{
+    public partial class CreateMazaareeMokhtasaat4GooshTable
+    {
+    }
+}

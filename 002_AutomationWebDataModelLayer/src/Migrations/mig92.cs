@@ -1,0 +1,18 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace AutomationWeb.DataModelLayer.Migrations
+{
+    [DbContext(typeof(ApplicationDbContex))]
+    [Migration("20221122093020_mig92")]
+    public partial class mig92 : Migration
+    {
+        /// <summary>
+        /// EF Core tooling creates each migration through a parameterless constructor.
+        /// </summary>
+        public mig92()
+        {
+        }
+    }
+}
