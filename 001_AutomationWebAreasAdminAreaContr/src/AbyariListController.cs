@@ -26,7 +26,6 @@ using Stimulsoft.Report.Mvc;
 using Image = System.Drawing.Image;
 using Newtonsoft.Json;
 using Microsoft.Extensions.Configuration;
-using AutomationWeb.DataModelLayer.ETC;
 
 namespace AutomationWeb.Areas.AdminArea.Controllers
 {

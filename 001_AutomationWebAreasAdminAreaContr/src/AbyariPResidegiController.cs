@@ -20,7 +20,6 @@ using Microsoft.AspNetCore.Hosting;
 using AutomationWeb.Areas.AdminArea.Controllers.Component;
 using AutomationWeb.DataModelLayer;
 using Stimulsoft.Base;
-using Stimulsoft.Base.Drawing;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Mvc;
 using StiNetCoreHelper = Stimulsoft.Report.Mvc.StiNetCoreHelper;

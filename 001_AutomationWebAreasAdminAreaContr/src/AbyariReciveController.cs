@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using AutomationWeb.CommonLayer.PublicClass;
-using AutomationWeb.CommonLayer.ViewModels;
 using AutomationWeb.DataModelLayer;
 using AutomationWeb.DataModelLayer.Entities;
 using AutomationWeb.DataModelLayer.Services;

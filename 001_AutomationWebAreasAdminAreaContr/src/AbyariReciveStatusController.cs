@@ -21,7 +21,6 @@ using Stimulsoft.Report;
 using Stimulsoft.Report.Dictionary;
 using Stimulsoft.Report.Mvc;
 using Stimulsoft.Base;
-using Stimulsoft.Base.Drawing;
 using System.Data;
 using AutomationWeb.DataModelLayer;
 using Microsoft.AspNetCore.Authorization;

@@ -1,7 +1,6 @@
 using AutomationWeb.Areas.AdminArea.Controllers.Component;
 using AutomationWeb.DataModelLayer;
 using AutomationWeb.DataModelLayer.Entities;
-using AutomationWeb.DataModelLayer.Entities.Nazarsanji;
 using AutomationWeb.DataModelLayer.Services;
 using AutomationWeb.DataModelLayer.ViewModels;
 using AutoMapper;
@@ -10,7 +9,6 @@ using Microsoft.AspNetCore.Identity;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
-using Stimulsoft.Report.WebReport;
 using Stimulsoft.Report;
 using System;
 using System.Collections.Generic;

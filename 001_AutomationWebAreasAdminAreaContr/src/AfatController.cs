@@ -23,7 +23,6 @@ using Stimulsoft.Base;
 using Stimulsoft.Report;
 using Stimulsoft.Report.Components;
 using Stimulsoft.Report.Mvc;
-using Stimulsoft.Report.Web;
 
 namespace AutomationWeb.Areas.AdminArea.Controllers
 {

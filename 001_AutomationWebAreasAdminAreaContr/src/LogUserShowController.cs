@@ -13,7 +13,6 @@ using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.Extensions.Configuration;
 using Newtonsoft.Json;
 using AutomationWeb.Areas.AdminArea.Controllers.Component;
-using AutomationWeb.CommenLayer.StaticTools;
 using Microsoft.Extensions.Caching.Memory;
 using Stimulsoft.Base;
 using Stimulsoft.Report;
@@ -22,7 +21,6 @@ using System.IO;
 using Stimulsoft.Report.Mvc;
 using AutomationWeb.DataModelLayer.Repository;
 using Microsoft.AspNetCore.Authorization;
-using Stimulsoft.Report.BarCodes;
 
 namespace AutomationWeb.Areas.AdminArea.Controllers
 {

@@ -2,8 +2,6 @@ using AutomationWeb.CommenLayer.GeneralProjectClasses;
 using AutomationWeb.DataModelLayer;
 using AutomationWeb.DataModelLayer.Entities;
 using AutomationWeb.DataModelLayer.Services;
-using AutomationWeb.DataModelLayer.ViewModels.CartableForUser;
-using AutomationWeb.DataModelLayer.ViewModels.ManageControlProjeh;
 using AutoMapper;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;

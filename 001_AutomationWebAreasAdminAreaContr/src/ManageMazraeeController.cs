@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
-using static AutomationWeb.CommenLayer.DllCollector;
 using Microsoft.Extensions.Hosting;
 using System.IO;
 using AutomationWeb.DataModelLayer.Entities;

@@ -1,4 +1,3 @@
-using AutomationWeb.CommenLayer.Tools;
 using AutomationWeb.DataModelLayer.Entities;
 using AutomationWeb.DataModelLayer.Services;
 using AutomationWeb.DataModelLayer.ViewModels;

@@ -7,7 +7,6 @@ using AutomationWeb.DataModelLayer.Services;
 using System.Collections.Generic;
 using AutoMapper;
 using Newtonsoft.Json;
-using AutomationWeb.CommenLayer.Utilities.Authorization;
 
 namespace AutomationWeb.Areas.AdminArea.Controllers
 {

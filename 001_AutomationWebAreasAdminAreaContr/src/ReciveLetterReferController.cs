@@ -1,8 +1,6 @@
 using AutoMapper;
-using AutomationWeb.DataModelLayer.DTO;
 using AutomationWeb.DataModelLayer.Entities;
 using AutomationWeb.DataModelLayer.Repository;
-using AutomationWeb.DataModelLayer.ResultClasses;
 using AutomationWeb.DataModelLayer.Services;
 using AutomationWeb.DataModelLayer.ViewModels;
 using Microsoft.AspNetCore.Hosting;

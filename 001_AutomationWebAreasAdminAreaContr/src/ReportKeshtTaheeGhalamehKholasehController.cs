@@ -1,11 +1,7 @@
 using AutoMapper;
 using AutomationWeb.Areas.AdminArea.Controllers.Component;
-using AutomationWeb.CommonLayer.Utility.Elmi;
-using AutomationWeb.CommonLayer.ValuViewModels.Common;
-using AutomationWeb.CommonLayer.ValuViewModels.ViewModelOP;
 using AutomationWeb.DataModelLayer;
 using AutomationWeb.DataModelLayer.Entities;
-using AutomationWeb.DataModelLayer.Entities.InsuranceWorkshop;
 using AutomationWeb.DataModelLayer.Services;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Identity;

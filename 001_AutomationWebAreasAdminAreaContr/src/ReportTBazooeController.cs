@@ -2,10 +2,8 @@
 
 using AutomationWeb.CommonLayer.PublicClass;
 using AutomationWeb.DataModelLayer;
-using AutomationWeb.DataModelLayer.Common.Pagination.Sortable;
 using AutomationWeb.DataModelLayer.Entities;
 using AutomationWeb.DataModelLayer.Services;
-using AutomationWeb.DataModelLayer.ViewModels.Letters;
 using AutoMapper;
 using Microsoft.AspNetCore.Authentication;
 using Microsoft.AspNetCore.Identity;

@@ -1,11 +1,8 @@
 using AutoMapper;
 using AutomationWeb.Areas.AdminArea.Controllers.Component;
-using AutomationWeb.CommonLayer.ActionPermission;
-using AutomationWeb.CommonLayer.Enums;
 using AutomationWeb.CommonLayer.PublicClass;
 using AutomationWeb.DataModelLayer;
 using AutomationWeb.DataModelLayer.Entities;
-using AutomationWeb.DataModelLayer.Filters;
 using AutomationWeb.DataModelLayer.Repository;
 using AutomationWeb.DataModelLayer.Services;
 using AutomationWeb.DataModelLayer.ViewModels;

@@ -1,7 +1,6 @@
 #region using
 
 using AutomationWeb.DataModelLayer;
-using AutomationWeb.DataModelLayer.Common.Pagination.Sortable;
 using AutomationWeb.DataModelLayer.Entities;
 using AutomationWeb.DataModelLayer.Services;
 using AutoMapper;

@@ -13,5 +13,7 @@ namespace AutomationWeb.DataModelLayer.Entities
         /// ApplicationRoles.RoleLevel.
         /// </summary>
         public int JobsChartLevel { get; set; }
+
+        public int LetterControlPerformance { get; set; }
     }
 }

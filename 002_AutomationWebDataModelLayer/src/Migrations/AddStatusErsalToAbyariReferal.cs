@@ -5,7 +5,7 @@ namespace AutomationWeb.DataModelLayer.Migrations
 {
     [DbContext(typeof(ApplicationDbContex))]
     [Migration("20220912073219_mig64")]
-    public class AddStatusErsalToAbyariReferal : Migration
+    public partial class AddStatusErsalToAbyariReferal : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {

@@ -1,4 +1,3 @@
-using AutomationWeb.DataModelLayer.DataContex;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Migrations;

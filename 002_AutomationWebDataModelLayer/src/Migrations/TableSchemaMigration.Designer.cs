@@ -1,5 +1,4 @@
 using System;
-using AutomationWeb.DataModelLayer.DataContext;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;

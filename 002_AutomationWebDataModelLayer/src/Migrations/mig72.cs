@@ -4,8 +4,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace AutomationWeb.DataModelLayer.Migrations
 {
-    [DbContext(typeof(ApplicationDbContex))]
-    [Migration("20221008101933_mig72")]
     public partial class mig72 : Microsoft.EntityFrameworkCore.Migrations.Migration
     {
         protected override void Up(Microsoft.EntityFrameworkCore.Migrations.MigrationBuilder migrationBuilder)

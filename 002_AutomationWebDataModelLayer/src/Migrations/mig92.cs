@@ -4,8 +4,6 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace AutomationWeb.DataModelLayer.Migrations
 {
-    [DbContext(typeof(ApplicationDbContex))]
-    [Migration("20221122093020_mig92")]
     public partial class mig92 : Migration
     {
         /// <summary>

@@ -1,6 +1,5 @@
 using AutomationWeb.DataModelLayer.Entities;
 using AutomationWeb.DataModelLayer.Services;
-using AutomationWeb.DataModelLayer.Utilities;
 using AutomationWeb.DataModelLayer.ViewModels;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Caching.Memory;

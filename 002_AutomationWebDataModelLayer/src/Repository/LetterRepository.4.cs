@@ -1,8 +1,6 @@
 using AutoMapper;
 using AutomationWeb.DataModelLayer.Entities;
 using AutomationWeb.DataModelLayer.Services;
-using AutomationWeb.ViewModels;
-using AutoServicesForAutomation;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.EntityFrameworkCore;
 using System;

@@ -5,12 +5,9 @@ using AutomationWeb.DataModelLayer.Services;
 using System.Collections;
 using AutomationWeb.DataModelLayer.ViewModels;
 using System;
-using AutomationWeb.DataModelLayer.Extention;
 using Microsoft.EntityFrameworkCore;
-using AutomationWeb.DataModelLayer.LoginPayment.ViewModel;
 using AutoMapper;
 using System.Linq.Expressions;
-using AutomationWeb.DataModelLayer.Services.Login;
 
 namespace AutomationWeb.DataModelLayer.Repository
 {

@@ -10,7 +10,7 @@ namespace AutomationWeb.DataModelLayer.Repository
         /// Nested inside LetterRepository, so other code names it
         /// LetterRepository.MarkazHazinehViewModel.
         /// </summary>
-        public class MarkazHazinehViewModel
+        public partial class MarkazHazinehViewModel
         {
 
             /// <summary>

@@ -3,7 +3,6 @@ using System.Linq;
 using AutomationWeb.DataModelLayer.Services;
 using AutomationWeb.DataModelLayer.Entities;
 using AutomationWeb.DataModelLayer.ViewModels;
-using AutomationWeb.DataModelLayer.DataValidation;
 
 namespace AutomationWeb.DataModelLayer.Repository
 {

@@ -1,5 +1,3 @@
-using AutomationWeb.DataModelLayer.AutomationTableModels;
-using AutomationWeb.DataModelLayer.MashinaryTableModels;
 using System;
 using System.ComponentModel.DataAnnotations;
 

@@ -1,4 +1,3 @@
-using AutomationWeb.DataModelLayer.AutomationTableModels;
 using System;
 using System.ComponentModel.DataAnnotations;
 

@@ -1,4 +1,3 @@
-using AutomationWeb.DataModelLayer.Entity.Sabt;
 using System;
 using System.ComponentModel.DataAnnotations;
 

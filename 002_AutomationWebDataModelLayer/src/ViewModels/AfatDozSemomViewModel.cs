@@ -1,4 +1,3 @@
-using AutomationWeb.DataModelLayer.Entity;
 using System.ComponentModel.DataAnnotations;
 
 namespace AutomationWeb.DataModelLayer.ViewModels

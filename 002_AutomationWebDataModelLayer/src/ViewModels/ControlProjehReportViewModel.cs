@@ -1,5 +1,3 @@
-using AutomationWeb.DataModelLayer.AutomationTableModels;
-using AutomationWeb.DataModelLayer.MashinaryTableModels;
 using System.ComponentModel.DataAnnotations;
 
 namespace AutomationWeb.DataModelLayer.ViewModels

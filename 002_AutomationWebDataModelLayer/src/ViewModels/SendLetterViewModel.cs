@@ -1,5 +1,3 @@
-using AutomationWeb.DataModelLayer.Entities.DMS;
-using AutomationWeb.DataModelLayer.Entities.Letters;
 using System;
 
 namespace AutomationWeb.DataModelLayer.ViewModels

@@ -8,7 +8,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Razor.TagHelpers;
 #nullable restore
 #line (3,1)-(5,1) "D:\پروژه ها\SMS 8-1\Areas\AdminArea\Views\_ViewImports.cshtml"
-using AutomationWeb.Areas.AdminArea.ViewModels;
 
 #line default
 #line hidden
@@ -16,14 +15,12 @@ using AutomationWeb.Areas.AdminArea.ViewModels;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #nullable restore
 #line (9,1)-(9,58) "D:\پروژه ها\SMS 8-1\Areas\AdminArea\Views\_ViewImports.cshtml"
-using AutomationWeb.DataModelLayer.Models.AreaAdminModels.BaseInforamationModels;
 
 #line default
 #line hidden
 #nullable disable
 #nullable restore
 #line (11,1)-(11,54) "D:\پروژه ها\SMS 8-1\Areas\AdminArea\Views\_ViewImports.cshtml"
-using AutomationWeb.CommonLayer.Utilities.Utilities;
 
 #line default
 #line hidden

@@ -3,7 +3,6 @@
 namespace AspNetCore
 {
     #line 1 "/Areas/AdminArea/Views/SystemPart/Index.cshtml"
-    using AutomationWeb.DataModel.Entities;
 
     #line default
     #line hidden
@@ -13,7 +12,6 @@ namespace AspNetCore
     using Microsoft.AspNetCore.Mvc.Rendering;
     using Microsoft.AspNetCore.Mvc.ViewFeatures;
 #line 2 "/Areas/AdminArea/Views/SystemPart/Index.cshtml"
-    using AutomationWeb.UI.Areas.AdminArea.Models.TreeModel;
 
 #line default
 #line hidden
@@ -26,12 +24,10 @@ namespace AspNetCore
 #line default
 #line hidden
 #line 5 "/Areas/AdminArea/Views/SystemPart/Index.cshtml"
-    using AutomationWeb.DataModel.Entities.Principal;
 
 #line default
 #line hidden
 #line 6 "/Areas/AdminArea/Views/SystemPart/Index.cshtml"
-    using AutomationWeb.CommenLayer.change_text_format;
 
 #line default
 #line hidden

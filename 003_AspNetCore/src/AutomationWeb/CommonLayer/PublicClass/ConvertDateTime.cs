@@ -1,0 +1,47 @@
+using System;
+using System.Globalization;
+
+namespace AutomationWeb.CommonLayer.PublicClass
+{
+    /// <summary>
+    /// Shamsi (Persian calendar) dates typed as yyyy/MM/dd, to and from the Gregorian dates stored.
+    /// </summary>
+    public static class ConvertDateTime
+    {
+        private static readonly PersianCalendar Persian = new PersianCalendar();
+
+        /// <summary>
+        /// "1405/01/01" to its Gregorian date; Persian digits are read too. A blank text gives
+        /// DateTime.MinValue.
+        /// </summary>
+        public static DateTime ConvertShamsiToMiladi(string date)
+        {
+            if (string.IsNullOrWhiteSpace(date))
+            {
+                return DateTime.MinValue;
+            }
+            string[] parts = date.Trim().Split('/', '-');
+            return Persian.ToDateTime(ToNumber(parts[0]), ToNumber(parts[1]), ToNumber(parts[2]), 0, 0, 0, 0);
+        }
+
+        /// <summary>
+        /// A Gregorian date as Shamsi text in the given format (yyyy, MM and dd are replaced).
+        /// </summary>
+        public static string ConvertMiladiToShamsi(DateTime date, string format)
+        {
+            return format.Replace("yyyy", Persian.GetYear(date).ToString("0000"))
+                .Replace("MM", Persian.GetMonth(date).ToString("00"))
+                .Replace("dd", Persian.GetDayOfMonth(date).ToString("00"));
+        }
+
+        private static int ToNumber(string text)
+        {
+            int number = 0;
+            foreach (char c in text.Trim())
+            {
+                number = number * 10 + (int)char.GetNumericValue(c);
+            }
+            return number;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace AutomationWeb.CommonLayer.ServiceResponses
+{
+    /// <summary>
+    /// A failed JSON answer: the page's script reads the message.
+    /// </summary>
+    public class ErrorResponse<T>
+    {
+        public ErrorResponse(T message)
+        {
+            this.message = message;
+        }
+
+        public bool isSuccess => false;
+        public T message { get; }
+    }
+
+    /// <summary>
+    /// A successful JSON answer: a message and the value it carries.
+    /// </summary>
+    public class SuccessResponse<TMessage, TData>
+    {
+        public SuccessResponse(TMessage message, TData data)
+        {
+            this.message = message;
+            this.data = data;
+        }
+
+        public bool isSuccess => true;
+        public TMessage message { get; }
+        public TData data { get; }
+    }
+}
