@@ -1,0 +1,131 @@
+using AutomationWeb.DataModelLayer;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Xunit;
+
+namespace AutomationWeb.Tests
+{
+    /// <summary>
+    /// The real program on a database of its own (automationweb_tests), made anew for each run.
+    /// </summary>
+    public class AppFactory : WebApplicationFactory<Program>
+    {
+        public const string ConnectionString = "Host=localhost;Port=5432;Database=automationweb_tests;Username=automation;Password=automation";
+
+        static AppFactory()
+        {
+            AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
+            using (var context = new ApplicationDbContex(new DbContextOptionsBuilder<ApplicationDbContex>().UseNpgsql(ConnectionString).Options))
+            {
+                context.Database.EnsureDeleted();
+            }
+        }
+
+        protected override void ConfigureWebHost(IWebHostBuilder builder)
+        {
+            builder.UseSetting("ConnectionStrings:Automation_EvdenoConnectionString", ConnectionString);
+            builder.UseEnvironment("Development");
+        }
+
+        /// <summary>
+        /// The controllers read signatures and templates from paths relative to the working
+        /// directory, as the program does when started from its folder.
+        /// </summary>
+        protected override void ConfigureClient(HttpClient client)
+        {
+            Directory.SetCurrentDirectory(Services.GetRequiredService<IWebHostEnvironment>().ContentRootPath);
+            base.ConfigureClient(client);
+        }
+
+        public T Scoped<T>(Func<IServiceProvider, T> work)
+        {
+            using (var scope = Services.CreateScope())
+            {
+                return work(scope.ServiceProvider);
+            }
+        }
+
+        public ApplicationDbContex NewContext()
+        {
+            return new ApplicationDbContex(new DbContextOptionsBuilder<ApplicationDbContex>().UseNpgsql(ConnectionString).Options);
+        }
+
+        /// <summary>
+        /// A browser signed in as a new user registered through the program's own register and
+        /// log-in pages.
+        /// </summary>
+        public async Task<Browser> SignedIn(string userName)
+        {
+            var browser = new Browser(CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false }));
+            string email = userName + "@example.com";
+            var register = await browser.PostForm("/Identity/Account/Register", new Dictionary<string, string>
+            {
+                ["Input.Email"] = email,
+                ["Input.Password"] = "Pass#word1",
+                ["Input.ConfirmPassword"] = "Pass#word1"
+            });
+            Assert.Equal(HttpStatusCode.Redirect, register.StatusCode);
+            await browser.Client.GetAsync("/Identity/Account/Logout");
+            var login = await browser.PostForm("/Identity/Account/Login", new Dictionary<string, string>
+            {
+                ["Input.Email"] = email,
+                ["Input.Password"] = "Pass#word1"
+            });
+            Assert.Equal(HttpStatusCode.Redirect, login.StatusCode);
+            browser.UserId = Scoped(s => s.GetRequiredService<ApplicationDbContex>().Users.Single(u => u.Email == email).Id);
+            return browser;
+        }
+    }
+
+    [CollectionDefinition("app")]
+    public class AppCollection : ICollectionFixture<AppFactory>
+    {
+    }
+
+    /// <summary>
+    /// An HTTP client that posts forms as a browser does: the form page is read first for its
+    /// antiforgery token.
+    /// </summary>
+    public class Browser
+    {
+        public Browser(HttpClient client)
+        {
+            Client = client;
+        }
+
+        public HttpClient Client { get; }
+        public string UserId { get; set; }
+
+        public async Task<string> Page(string url)
+        {
+            var response = await Client.GetAsync(url);
+            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            return await response.Content.ReadAsStringAsync();
+        }
+
+        public async Task<HttpResponseMessage> PostForm(string url, IDictionary<string, string> fields, string formUrl = null)
+        {
+            string form = await Page(formUrl ?? url);
+            var values = new Dictionary<string, string>(fields)
+            {
+                ["__RequestVerificationToken"] = Regex.Match(form, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value
+            };
+            return await Client.PostAsync(url, new FormUrlEncodedContent(values));
+        }
+
+        public async Task<HttpResponseMessage> Post(string url, IEnumerable<KeyValuePair<string, string>> fields)
+        {
+            return await Client.PostAsync(url, new FormUrlEncodedContent(fields));
+        }
+    }
+}
