@@ -16,11 +16,12 @@ using Xunit;
 namespace AutomationWeb.Tests
 {
     /// <summary>
-    /// The real program on a database of its own (automationweb_tests), made anew for each run.
+    /// The real program on a database of its own (automationweb_tests, or AUTOMATION_TEST_DB where
+    /// set), made anew for each run.
     /// </summary>
     public class AppFactory : WebApplicationFactory<Program>
     {
-        public const string ConnectionString = "Host=localhost;Port=5432;Database=automationweb_tests;Username=automation;Password=automation";
+        public static readonly string ConnectionString = "Host=localhost;Port=5432;Database=" + (Environment.GetEnvironmentVariable("AUTOMATION_TEST_DB") ?? "automationweb_tests") + ";Username=automation;Password=automation";
 
         static AppFactory()
         {
