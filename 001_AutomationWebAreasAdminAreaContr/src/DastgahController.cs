@@ -35,7 +35,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
         [ValidateAntiForgeryToken]
         [HttpPost]
-        public IActionResult AddDastgah(Dastgah model)
+        public IActionResult AddDastgah(DastgahViewModel model)
         {
             if (ModelState.IsValid)
             {
