@@ -8,6 +8,7 @@ using AutomationWeb.DataModelLayer.Repository;
 using AutomationWeb.DataModelLayer.Services;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.AspNetCore.Mvc.Authorization;
 using Microsoft.EntityFrameworkCore;
@@ -21,6 +22,7 @@ AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
 AppContext.SetSwitch("System.Drawing.EnableUnixSupport", true);
 
 var builder = WebApplication.CreateBuilder(args);
+builder.WebHost.UseStaticWebAssets();
 
 builder.Services.AddDbContext<ApplicationDbContex>(options =>
     options.UseNpgsql(builder.Configuration.GetConnectionString("Automation_EvdenoConnectionString")));
