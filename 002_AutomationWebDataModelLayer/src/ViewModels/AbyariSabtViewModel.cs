@@ -110,6 +110,11 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public DateTime? EndDateAmaliyat { get; set; }
         public string NumberMazraee { get; set; }
         /// <summary>
+        /// The record's number and office as stored, which the edit form posts back unchanged.
+        /// </summary>
+        public string AbyariNumber { get; set; }
+        public string OfficeName { get; set; }
+        /// <summary>
         /// First name and family are kept separately next to a full-name field. Nothing here keeps
         /// the full name in step with its parts.
         /// </summary>
