@@ -162,7 +162,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 _context.save();
                 return RedirectToAction("Index");
             }
-            return View(model);
+            FillComboDastgah();
+            FillComboOffice();
+            FillComboNoeeMojri();
+            return View(_mapper.Map<PeymankarUserViewModel>(model));
         }
 
         #endregion EditPeymankar :
