@@ -37,10 +37,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers.Component
                 ToList();
 
             var ts = new List<SelectListItem>();
-            // Both branches of the conditional add 1, so the count is always Count/2000 + 1.
-            // Example: 4000 contractors gives 3 pages, the last one empty; 0 contractors still
-            // gives one page.
-            var numberOfPages = (int)((listPeymankar.Count() / 2000) + ((listPeymankar.Count() % 2000 == 1) ? 1 : 1));
+            // One page per 2000 contractors, and one more for a part-filled last page.
+            var numberOfPages = (int)((listPeymankar.Count() / 2000) + ((listPeymankar.Count() % 2000 == 0) ? 0 : 1));
 
             foreach (var number in Enumerable.Range(1, numberOfPages))
             {
