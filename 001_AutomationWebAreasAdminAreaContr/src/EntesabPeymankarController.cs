@@ -99,7 +99,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     {
                         var mapModel2 = _mapper.Map<EntesabPeymankar>(model);
                         int idp = Convert.ToInt32(ID_Peymankar[i]);
-                        var mapModel = _contecxt.EntesabPeymankarUW.Get(r => r.IDPeymankar == idp && r.OperitionID == mapModel2.OperitionID);
+                        var mapModel = _contecxt.EntesabPeymankarUW.Get(r => r.IDPeymankar == idp && r.OperitionID == mapModel2.OperitionID && r.StstusEntesabPeymankar);
                         if (mapModel == null || mapModel.Count() <= 0)
                         {
                             _contecxt.EntesabPeymankarUW.Create(mapModel2);
