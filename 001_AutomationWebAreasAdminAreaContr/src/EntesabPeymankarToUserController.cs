@@ -32,7 +32,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             List<UserViewModel> UserList = _Ileeters.UserManagerSearchAsli(inputsearch);
             List<SelectListItem> listOfPagesize = new List<SelectListItem>();
-            foreach (int x in Enumerable.Range(1, UserList.Count() / 1000 + 1))
+            foreach (int x in Enumerable.Range(1, UserList.Count() / 1000 + (UserList.Count() % 1000 == 0 ? 0 : 1)))
             {
                 listOfPagesize.Add(new SelectListItem($"صفحه {x}", x.ToString(), x == page));
 
@@ -50,7 +50,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             #region pagination
             List<PeymankarUserViewModel> PeymankarList = _Ileeters.UserPeymankarSearchAsli(inputsearch);
             List<SelectListItem> listOfPagesize = new List<SelectListItem>();
-            foreach (int x in Enumerable.Range(1, PeymankarList.Count() / 10000 + 1))
+            foreach (int x in Enumerable.Range(1, PeymankarList.Count() / 10000 + (PeymankarList.Count() % 10000 == 0 ? 0 : 1)))
             {
                 listOfPagesize.Add(new SelectListItem($"صفحه {x}", x.ToString(), x == page));
 
@@ -123,7 +123,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             string iduser = userNameids[j];
                             var FinalModel = _mapper.Map<EntesabPeymankarToUser>(model);
                             int idp = Convert.ToInt32(IDPeymankarSelect[i]);
-                            var PeymankarCheckExistOrNotPeymankarUser = _contecxt.EntesabPeymankarToUserUW.Get(r => r.IDPeymankar == idp && r.UserID == iduser.ToString(), null, "");
+                            var PeymankarCheckExistOrNotPeymankarUser = _contecxt.EntesabPeymankarToUserUW.Get(r => r.IDPeymankar == idp && r.UserID == iduser.ToString() && r.StstusEntesab, null, "");
                             if (PeymankarCheckExistOrNotPeymankarUser == null || PeymankarCheckExistOrNotPeymankarUser.Count() <= 0)
                             {
                                 _contecxt.EntesabPeymankarToUserUW.Create(FinalModel);
