@@ -37,6 +37,9 @@ builder.Services.AddScoped<ILetterRepository, LetterRepository>();
 builder.Services.AddScoped<ILogRepository, LogRepository>();
 builder.Services.AddScoped<IUserJobRepository, UserJobRepository>();
 builder.Services.AddScoped<IUserMazraeeRepository, UserMazraeeRepository>();
+builder.Services.AddScoped<IMazraeeRepository, MazraeeRepository>();
+builder.Services.AddScoped<IPeymankarRepository, PeymankarRepository>();
+builder.Services.AddScoped<IRoleRepository, RoleRepository>();
 builder.Services.AddScoped<IUserInfoWithJobReposeitory, UserInfoWithJobReposeitory>();
 builder.Services.AddScoped<IUploadFiles, UploadFiles>();
 
