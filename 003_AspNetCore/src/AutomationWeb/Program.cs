@@ -28,7 +28,10 @@ builder.Services.AddDefaultIdentity<ApplicationUsers>(options => options.SignIn.
     .AddRoles<ApplicationRoles>()
     .AddEntityFrameworkStores<ApplicationDbContex>();
 builder.Services.AddControllersWithViews(options =>
-    options.Filters.Add(new AuthorizeFilter(new AuthorizationPolicyBuilder().RequireAuthenticatedUser().Build())));
+{
+    options.Filters.Add(new AuthorizeFilter(new AuthorizationPolicyBuilder().RequireAuthenticatedUser().Build()));
+    options.Filters.Add<LogUserFilter>();
+});
 builder.Services.AddRazorPages();
 builder.Services.AddAutoMapper(cfg => cfg.AddProfile<MappingProfile>());
 builder.Services.AddMemoryCache();
