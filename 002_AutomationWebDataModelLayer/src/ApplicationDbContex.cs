@@ -263,6 +263,11 @@ namespace AutomationWeb.DataModelLayer
                 new JobsChart { jobsChartID = 14, JobsChartName = "پست 14", JobsChartLevel = 8 },
                 new JobsChart { jobsChartID = 15, JobsChartName = "پست 15", JobsChartLevel = 8 },
                 new JobsChart { jobsChartID = 16, JobsChartName = "پست 16", JobsChartLevel = 8 });
+            // The roots of the office, operation and report trees (level 0, which the tree pages
+            // draw as their node "1" and do not list), so no added row takes id 1.
+            builder.Entity<Office>().HasData(new Office { OfficeChartID = 1, OfficeChartName = "مدیریت ادارات شرکت نمونه", OfficeChartLevel = 0 });
+            builder.Entity<Operation>().HasData(new Operation { OpertionChartID = 1, OpertionChartName = "عملیات های کشاورزی", OpertionChartLevel = 0 });
+            builder.Entity<Report>().HasData(new Report { ReportID = 1, ReportName = "گزارشات نرم افزار", ReportLevel = 0 });
             builder.Entity<Office>().HasData(new[] { 4, 5, 6 }.Select(id => new Office { OfficeChartID = id, OfficeChartName = "اداره " + id, OfficeChartLevel = 1 }));
             var operations = new Dictionary<int, int[]>
             {

@@ -56,8 +56,12 @@ namespace AutomationWeb.Tests
             }
         }
 
+        /// <summary>
+        /// A context on the test database; the program is started first, since it makes the schema.
+        /// </summary>
         public ApplicationDbContex NewContext()
         {
+            Services.GetRequiredService<IWebHostEnvironment>();
             return new ApplicationDbContex(new DbContextOptionsBuilder<ApplicationDbContex>().UseNpgsql(ConnectionString).Options);
         }
 
