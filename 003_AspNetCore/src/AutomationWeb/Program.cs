@@ -30,7 +30,10 @@ builder.Services.AddDefaultIdentity<ApplicationUsers>(options => options.SignIn.
     .AddRoles<ApplicationRoles>()
     .AddEntityFrameworkStores<ApplicationDbContex>();
 builder.Services.AddControllersWithViews(options =>
-    options.Filters.Add(new AuthorizeFilter(new AuthorizationPolicyBuilder().RequireAuthenticatedUser().Build())));
+{
+    options.Filters.Add(new AuthorizeFilter(new AuthorizationPolicyBuilder().RequireAuthenticatedUser().Build()));
+    options.Filters.Add<LogUserFilter>();
+});
 builder.Services.AddRazorPages();
 builder.Services.AddAutoMapper(cfg => cfg.AddProfile<MappingProfile>());
 builder.Services.AddMemoryCache();
@@ -39,6 +42,9 @@ builder.Services.AddScoped<ILetterRepository, LetterRepository>();
 builder.Services.AddScoped<ILogRepository, LogRepository>();
 builder.Services.AddScoped<IUserJobRepository, UserJobRepository>();
 builder.Services.AddScoped<IUserMazraeeRepository, UserMazraeeRepository>();
+builder.Services.AddScoped<IMazraeeRepository, MazraeeRepository>();
+builder.Services.AddScoped<IPeymankarRepository, PeymankarRepository>();
+builder.Services.AddScoped<IRoleRepository, RoleRepository>();
 builder.Services.AddScoped<IUserInfoWithJobReposeitory, UserInfoWithJobReposeitory>();
 builder.Services.AddScoped<IUploadFiles, UploadFiles>();
 
