@@ -184,7 +184,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 }
                 for (int i = 0; i < d.Count; i++)
                 {
-                    var recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(d[i].id));
+                    var recivedUserID = JobTree.UserOfNode(_db, _iletter.JobsChartWithUserInfo(), d[i].id);
 
                     var jobSelectedCEO = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true)
                         .Select(s => s.jobsChartID)
@@ -206,7 +206,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             Description = Description
                         };
 
-                        var GetAbyariSend = _db.Tbl_AbyariSend.Where(l => l.AbyariID == AbyariID);
+                        var GetAbyariSend = _db.Tbl_AbyariSend.Where(l => l.AbyariID == AbyariID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
                         var UpdateAbyariSend = GetAbyariSend.SingleOrDefault();
 
                         if (GetAbyariSend.Count() > 0)
@@ -270,7 +270,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             var GetAbyariRefeal = _db.Tbl_AbyariReferal.Where(l => l.AbyariID == AbyariID);
             var UpdateAbyariRefeal = GetAbyariRefeal.FirstOrDefault();
 
-            var GetAbyariSend = _db.Tbl_AbyariSend.Where(l => l.AbyariID == AbyariID);
+            var GetAbyariSend = _db.Tbl_AbyariSend.Where(l => l.AbyariID == AbyariID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
             var UpdateAbyariSend = GetAbyariSend.SingleOrDefault();
 
             if (GetAbyariSend.Count() > 0)
@@ -305,7 +305,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             AbyariSabtViewModel allAbyariInfo = _iletter.ReadAbyariReport(AbyariID);
 
-            var GetAbyariSend = _db.Tbl_AbyariSend.Where(l => l.AbyariID == AbyariID);
+            var GetAbyariSend = _db.Tbl_AbyariSend.Where(l => l.AbyariID == AbyariID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
             var UpdateAbyariSend = GetAbyariSend.SingleOrDefault();
             if (GetAbyariSend.Count() > 0)
             {

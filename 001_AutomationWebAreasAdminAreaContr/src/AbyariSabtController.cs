@@ -277,9 +277,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     n.IDMazraee == idmazraee && n.Month == month &&
                     n.Year == year).OrderByDescending(n => n.AbyariID).FirstOrDefault();
 
-                    var last = _db.Tbl_Abyari.OrderByDescending(n => n.AbyariID).First();
+                    var last = _db.Tbl_Abyari.OrderByDescending(n => n.AbyariID).FirstOrDefault();
 
-                    int AbyariID = Convert.ToInt32(last.AbyariID + 1);
+                    int AbyariID = Convert.ToInt32((last == null ? 0 : last.AbyariID) + 1);
                     var AbyariNumber = model.Year + "/" + Convert.ToString(AbyariID);
                     DateTime CreateDateAmaliyat = DateTime.Now;
                     var Abyari = _mapper.Map<Abyari>(model);
@@ -305,7 +305,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     model.YearZeraee = _year;
 
                     model.StartDateAmaliyat = ConvertDateTime.ConvertShamsiToMiladi(StartDateAmaliyat);
-                    model.EndDateAmaliyat = ConvertDateTime.ConvertShamsiToMiladi(EndDateAmaliyat);
+                    model.EndDateAmaliyat = string.IsNullOrEmpty(EndDateAmaliyat) ? (DateTime?)null : ConvertDateTime.ConvertShamsiToMiladi(EndDateAmaliyat);
                     model.CreateDateAmaliyat = CreateDateAmaliyat;
                     _context.save();
                     return RedirectToAction("AddAbyariSabt", "AbyariSabt", new { msg = "سند با موفقیت ثبت گردید !" });
@@ -670,7 +670,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                         for (int i = 0; i < selectedUserToSendList.Count(); i++)
                         {
-                            var recivedUserID = _Ileeters.GetuserIdFromJobID(Convert.ToInt32(selectedUserToSendList[i].id) % 200);
+                            var recivedUserID = JobTree.UserOfNode(_db, _Ileeters.JobsChartWithUserInfo(), selectedUserToSendList[i].id);
                             var chheckAbyaeTime = _context.AbyariSendUW
                             .Get(Rl => Rl.AbyariID == getIDAbyaei &&
                            Rl.userId_reciver == recivedUserID &&
@@ -689,7 +689,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                                     SentAbyariDate = DateTime.Now,
                                     Description = gettxtdescription,
                                     userId_sender = _usermanager.GetUserId(HttpContext.User),
-                                    userId_reciver = _Ileeters.GetuserIdFromJobID(Convert.ToInt32(selectedUserToSendList[i].id) % 200)
+                                    userId_reciver = recivedUserID
                                 };
                                 _context.AbyariSendUW.Create(data);
                             }

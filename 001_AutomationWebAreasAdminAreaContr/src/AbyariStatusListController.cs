@@ -120,7 +120,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 if (userid.Count == 0) return Json(new { result = "nouserselected" });
                 for (var i = 0; i < userid.Count; i++)
                 {
-                    string recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(userid[i].id));
+                    string recivedUserID = JobTree.UserOfNode(_db, _iletter.JobsChartWithUserInfo(), userid[i].id);
                     var query = _context.AbyariStatusReferalUW.Get(Rl => Rl.AbyariStatusID == IDStatusAbyari && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(this.HttpContext.User), null, "");
                     var jobid_sender = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(this.HttpContext.User) && u.StstusEntesabJob == true, null, "").Select(s => s.jobsChartID).Single();
                     if (query.Count() == 0)
@@ -138,7 +138,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                         };
 
-                        var m = _db.Tbl_AbyariStatusSend.Where(l => l.AbyariStatusID == IDStatusAbyari);
+                        var m = _db.Tbl_AbyariStatusSend.Where(l => l.AbyariStatusID == IDStatusAbyari && l.userId_reciver == _usermanager.GetUserId(this.HttpContext.User));
                         var s = m.SingleOrDefault();
                         if (m.Count() > 0)
                         {
@@ -225,7 +225,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             var m = _db.Tbl_AbyariStatusReferal.Where(l => l.AbyariStatusID == IDStatusAbyari);
             var s = m.FirstOrDefault();
 
-            var m2 = _db.Tbl_AbyariStatusSend.Where(l => l.AbyariStatusID == IDStatusAbyari);
+            var m2 = _db.Tbl_AbyariStatusSend.Where(l => l.AbyariStatusID == IDStatusAbyari && l.userId_reciver == _usermanager.GetUserId(this.HttpContext.User));
             var s2 = m2.SingleOrDefault();
             if (m2.Count() > 0)
             {
@@ -258,7 +258,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             var report = new StiReport();
             string useridlast = _iletter.GetuserId(_usermanager.GetUserId(this.HttpContext.User));
 
-            var m_2 = _db.Tbl_AbyariStatusSend.Where(l => l.AbyariStatusID == IDStatusAbyari);
+            var m_2 = _db.Tbl_AbyariStatusSend.Where(l => l.AbyariStatusID == IDStatusAbyari && l.userId_reciver == _usermanager.GetUserId(this.HttpContext.User));
             var s_2 = m_2.SingleOrDefault();
             if (m_2.Count() > 0)
             {
