@@ -554,7 +554,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 _context.save();
 
             }
-            return View(model);
+            return View(_mapper.Map<AbyariSabtViewModel>(model));
         }
 
         #endregion Edit;

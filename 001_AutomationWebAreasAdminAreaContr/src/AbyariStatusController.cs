@@ -187,7 +187,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             int idAbyari = 0;
             var peymankerOprList = _db.Tbl_GheymatGharadadHajmOperation.Where(r => r.IDPeymankar == getIDPeymankar).ToList();
-            var ListModel = _db.Tbl_Abyari.Where(p => p.Month == getMonth && p.CreateDateAmaliyat >= ConvertDateTime.ConvertShamsiToMiladi(getDateAz) && p.CreateDateAmaliyat <= ConvertDateTime.ConvertShamsiToMiladi(getDateTa) && p.IDPeymankar == getIDPeymankar && p.Year == getYear).ToList().Where(w => peymankerOprList.Any(q => q.OpertionChartID == w.IDOpration)).ToList();
+            var ListModel = _db.Tbl_Abyari.Where(p => p.Month == getMonth && p.CreateDateAmaliyat >= ConvertDateTime.ConvertShamsiToMiladi(getDateAz) && p.CreateDateAmaliyat < ConvertDateTime.ConvertShamsiToMiladi(getDateTa).AddDays(1) && p.IDPeymankar == getIDPeymankar && p.Year == getYear).ToList().Where(w => peymankerOprList.Any(q => q.OpertionChartID == w.IDOpration)).ToList();
             var oprs = ListModel.Select(r => new { Id = r.IDOpration }).Distinct().ToList();
             var operations = _db.Tbl_Opertion.ToList().Where(r => oprs.Any(q => q.Id == r.OpertionChartID)).ToList();
             List<object> Result = new List<object>();
@@ -227,7 +227,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 var getDataPartial = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
                 var array = JsonConvert.DeserializeObject<Rec[]>(matrix);
                 var peymankerOprList = _db.Tbl_GheymatGharadadHajmOperation.Where(r => r.IDPeymankar == getIDPeymankar).ToList();
-                var listAbyari = _db.Tbl_Abyari.Where(p => p.Month == getMonth && p.Year == getYear && p.CreateDateAmaliyat >= ConvertDateTime.ConvertShamsiToMiladi(getDateAz) && p.CreateDateAmaliyat <= ConvertDateTime.ConvertShamsiToMiladi(getDateTa) && p.IDPeymankar == getIDPeymankar && p.Year == getYear).ToList().Where(w => peymankerOprList.Any(q => q.OpertionChartID == w.IDOpration)).ToList();
+                var listAbyari = _db.Tbl_Abyari.Where(p => p.Month == getMonth && p.Year == getYear && p.CreateDateAmaliyat >= ConvertDateTime.ConvertShamsiToMiladi(getDateAz) && p.CreateDateAmaliyat < ConvertDateTime.ConvertShamsiToMiladi(getDateTa).AddDays(1) && p.IDPeymankar == getIDPeymankar && p.Year == getYear).ToList().Where(w => peymankerOprList.Any(q => q.OpertionChartID == w.IDOpration)).ToList();
                 var listStatus = _db.Tbl_AbyariStatus.Where(p => p.Month == getMonth && p.Year == getYear && p.DateCreate >= ConvertDateTime.ConvertShamsiToMiladi(getDateAz) && p.DateCreate <= ConvertDateTime.ConvertShamsiToMiladi(getDateTa) && p.NumberDoc == getNumber && p.IDPeymankar == getIDPeymankar).ToList();
 
                 //****Save****
