@@ -28,6 +28,12 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         /// </summary>
         public int MazareeLevel { get; set; }
 
+        /// <summary>
+        /// The cultivated farm the node stands for; the entity requires it.
+        /// </summary>
+        [Display(Name = "کد مزرعه کشت شده")]
+        public int IDMazareeKshtShodeh { get; set; }
+
  
        
     }
