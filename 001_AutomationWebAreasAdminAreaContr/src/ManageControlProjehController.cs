@@ -123,9 +123,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 // the record again.
                 return RedirectToAction("AddManageControlProjeh");
             }
-            // When validation fails, the Fill methods are not called again and ViewBag.year is not
-            // set, so the drop-down lists and year are absent when the view is re-rendered.
-            return View();
+            // When validation fails, the form is shown again with its lists and year.
+            return AddManageControlProjeh();
         }
         
         public void FillComboOperationDasteh()
