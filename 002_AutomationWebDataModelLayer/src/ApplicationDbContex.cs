@@ -266,6 +266,8 @@ namespace AutomationWeb.DataModelLayer
             // The roots of the office, operation and report trees (level 0, which the tree pages
             // draw as their node "1" and do not list), so no added row takes id 1.
             builder.Entity<Office>().HasData(new Office { OfficeChartID = 1, OfficeChartName = "مدیریت ادارات شرکت نمونه", OfficeChartLevel = 0 });
+            // The farm tree's root can't be seeded (a node needs a farm row), so its nodes start at 2.
+            builder.Entity<MazareeManage>().Property(m => m.IDMazraeeManage).HasIdentityOptions(startValue: 2);
             builder.Entity<Operation>().HasData(new Operation { OpertionChartID = 1, OpertionChartName = "عملیات های کشاورزی", OpertionChartLevel = 0 });
             builder.Entity<Report>().HasData(new Report { ReportID = 1, ReportName = "گزارشات نرم افزار", ReportLevel = 0 });
             builder.Entity<Office>().HasData(new[] { 4, 5, 6 }.Select(id => new Office { OfficeChartID = id, OfficeChartName = "اداره " + id, OfficeChartLevel = 1 }));
