@@ -127,7 +127,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                 List<SelectListItem> list = new List<SelectListItem>();
 
-                var numpage = Enumerable.Range(1, Users.Count() / 1000 + ((Users.Count() % 1000) != 1 ? 1 : 1));
+                var numpage = Enumerable.Range(1, Users.Count() / 1000 + ((Users.Count() % 1000) != 0 ? 1 : 0));
                 foreach (var item in numpage)
                 {
                     list.Add(new SelectListItem($"صفحه {item}", item.ToString(), item == page));
@@ -218,9 +218,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             // ends the request through the rethrow below.
                             var idp = Convert.ToInt32(IDMazareeKshtShodehSelect[i]);
 
-                            // This is the duplicate check: same farm, same user and same crop
-                            // year.
-                            var result = _contecxt.MazraeeManageEntesabUW.Get(r => r.IDMazareeKshtShodeh == idp && r.UserID == iduser.ToString() && r.YearZeraee == _year, null, "");
+                            // This is the duplicate check: an active assignment of the same farm to
+                            // the same user in the same crop year.
+                            var result = _contecxt.MazraeeManageEntesabUW.Get(r => r.IDMazareeKshtShodeh == idp && r.UserID == iduser.ToString() && r.YearZeraee == _year && r.StstusEntesabMazareeManage, null, "");
                             if (result == null || result.Count() <= 0)
                             {
                                 // The fields are set after Create. The entity is tracked, so the
