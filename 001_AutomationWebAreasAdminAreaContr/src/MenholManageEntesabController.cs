@@ -40,7 +40,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             List<SelectListItem> pages = new List<SelectListItem>();
 
             // ایجاد تعداد دکمه های صفحه بندی به اندازه کاربران
-            foreach (int p in Enumerable.Range(1, Resualt.Count() / 1000 + ((Resualt.Count() % 1000 != 1) ? 1 : 1)))
+            foreach (int p in Enumerable.Range(1, Resualt.Count() / 1000 + ((Resualt.Count() % 1000 != 0) ? 1 : 0)))
             {
                 pages.Add(new SelectListItem(string.Format("صفحه {0}", p), p.ToString(), p == page));
             }
@@ -82,7 +82,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             List<SelectListItem> pages = new List<SelectListItem>();
 
             // ایجاد تعداد دکمه های صفحه بندی
-            foreach (int p in Enumerable.Range(1, (Resualt.Count() / 1000) + ((Resualt.Count() % 1000 != 0) ? 1 : 1)))
+            foreach (int p in Enumerable.Range(1, (Resualt.Count() / 1000) + ((Resualt.Count() % 1000 != 0) ? 1 : 0)))
             {
                 pages.Add(new SelectListItem(string.Format("صفحه {0}", p), p.ToString(), p == page));
             }
@@ -147,7 +147,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             var map = _mapper.Map<MenholManageEntesab>(model);
                             int idp = Convert.ToInt32(IDMenholSelect[i]);
                             var resaul = _contecxt.MenholManageEntesabUW.Get(x => x.IDMenholManage == idp 
-                            && x.UserID == iduser.ToString(), null, "");
+                            && x.UserID == iduser.ToString() && x.StstusEntesabMenholManage, null, "");
 
                             if (resaul == null || resaul.Count() <= 0)
                             {
