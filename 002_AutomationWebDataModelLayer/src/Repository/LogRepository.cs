@@ -43,13 +43,15 @@ namespace AutomationWeb.DataModelLayer.Repository
         }
 
         /// <summary>
-        /// inputsearch is not used, so the full log is returned. The inner join on user name drops
-        /// any log whose LogUserNameIn has no matching user.
+        /// The rows whose user name, user's full name or action holds inputsearch (all rows when it
+        /// is empty). The inner join on user name drops any log whose LogUserNameIn has no matching
+        /// user.
         /// </summary>
         public List<LogUserViewModel> LogUserView(string inputsearch = "")
         {
            return (from logUsers in _context.Tbl_logUser
                   join user in _context.Users on logUsers.LogUserNameIn equals user.UserName
+                  where string.IsNullOrEmpty(inputsearch) || user.UserName.Contains(inputsearch) || (user.UserFirstName + " " + user.UserFamily).Contains(inputsearch) || logUsers.LogAction.Contains(inputsearch)
                    select new LogUserViewModel()
                   {
                       // FullName joins first name and family name with one space between them.
