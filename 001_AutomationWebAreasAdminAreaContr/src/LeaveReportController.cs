@@ -69,7 +69,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                                        value = i.IDPeymankar
                                    };
 
-                return Ok(searchResult);
+                // The search gives a row per priced operation; each contractor is offered once.
+                return Ok(searchResult.Distinct());
             }
             catch
             {
