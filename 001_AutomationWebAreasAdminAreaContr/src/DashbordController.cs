@@ -241,7 +241,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     Longitude = (lon + lastLon) / 2,
                     Time = time,
                     Date = DateTime.Now,
-                    UserId = currentUser,
+                    UserId = HttpContext.User.FindFirst(System.Security.Claims.ClaimTypes.NameIdentifier).Value,
                     Count = count,
                     IsValid = (DateTime.Now - lastDate).TotalSeconds < 90
                 };
