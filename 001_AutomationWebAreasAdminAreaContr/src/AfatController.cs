@@ -681,7 +681,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         Description = gettxtdescription,
                         SentAfatDate = DateTime.Now,
                         userId_sender = _usermanager.GetUserId(HttpContext.User),
-                        userId_reciver = _Ileeters.GetuserIdFromJobID(Convert.ToInt32(TravelList[i].id))
+                        userId_reciver = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), TravelList[i].id)
                     };
                     _context.AfatSendUW.Create(entity);
 

@@ -175,7 +175,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 }
                 for (int i = 0; i < model.Count; i++)
                 {
-                    var recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(model[i].id));
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), model[i].id);
 
 
 
@@ -198,7 +198,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         };
 
 
-                        var AfatSend = _db.Tbl_AfatSend.Where(l => l.AfatID == AfatID);
+                        var AfatSend = _db.Tbl_AfatSend.Where(l => l.AfatID == AfatID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
                         var afatsend = AfatSend.SingleOrDefault();
                         if (AfatSend.Count() > 0)
                         {
@@ -281,10 +281,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         [HttpGet]
         public IActionResult TaeedAfat(int AfatID, string mainUserId, string loginjobId)
         {
-            var AfatRefral = _db.Tbl_AfatReferal.Where(l => l.AfatID == AfatID);
+            var AfatRefral = _db.Tbl_AfatReferal.Where(l => l.AfatID == AfatID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User));
             var afat = AfatRefral.FirstOrDefault();
 
-            var AfatSend = _db.Tbl_AfatSend.Where(l => l.AfatID == AfatID);
+            var AfatSend = _db.Tbl_AfatSend.Where(l => l.AfatID == AfatID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
             var afatsend = AfatSend.SingleOrDefault();
             if (AfatSend.Count() > 0)
             {
@@ -323,7 +323,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             var data = _iletter.Vw_AfatReportViewModel(AfatID);
 
 
-            var AfatSend = _db.Tbl_AfatSend.Where(l => l.AfatID == AfatID);
+            var AfatSend = _db.Tbl_AfatSend.Where(l => l.AfatID == AfatID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
             var afatsend = AfatSend.SingleOrDefault();
             if (AfatSend.Count() > 0)
             {

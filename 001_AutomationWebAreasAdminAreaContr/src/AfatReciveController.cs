@@ -167,7 +167,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 }
                 for (int i = 0; i < SelectedUserJobList.Count; i++)
                 {
-                    var recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(SelectedUserJobList[i].id));//گیرنده
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), SelectedUserJobList[i].id);//گیرنده
                     var afatrecivedreff = _context.AfatReferalUW.Get(Rl => Rl.AfatID == AfatID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User), null, "");
                     var GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
                     var Ssss = _db.Tbl_AfatReferal.Where(l => l.RecieveReferUserID == GetUserID && l.AfatID == AfatID).FirstOrDefault();

@@ -332,14 +332,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         Description = gettxtdescription,
                         SendMenholDayViewDate = DateTime.Now,
                         userId_sender = _usermanager.GetUserId(HttpContext.User),
-                        userId_reciver = _Ileeters.GetuserIdFromJobID(Convert.ToInt32(SelectedItems[i].id))
+                        userId_reciver = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), SelectedItems[i].id)
                     };
                     _context.MenholDayViewSendUW.Create(menhol);
 
                 }
 
                 //برای نمایش ارسال شده در پنل
-                //=============================TBazoee DraftType=2============================
+                //=============================MenholDayView DraftType=2============================
                 var menholdayview = _db.Tbl_MenholDayView.Where(l => l.IDMenholDayView == getIDMenholDayView);
                 var getMenholdayView = menholdayview.SingleOrDefault();
                 if (menholdayview.Count() > 0)
@@ -389,8 +389,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         _db.SaveChanges();
                     }
                 }
-                //============================End TBazoee DraftType=====================================
-                _Ileeters.ExitTBazoeeFromDraft(getIDMenholDayView, _usermanager.GetUserId(HttpContext.User));
+                //============================End MenholDayView DraftType=====================================
                 return Json(new { status = "ok" });
             }
             catch

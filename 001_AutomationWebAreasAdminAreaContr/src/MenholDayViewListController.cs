@@ -158,7 +158,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 }
                 for (int i = 0; i < alluser.Count; i++)
                 {
-                    string recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(alluser[i].id));
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), alluser[i].id);
                     //check dublicate insert
                     if (_context.MenholDayViewReferalUW.Get(Rl => Rl.IDMenholDayView == IDMenholDayView
                     && Rl.RecieveReferUserID == recivedUserID
@@ -179,7 +179,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         };
                         //Update send status
                         var MenholDayViewread = _db.Tbl_MenholDayViewSend
-                                    .Where(l => l.IDMenholDayView == IDMenholDayView);
+                                    .Where(l => l.IDMenholDayView == IDMenholDayView && l.userId_reciver == _usermanager.GetUserId(User));
                         var MenholDayViewreadsingle = MenholDayViewread.SingleOrDefault();
                         if (MenholDayViewread.Count() > 0)
                         {
@@ -262,12 +262,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             
             var MenholDayViewRef = _db.Tbl_MenholDayViewReferal
-                               .Where(l => l.IDMenholDayView == IDMenholDayView);
+                               .Where(l => l.IDMenholDayView == IDMenholDayView && l.ReferUserID == _usermanager.GetUserId(User));
             var MenholDayViewRefsingle = MenholDayViewRef.FirstOrDefault();
 
             //Update status taeed
             var MenholDayViewSend = _db.Tbl_MenholDayViewSend
-                               .Where(l => l.IDMenholDayView == IDMenholDayView);
+                               .Where(l => l.IDMenholDayView == IDMenholDayView && l.userId_reciver == _usermanager.GetUserId(User));
             var MenholDayViewsendsingle = MenholDayViewSend.SingleOrDefault();
             if (MenholDayViewSend.Count() > 0)
             {
@@ -298,7 +298,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             var MenholDayView = _iletter.Vw_ReportMenholViewModel(IDMenholDayView);
             //update read report status
             var MenholDayViewread = _db.Tbl_MenholDayViewSend
-                                .Where(l => l.IDMenholDayView == IDMenholDayView);
+                                .Where(l => l.IDMenholDayView == IDMenholDayView && l.userId_reciver == _usermanager.GetUserId(User));
             var MenholDayViewreadsingle = MenholDayViewread.SingleOrDefault();
             if (MenholDayViewread.Count() > 0)
             {

@@ -175,7 +175,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 }
                 for (int i = 0; i < selectedUser.Count; i++)
                 {
-                    var recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(selectedUser[i].id));
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUser[i].id);
                     var ss = _context.MenholDayViewReferalUW.Get(Rl => Rl.IDMenholDayView == IDMenholDayView && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User));
                     var GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
                     var Check = _db.Tbl_MenholDayViewReferal.Where(l => l.RecieveReferUserID == GetUserID && l.IDMenholDayView == IDMenholDayView);

@@ -486,7 +486,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         Description = gettxtdescription,
                         SentTBazoeeDate = DateTime.Now,
                         userId_sender = _usermanager.GetUserId(HttpContext.User),
-                        userId_reciver = _Ileeters.GetuserIdFromJobID(Convert.ToInt32(selectedUserToSent[i].id))
+                        userId_reciver = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), selectedUserToSent[i].id)
 
                     };
                     _context.TBazooeeSendUW.Create(tbazoee);

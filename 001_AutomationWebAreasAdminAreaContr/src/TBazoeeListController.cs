@@ -218,7 +218,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     #region SendRefer
                     for (int i = 0; i < selectedRecivedJobIDs.Count; i++)
                     {
-                        string recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(selectedRecivedJobIDs[i].id));
+                        string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedRecivedJobIDs[i].id);
                         //agar závabeth qabaelan vojoud nadasteh bashand
                         if (_context.TBazooeeReferalUW.Get(Rl => Rl.TBazoeeID == TBazoeeID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() == 0)
                         {
@@ -234,8 +234,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                                 Description = Description
                             };
 
-                            var res = _db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID).SingleOrDefault();
-                            if (_db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID).Count()>0)//statusErsal
+                            var res = _db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).SingleOrDefault();
+                            if (_db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).Count()>0)//statusErsal
                             {
                                 res.statusErsal = true;
                                 _db.Tbl_TBazooeeSend.Attach(res); // now it's tracked
@@ -300,9 +300,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         [HttpGet]
         public IActionResult TaeedTBazoee(int TBazoeeID, string mainUserId, string loginjobId)
         {
-            var ReferResult = _db.Tbl_TBazooeeReferal.Where(l => l.TBazoeeID == TBazoeeID).FirstOrDefault();
-            var SendResult = _db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID).SingleOrDefault();
-            if (_db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID).Count() > 0)
+            var ReferResult = _db.Tbl_TBazooeeReferal.Where(l => l.TBazoeeID == TBazoeeID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User)).FirstOrDefault();
+            var SendResult = _db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).SingleOrDefault();
+            if (_db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
             {
                 SendResult.statusTaeed = true;
                 _db.Tbl_TBazooeeSend.Attach(SendResult); // now it's tracked
@@ -310,7 +310,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 _db.SaveChanges();
             }
 
-            if (_db.Tbl_TBazooeeReferal.Where(l => l.TBazoeeID == TBazoeeID).Count() > 0)
+            if (_db.Tbl_TBazooeeReferal.Where(l => l.TBazoeeID == TBazoeeID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
             {
                 ReferResult.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
                 _db.Tbl_TBazooeeReferal.Attach(ReferResult); // now it's tracked
@@ -332,8 +332,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             var UserInfo = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
             var Result = _iletter.Vw_ReportTBazooeeViewModel(TBazoeeID);
 
-            var res = _db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID).SingleOrDefault();
-            if (_db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID).Count() > 0)
+            var res = _db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).SingleOrDefault();
+            if (_db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
             {
                 res.ReadType = true;
                 _db.Tbl_TBazooeeSend.Attach(res); // now it's tracked

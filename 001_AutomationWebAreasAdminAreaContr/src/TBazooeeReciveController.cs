@@ -212,7 +212,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 }
                 for (int i = 0; i < Referrs.Count; i++)
                 {
-                    string recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(Referrs[i].id));
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), Referrs[i].id);
                     var getrefer = _context.TBazooeeReferalUW.Get(Rl => Rl.TBazoeeID == TBazoeeID && Rl.RecieveReferUserID == recivedUserID
                     && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User), null, "");
                     string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));

@@ -207,7 +207,8 @@ namespace AutomationWeb.DataModelLayer.Repository
 
         /// <summary>
         /// Every post with its active holder (StstusEntesabJob true); a vacant post comes once with
-        /// no name, a post with two active holders once per holder.
+        /// no name, a post with two active holders once per holder, in the order of their
+        /// assignments (the send trees number the second holder's node by that order).
         /// </summary>
         public List<JobsChartWithUserInfoViewModel> JobsChartWithUserInfo()
         {
@@ -216,14 +217,15 @@ namespace AutomationWeb.DataModelLayer.Repository
                     from e in holders.DefaultIfEmpty()
                     join u in _context.Users on e.UserID equals u.Id into users
                     from u in users.DefaultIfEmpty()
-                    orderby j.jobsChartID
+                    orderby j.jobsChartID, e.UserEntesabJobID
                     select new JobsChartWithUserInfoViewModel
                     {
                         JobsChartID = j.jobsChartID,
                         JobsChartName = j.JobsChartName,
                         JobsChartLevel = j.JobsChartLevel,
                         FirstName = u.UserFirstName,
-                        Family = u.UserFamily
+                        Family = u.UserFamily,
+                        UserID = u.Id
                     }).ToList();
         }
 

@@ -12,5 +12,6 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public int JobsChartLevel { get; set; }
         public string FirstName { get; set; }
         public string Family { get; set; }
+        public string UserID { get; set; }
     }
 }
