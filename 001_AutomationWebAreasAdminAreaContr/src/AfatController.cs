@@ -146,7 +146,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             ViewBag.getUserID = getUserId;
             try
             {
-                var data = _IPeymankar.GetForSerchInAutoCompeletPeymankar(term, getUserId).Select(p => new { Name = p.FullNamePeymankar,  subid = p.IDPeymankar, id = p.IDMonyGharadad,iD = p.OpertionChartID });
+                var data = _IPeymankar.GetForSerchInAutoCompeletPeymankar(term, getUserId).Select(p => new { Name = p.FullNamePeymankar,  subid = p.IDPeymankar, id = p.IDMonyGharadad, OpertionChartID = p.OpertionChartID });
                 ViewBag.idoperation = idoperation;
                 return Ok(data);
             }
