@@ -22,8 +22,10 @@ namespace AutomationWeb
                 .ForMember(e => e.NumberMazraee, o => o.MapFrom(v => v.MazareeName))
                 .ReverseMap();
             CreateMap<AdminStrativeFormLetterViewModel, AdminStrativeFormLetter>();
+            // CreateLetter turns the Shamsi ReplyDate into a DateTime's text only when ReplyStatus is 1
+            // (a blank one into DateTime.MinValue); any other text is no reply date.
             CreateMap<LetterViewModel, Letter>()
-                .ForMember(e => e.ReplyDate, o => o.MapFrom(v => string.IsNullOrEmpty(v.ReplyDate) ? (DateTime?)null : DateTime.Parse(v.ReplyDate)));
+                .ForMember(e => e.ReplyDate, o => o.MapFrom(v => v.ReplyStatus == 1 && DateTime.Parse(v.ReplyDate) != DateTime.MinValue ? DateTime.Parse(v.ReplyDate) : (DateTime?)null));
             CreateMap<Abyari, AbyariSabtViewModel>();
             CreateMap<Kesht, KeshtViewModel>();
             CreateMap<PeymankarUser, PeymankarUserViewModel>();
