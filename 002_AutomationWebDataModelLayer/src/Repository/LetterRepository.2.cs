@@ -40,7 +40,7 @@ namespace AutomationWeb.DataModelLayer.Repository
                     UserID = u.Id,
                     UserName = u.UserName
                 }).Single(),
-                UserInfo_ReceiveReferLetter = _context.Users.Where(u => u.Id == s.sl.ReferUserID).Select(u => new ReferLetterUserInfo
+                UserInfo_ReceiveReferLetter = _context.Users.Where(u => u.Id == s.sl.RecieveReferUserID).Select(u => new ReferLetterUserInfo
                 {
                     FullName = u.UserFirstName + " " + u.UserFamily,
                     UserID = u.Id,
