@@ -159,7 +159,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 			var TreeViewModelList = new List<TreeViewModel>();
 			TreeViewModelList.Add(new TreeViewModel { id = "1", text = "مدیرعامل", parent = "#" });
 
-			foreach(var item in _iletter.JobsChartWithUserInfo())
+			foreach(var item in _iletter.JobsChartWithUserInfo().GroupBy(j => j.JobsChartID).Select(g => g.First()))
 			{
 				TreeViewModelList.Add(new TreeViewModel { id = item.JobsChartID.ToString(),
 					parent = (item.JobsChartLevel ).ToString(),

@@ -151,7 +151,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             //نمودار شماتیک
             var Model = new List<TreeViewModel>();
             Model.Add(new TreeViewModel() { id = "1", text = "مدیرعامل", parent = "#" });
-            foreach (var item in _iletter.JobsChartWithUserInfo())
+            foreach (var item in _iletter.JobsChartWithUserInfo().GroupBy(j => j.JobsChartID).Select(g => g.First()))
             {
                 Model.Add(new TreeViewModel()
                 {

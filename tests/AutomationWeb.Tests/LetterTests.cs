@@ -12,6 +12,7 @@ using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Text.Json;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
 
@@ -84,6 +85,21 @@ namespace AutomationWeb.Tests
                 context.Tbl_LetterSend.Add(new SendLetters { LetterID = letter.LetterID, userId_sender = from.UserId, userId_reciver = to.UserId, SentLetterDate = DateTime.Now });
                 context.SaveChanges();
                 return letter.LetterID;
+            }
+        }
+
+        /// <summary>
+        /// A second active holder of the post, which the org-chart trees must show once.
+        /// </summary>
+        private void SecondHolder(int job)
+        {
+            using (var context = _app.NewContext())
+            {
+                var user = new ApplicationUsers { UserName = "second-" + job + "-" + _run, UserFirstName = "second", UserFamily = "holder" };
+                context.Users.Add(user);
+                context.SaveChanges();
+                context.Tbl_EntesabJobs.Add(new EntesabJabUser { UserID = user.Id, jobsChartID = job, StstusEntesabJob = true, StartEntesabJabDate = DateTime.Now });
+                context.SaveChanges();
             }
         }
 
@@ -239,9 +255,10 @@ namespace AutomationWeb.Tests
         public async Task ReceivedLetterIsPrintedMarkedReadAndReferredToAThirdUser()
         {
             var (ali, _) = await Clerk("ali");
-            var (reza, _) = await Clerk("reza");
+            var (reza, rezaJob) = await Clerk("reza");
             var (sara, saraJob) = await Clerk("sara");
             int letter = SentLetter(ali, reza, "inbox-" + _run);
+            SecondHolder(rezaJob);
 
             string print = await Print(reza, "/AdminArea/LetterList/ReadLetter?LetterID=" + letter);
             Assert.Contains("inbox-" + _run, print);
@@ -251,11 +268,39 @@ namespace AutomationWeb.Tests
                 Assert.True(context.Tbl_LetterSend.Single(s => s.LetterID == letter).ReadType);
             }
 
-            Assert.Contains("\"id\":\"" + saraJob + "\"", await reza.Page("/AdminArea/LetterList/ReferLetter?LetterID=" + letter + "&mainUserId=" + ali.UserId));
+            string tree = await reza.Page("/AdminArea/LetterList/ReferLetter?LetterID=" + letter + "&mainUserId=" + ali.UserId);
+            Assert.Contains("\"id\":\"" + saraJob + "\"", tree);
+            Assert.Single(Regex.Matches(tree, "\"id\":\"" + rezaJob + "\""));
             var refer = new Dictionary<string, string> { ["LetterID"] = letter.ToString(), ["SelectedUserToRefer"] = Tree(new[] { saraJob }), ["mainUserId"] = ali.UserId, ["Description"] = "see" };
             Assert.Equal("ok", await Json(await reza.Post("/AdminArea/LetterList/ReferallLetter", refer), "success"));
             Assert.Equal("repeat", await Json(await reza.Post("/AdminArea/LetterList/ReferallLetter", refer), "success"));
             Assert.Contains("inbox-" + _run, await sara.Page("/AdminArea/ReciveLetterRefer"));
+        }
+
+        [Theory]
+        [InlineData("classificationradio=2", true, false)]
+        [InlineData("immediatelytype=1", false, true)]
+        [InlineData("attachmentradio=1", true, false)]
+        [InlineData("attachmentradio=0", false, true)]
+        [InlineData("replyradio=1", true, false)]
+        [InlineData("readradio=0", false, true)]
+        [InlineData("searchTypeselected=1&inputsearch=urgent", true, false)]
+        [InlineData("searchTypeselected=4&inputsearch=&fromdate=1404/01/10&todate=1404/01/10", false, true)]
+        public async Task InboxFiltersKeepTheMatchingLetters(string filter, bool urgentShown, bool oldShown)
+        {
+            var (ali, _) = await Clerk("ali");
+            var (reza, _) = await Clerk("reza");
+            int urgent = SentLetter(ali, reza, "urgent-" + _run, l => { l.ClassiffaicationStatus = 2; l.ImmediatallyStatus = 3; l.AttachmentStatus = true; l.ReplyStatus = true; });
+            int old = SentLetter(ali, reza, "old-" + _run);
+            using (var context = _app.NewContext())
+            {
+                context.Tbl_LetterSend.Single(s => s.LetterID == urgent).ReadType = true;
+                context.Tbl_LetterSend.Single(s => s.LetterID == old).SentLetterDate = ConvertDateTime.ConvertShamsiToMiladi("1404/01/10").AddHours(9);
+                context.SaveChanges();
+            }
+            string inbox = await reza.Page("/AdminArea/LetterList?" + filter);
+            Assert.Equal(urgentShown, inbox.Contains("urgent-" + _run));
+            Assert.Equal(oldShown, inbox.Contains("old-" + _run));
         }
 
         [Fact]
@@ -263,8 +308,9 @@ namespace AutomationWeb.Tests
         {
             var (ali, aliJob) = await Clerk("ali");
             var (reza, _) = await Clerk("reza");
-            var (sara, _) = await Clerk("sara");
+            var (sara, saraJob) = await Clerk("sara");
             int letter = SentLetter(ali, reza, "referred-" + _run);
+            SecondHolder(saraJob);
             using (var context = _app.NewContext())
             {
                 context.Tbl_LetterRefereal.Add(new LetterRefereal { LetterID = letter, mainUserID = ali.UserId, ReferUserID = reza.UserId, RecieveReferUserID = sara.UserId, ReferDate = DateTime.Now, ReadType = 1 });
@@ -273,7 +319,9 @@ namespace AutomationWeb.Tests
             Assert.Contains("referred-" + _run, await sara.Page("/AdminArea/ReciveLetterRefer"));
             Assert.Contains("referred-" + _run, await Print(sara, "/AdminArea/ReciveLetterRefer/ReadLetter?LetterID=" + letter));
 
-            Assert.Contains("\"id\":\"" + aliJob + "\"", await sara.Page("/AdminArea/ReciveLetterRefer/ReferLetter?LetterID=" + letter + "&mainUserId=" + ali.UserId));
+            string tree = await sara.Page("/AdminArea/ReciveLetterRefer/ReferLetter?LetterID=" + letter + "&mainUserId=" + ali.UserId);
+            Assert.Contains("\"id\":\"" + aliJob + "\"", tree);
+            Assert.Single(Regex.Matches(tree, "\"id\":\"" + saraJob + "\""));
             var refer = new Dictionary<string, string> { ["LetterID"] = letter.ToString(), ["SelectedUserToRefer"] = Tree(new[] { aliJob }), ["mainUserId"] = ali.UserId, ["Description"] = "back" };
             Assert.Equal("ok", await Json(await sara.Post("/AdminArea/ReciveLetterRefer/ReferallLetter", refer), "message"));
             Assert.Contains("referred-" + _run, await ali.Page("/AdminArea/ReciveLetterRefer"));

@@ -45,7 +45,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 return RedirectToAction("ErrorView", "Home");
             }
             var tree = new List<TreeViewModel> { new TreeViewModel { id = "1", text = "مدیرعامل", parent = "#" } };
-            foreach (var item in _iletter.JobsChartWithUserInfo().Where(j => j.JobsChartID != 1))
+            // A post with two holders comes once per holder; the tree takes it once.
+            foreach (var item in _iletter.JobsChartWithUserInfo().GroupBy(j => j.JobsChartID).Select(g => g.First()))
             {
                 tree.Add(new TreeViewModel { id = item.JobsChartID.ToString(), parent = item.JobsChartLevel.ToString(), text = item.JobsChartName + "(" + item.FirstName + " " + item.Family + ")" });
             }
@@ -54,33 +55,34 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
 
         /// <summary>
-        /// One send row per chosen post, to the user holding it; then the letter leaves the
-        /// drafts and takes its number.
+        /// The letter leaves the drafts and takes its number (my post / its id), then gets one send
+        /// row per chosen post that has a holder, to that holder.
         /// </summary>
         [HttpPost]
         [ValidateAntiForgeryToken]
         public IActionResult SendLetter(int LetterID, string SelectedUserToSend)
         {
             Letter letter = MyDraft(LetterID);
-            var posts = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToSend ?? "[]");
-            if (letter == null || posts.Count == 0)
+            List<string> receivers = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToSend ?? "[]")
+                .Select(post => _iletter.GetuserIdFromJobID(Convert.ToInt32(post.id))).Where(r => r != null).Distinct().ToList();
+            if (letter == null || receivers.Count == 0)
             {
                 return RedirectToAction("ErrorView", "Home");
             }
             string me = _usermanager.GetUserId(HttpContext.User);
-            foreach (TreeViewModel post in posts)
+            _iletter.ExitLetterFromDraft(LetterID, me);
+            foreach (string receiver in receivers)
             {
                 _context.SendLettersUW.Create(new SendLetters
                 {
                     LetterID = LetterID,
                     userId_sender = me,
-                    userId_reciver = _iletter.GetuserIdFromJobID(Convert.ToInt32(post.id)),
+                    userId_reciver = receiver,
                     SentLetterDate = DateTime.Now,
                     ReadType = false
                 });
             }
             _context.save();
-            _iletter.ExitLetterFromDraft(LetterID, me);
             return RedirectToAction(nameof(Index));
         }
 
