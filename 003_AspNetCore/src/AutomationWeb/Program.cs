@@ -8,6 +8,7 @@ using AutomationWeb.DataModelLayer.Repository;
 using AutomationWeb.DataModelLayer.Services;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.AspNetCore.Mvc.Authorization;
 using Microsoft.EntityFrameworkCore;
@@ -21,6 +22,7 @@ AppContext.SetSwitch("Npgsql.EnableLegacyTimestampBehavior", true);
 AppContext.SetSwitch("System.Drawing.EnableUnixSupport", true);
 
 var builder = WebApplication.CreateBuilder(args);
+builder.WebHost.UseStaticWebAssets();
 
 builder.Services.AddDbContext<ApplicationDbContex>(options =>
     options.UseNpgsql(builder.Configuration.GetConnectionString("Automation_EvdenoConnectionString")));
@@ -28,7 +30,10 @@ builder.Services.AddDefaultIdentity<ApplicationUsers>(options => options.SignIn.
     .AddRoles<ApplicationRoles>()
     .AddEntityFrameworkStores<ApplicationDbContex>();
 builder.Services.AddControllersWithViews(options =>
-    options.Filters.Add(new AuthorizeFilter(new AuthorizationPolicyBuilder().RequireAuthenticatedUser().Build())));
+{
+    options.Filters.Add(new AuthorizeFilter(new AuthorizationPolicyBuilder().RequireAuthenticatedUser().Build()));
+    options.Filters.Add<LogUserFilter>();
+});
 builder.Services.AddRazorPages();
 builder.Services.AddAutoMapper(cfg => cfg.AddProfile<MappingProfile>());
 builder.Services.AddMemoryCache();
@@ -37,6 +42,9 @@ builder.Services.AddScoped<ILetterRepository, LetterRepository>();
 builder.Services.AddScoped<ILogRepository, LogRepository>();
 builder.Services.AddScoped<IUserJobRepository, UserJobRepository>();
 builder.Services.AddScoped<IUserMazraeeRepository, UserMazraeeRepository>();
+builder.Services.AddScoped<IMazraeeRepository, MazraeeRepository>();
+builder.Services.AddScoped<IPeymankarRepository, PeymankarRepository>();
+builder.Services.AddScoped<IRoleRepository, RoleRepository>();
 builder.Services.AddScoped<IUserInfoWithJobReposeitory, UserInfoWithJobReposeitory>();
 builder.Services.AddScoped<IUploadFiles, UploadFiles>();
 
