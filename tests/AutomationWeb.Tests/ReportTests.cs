@@ -60,10 +60,12 @@ namespace AutomationWeb.Tests
         }
 
         [Fact]
-        public async Task AfatPrintsTheContractorsRecordsOfTheDay()
+        public async Task AfatFindsTheContractorAndPrintsHisRecordsOfTheDay()
         {
             var (browser, r) = await _rows.Start("rafat");
             _rows.Write(Afat(r, "1404/02/06", 11.5f), Afat(r, "1404/02/07", 22.5f));
+
+            Assert.Contains("\"title\":\"" + r.Contractor + "\"", await browser.Page(ReportRows.Url("ReportAfat/SearchInPeymankarAfat", ("term", r.Tag), ("OpertionChartID", "0"))));
 
             string html = await browser.Page(ReportRows.Url("ReportAfat/ReadReportAfat", ("year", r.Tag), ("month", "02"), ("userfullname", r.Contractor), ("DateEmroz", "1404/02/06")));
             Assert.Contains("<td>11.5</td>", html);
@@ -144,11 +146,13 @@ namespace AutomationWeb.Tests
         }
 
         [Fact]
-        public async Task TBazooePrintsTheContractorsLandPreparation()
+        public async Task TBazooeFindsTheContractorAndPrintsHisLandPreparation()
         {
             var (browser, r) = await _rows.Start("rtb");
             var other = _rows.WriteRefs("o" + r.Tag);
             _rows.Write(TBazooee(r, 6.5f), TBazooee(other, 7.5f));
+
+            Assert.Contains("\"fullNamePeymankar\":\"" + r.Contractor + "\"", await browser.Page(ReportRows.Url("ReportTBazooe/SearchInPeymankarTzamin", ("term", r.Tag), ("OpertionChartID", "0"))));
 
             string html = await browser.Page(ReportRows.Url("ReportTBazooe/ReadTBazoee", ("userfullname", r.Contractor), ("MonthBazoee", "02"), ("YearBazoee", "1404")));
             Assert.Contains("<td>" + r.Contractor + "</td>", html);
@@ -270,7 +274,8 @@ namespace AutomationWeb.Tests
         /// <summary>
         /// A user signed in through the log-in page who holds a post and has a family name (the
         /// reports print it as their preparer), with an office, operation, farm and contractor of
-        /// the test's own.
+        /// the test's own; the contractor is assigned to the user and priced for the operation, as
+        /// the contractor search asks.
         /// </summary>
         public async Task<(Browser, Refs)> Start(string name)
         {
@@ -283,6 +288,8 @@ namespace AutomationWeb.Tests
             {
                 context.Users.Single(u => u.Id == r.UserId).UserFamily = r.Family;
                 context.Tbl_EntesabJobs.Add(new EntesabJabUser { UserID = r.UserId, jobsChartID = r.JobId, StstusEntesabJob = true });
+                context.Tbl_GheymatGharadadHajmOperation.Add(new GheymatGharadadHajmOperation { IDPeymankar = r.ContractorId, OpertionChartID = r.OperationId, IDVahed = r.UnitId });
+                context.Tbl_EntesabPeymankarToUser.Add(new EntesabPeymankarToUser { UserID = r.UserId, IDPeymankar = r.ContractorId, StstusEntesab = true });
                 context.SaveChanges();
             }
             return (browser, r);
