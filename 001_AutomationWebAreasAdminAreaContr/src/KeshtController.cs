@@ -186,7 +186,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                                       _context.DastgahUW.Get().ToList();
             var dastgahpattern = new AutomationWeb.DataModelLayer.Entities.Dastgah
             {
-                IDNameDastgah = 1,
+                IDNameDastgah = -1,
                 NameDastgah = "کاربر گرامی لطفاً ادوات مورد نظر را وارد نمایید"
 
             };
@@ -415,7 +415,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 var retriveEmrozeKeshtShodeh = _db.Tbl_Kesht.Where(p => p.OperitionID == idgetidOpration && p.IDMazraee == id && p.Manth == getManth && p.Year == getYear);
                 foreach (var item in retriveEmrozeKeshtShodeh)
                 {
-                    sumCode += item.HektarKeshtShodehEmroz ;
+                    sumCode += item.HektarKeshtShodehEmroz - item.jarimeh + item.Padash;
                     calculateHektarKeshtShodehEmrozMashini += item.HektarKeshtShodehEmrozMashini;
                     calculateCountBandelKeshtShodeEmroz += item.CountBandelKeshtShodeEmroz;
                     calculateCountGhalamehDastiFaroEmroz += item.CountGhalamehDastiFaroEmroz;
@@ -426,7 +426,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     calculateCountTreili5TonGhalameDasti_KestShodeEmroz += item.CountTreili5TonGhalameDasti_KestShodeEmroz;
                 }
                 var calc5 = Convert.ToDouble(getHektarKeshtShodehEmroz - getjarimeh);
-                var calc6 = Convert.ToDouble(getHektarKeshtShodehEmroz + getPadash);
+                var calc6 = Convert.ToDouble(getPadash);
                 var calc7 = sumCode+ calc6 + calc5;
                 sumTotalKhadamate = Convert.ToDouble(Math.Round(calc7,3));
                 var sumHektarDastiMashini = Math.Round(calculateHektarKeshtShodehEmrozMashini + getHektarKeshtShodehEmrozMashini , 3);
@@ -598,7 +598,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 _context.KeshtUW.Update(kesht);
                 _context.save();
             }
-            return View(model);
+            return RedirectToAction("Index");
         }
         #endregion
 
@@ -755,7 +755,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             Description = gettxtdescription,
                             SentKeshtDate = System.DateTime.Now,
                             userId_sender = _usermanager.GetUserId(HttpContext.User),
-                            userId_reciver = _Ileeters.GetuserIdFromJobID(Convert.ToInt32(userToSend[i].id))
+                            userId_reciver = _Ileeters.GetuserIdFromJobID(Convert.ToInt32(userToSend[i].id) % 200)
                         };
 
                         _context.KeshtSendUW.Create(ks);
@@ -814,12 +814,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     }
 
                     _Ileeters.ExitKeshtFromDraft(getIDKesht, _usermanager.GetUserId(HttpContext.User));
-                    return Json(new { result = "ok" });
+                    return Json(new { status = "ok" });
                 }
             }
             catch
             {
-                return Json(new { result = "error" });
+                return Json(new { status = "error" });
             }
         }
         #endregion

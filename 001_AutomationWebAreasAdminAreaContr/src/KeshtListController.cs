@@ -131,15 +131,15 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 if (usertorefer.Count == 0) { return Json(new { State = "nouserselected" }); }
                 for (int i = 0; i < usertorefer.Count; i++)
                 {
-                    string recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(usertorefer[i].id));
+                    string recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(usertorefer[i].id) % 200);
                     var takrar = _context.KeshtReferalUW.Get(Rl => Rl.KeshtID == KeshtID && Rl.RecieveReferUserID == recivedUserID &&
                     Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User));
                     int SenderJobID = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
                     if (takrar.Count() == 0)
                     {
                         var dto_refer = new KeshtReferal { KeshtID = KeshtID, mainUserID = mainUserId, ReferUserID = _usermanager.GetUserId(HttpContext.User), RecieveReferUserID = recivedUserID, SenderJobID = SenderJobID.ToString(), ReferDate = DateTime.Now, Description = Description };
-                        var send = _db.Tbl_KeshtSend.Where(l => l.KeshtID == KeshtID).SingleOrDefault();
-                        if (_db.Tbl_KeshtSend.Where(l => l.KeshtID == KeshtID).Count() > 0)
+                        var send = _db.Tbl_KeshtSend.Where(l => l.KeshtID == KeshtID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).FirstOrDefault();
+                        if (send != null)
                         {
                             send.statusErsal = true;
                             _db.Tbl_KeshtSend.Attach(send);
@@ -199,9 +199,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             var rrow = _db.Tbl_KeshtReferal.Where(l => l.KeshtID == KeshtID);
             var rrowobj = rrow.FirstOrDefault();
-            var row = _db.Tbl_KeshtSend.Where(l => l.KeshtID == KeshtID);
-            var firstrow = row.SingleOrDefault();
-            if (_db.Tbl_KeshtSend.Where(l => l.KeshtID == KeshtID).Count() > 0)
+            var row = _db.Tbl_KeshtSend.Where(l => l.KeshtID == KeshtID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
+            var firstrow = row.FirstOrDefault();
+            if (firstrow != null)
             {
                 firstrow.statusTaeed = true;
                 _db.Tbl_KeshtSend.Attach(firstrow);
@@ -225,9 +225,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             string tahayyodkonande_user = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
             var ktrvm = _iletter.Vw_ReportKeshtViewModel(keshtid);
             #region update status readtype
-            var row = _db.Tbl_KeshtSend.Where(l => l.KeshtID == keshtid);
-            var firstrow = row.SingleOrDefault();
-            if (_db.Tbl_KeshtSend.Where(l => l.KeshtID == keshtid).Count() > 0)
+            var row = _db.Tbl_KeshtSend.Where(l => l.KeshtID == keshtid && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
+            var firstrow = row.FirstOrDefault();
+            if (firstrow != null)
             {
                 firstrow.ReadType = true;
                 _db.Tbl_KeshtSend.Attach(firstrow);

@@ -126,24 +126,24 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                     if (IDPeymankar == 0)
                     {
-                        return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msg = "ثبت نشد... کاربر گرامی پیمانکار را انتخاب کنید" });
+                        return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msgError = "ثبت نشد... کاربر گرامی پیمانکار را انتخاب کنید" });
                     }
                     if (model.IDNameDastgah == -1)
                     {
-                        return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msg = "ثبت نشد.. کاربر گرامی ادوات مورد نظر یا(فاقد دستگاه) راانتخاب کنید" });
+                        return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msgError = "ثبت نشد.. کاربر گرامی ادوات مورد نظر یا(فاقد دستگاه) راانتخاب کنید" });
                     }
                     if (model.IDMazraee == -1)
                     {
-                        return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msg = "ثبت نشد... مزرعه تهیه قلمه راانتخاب کنید" });
+                        return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msgError = "ثبت نشد... مزرعه تهیه قلمه راانتخاب کنید" });
                     }
 
                     if (model.MahalErsal == -1)
                     {
-                        return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msg = "ثبت نشد.. کاربر گرامی مزرعه محل ارسال جهت کشت راانتخاب کنید" });
+                        return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msgError = "ثبت نشد.. کاربر گرامی مزرعه محل ارسال جهت کشت راانتخاب کنید" });
                     }
                     if (model.CreateDate == null)
                     {
-                        return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msg = "ثبت نشد.. کاربر گرامی تاریخ ثبت را وارد نکرده اید" });
+                        return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msgError = "ثبت نشد.. کاربر گرامی تاریخ ثبت را وارد نکرده اید" });
                     }
 
                     if ( OpertionChartID == 55 || OpertionChartID == 72 )
@@ -176,18 +176,18 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         var obj = _mapper.Map<TahieeGhalameh>(model);
                         _context.TahieeGhalamehUW.Create(obj);
                         _context.save();
-                        return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msg1 = "سند با موفقیت ثبت گردید !" });
+                        return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msg = "سند با موفقیت ثبت گردید !" });
                     }
 
                     else
                     {
-                    return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msg = "ثبت نشد.. کاربر گرامی در این فرم فقط میتوانید عملیات های (نی بری سبز و بسته بندی باندل های 50 عددی) و (بارگیری باندل ها در تریلر حمل قلمه)را ثبت کنید" });
+                    return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msgError = "ثبت نشد.. کاربر گرامی در این فرم فقط میتوانید عملیات های (نی بری سبز و بسته بندی باندل های 50 عددی) و (بارگیری باندل ها در تریلر حمل قلمه)را ثبت کنید" });
                 }
 
             }
             catch (Exception)
             {
-                return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msg = "عدم ارتباط با دیتابیس !" });
+                return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msgError = "عدم ارتباط با دیتابیس !" });
             }
         }
 
@@ -245,7 +245,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     resultsumHektarGhalamehTaEmrozMashini += (item.HektarGhalamehEmrozMashini);
                     resultsumBandelBoridehTaEmroz += (item.CountBandelBorideEmroz);
                     resultsumTaiidBandelBoridehEmroz += (item.TaeedBandelBorideEmroz);
-                    resultsumCountBandelBargiriTaEmroz += (item.CountBandelBargiri);
+                    resultsumCountBandelBargiriTaEmroz += (item.CountBandelBargiri - item.CountJarimehBandelBargiri);
                     resultsumCountTreily10TonEmroz += (item.CountTreily10TonEmroz);
                     resultsumCountTreily5TonEmroz += (item.CountTreily5TonEmroz);
                     resultsumCountTreily10TonmashiniTaEmroz += (item.CountTreily10TonMashiniEmroz);
@@ -258,7 +258,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 getrealHetKareAhedTaemroz = resultsumBandelBoridehTaEmroz + getCountBandelBorideEmroz;
                 getsumTaeedBandelBoridehTaEmroz = (resultsumTaiidBandelBoridehEmroz + (getCountBandelBorideEmroz - getCountJarimehBandelBorideh));
                 getsumCountBandelBargiriTaEmroz = resultsumCountBandelBargiriTaEmroz + (getCountBandelBargiri - getCountJarimehBandelBargiri);
-                getsumTaiidBandelBoridehEmroz = resultsumTaiidBandelBoridehEmroz;
+                getsumTaiidBandelBoridehEmroz = getCountBandelBorideEmroz - getCountJarimehBandelBorideh;
                 getsumCountTreily10TonTaEmroz = resultsumCountTreily10TonEmroz + getCountTreily10TonEmroz;
                 getsumCountTreily5TonTaEmroz = resultsumCountTreily5TonEmroz + getCountTreily5TonEmroz;
                 getsumCountTreily10TonMashiniTaEmroz = resultsumCountTreily10TonmashiniTaEmroz + getCountTreily10TonMashiniEmroz;
@@ -312,7 +312,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     TotalCreator,
                     getTotal2 = getHektarGhalamehDastiEmroz,
                     getTotal3 = getHektarGhalamehEmrozMashini,
-                    getrealHetKareAhedTaemroz = getCountBandelBorideEmroz - getCountJarimehBandelBorideh,
+                    getrealHetKareAhedTaemroz = getCountBandelBorideEmroz,
                     getCountJarimehBandelBorideh = getCountBandelBorideEmroz - getCountJarimehBandelBorideh,
                     getsumTaeedBandelBoridehTaEmroz = getCountBandelBorideEmroz - getCountJarimehBandelBorideh,
                     getsumCountBandelBargiriTaEmroz = getCountBandelBargiri - getCountJarimehBandelBargiri,
@@ -362,7 +362,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             Vahed _Vahed = new Vahed()
             {
-                IDVahed = 1,
+                IDVahed = -1,
                 NameVahed = "کاربر گرامی لطفاً واحد محاسباتی عملیات را انتخاب نمایید",
             };
             VahedList.Insert(0, _Vahed);
@@ -528,7 +528,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 _context.TahieeGhalamehUW.Update(obj);
                 _context.save();
             }
-            return View(model);
+            return RedirectToAction("Index");
         }
         #endregion
 
@@ -689,7 +689,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         Description = gettxtdescription,
                         SentGalamehDate = DateTime.Now,
                         userId_sender  = _usermanager.GetUserId(HttpContext.User),
-                        userId_reciver = _Ileeters.GetuserIdFromJobID(Convert.ToInt32(seltctedUserToSent[i].id)),
+                        userId_reciver = _Ileeters.GetuserIdFromJobID(Convert.ToInt32(seltctedUserToSent[i].id) % 200),
 
                     };
                     _context.TahieeGhalamehSendUW.Create(TahieeGhalameSend);

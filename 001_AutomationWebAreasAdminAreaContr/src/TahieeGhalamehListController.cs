@@ -174,7 +174,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 }
                 for (int i = 0; i < tt.Count; i++)
                 {
-                    var recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(tt[i].id));
+                    var recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(tt[i].id) % 200);
                     var existingRefers = _context.TahieeGhalamehReferalUW.Get(Rl => Rl.GalamehID == GalamehID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User));
                     var senderJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
                     if (existingRefers.Count() == 0)
@@ -190,8 +190,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             ReferDate = System.DateTime.Now,
                             Description = Description
                         };
-                        var tahiee = _db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID).SingleOrDefault();
-                        if (_db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID).Count() > 0)
+                        var tahiee = _db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).FirstOrDefault();
+                        if (tahiee != null)
                         {
                             tahiee.statusErsal = true;
                             _db.Tbl_TahieeGhalamehSend.Attach(tahiee);
@@ -265,9 +265,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             var Rl = _db.Tbl_TahieeGhalamehReferal.Where(l => l.GalamehID == GalamehID);
             var tahiee = Rl.FirstOrDefault();
-            var tahiee2 = _db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID);
-            var letter = tahiee2.SingleOrDefault();
-            if (_db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID).Count() > 0)
+            var tahiee2 = _db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
+            var letter = tahiee2.FirstOrDefault();
+            if (letter != null)
             {
                 letter.statusTaeed = true;
                 _db.Tbl_TahieeGhalamehSend.Attach(letter);
@@ -298,9 +298,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 return RedirectToAction("ErrorView", "Home");
             }
-            var tahiee = _db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID);
-            var letter = tahiee.SingleOrDefault();
-            if (_db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID).Count() > 0)
+            var tahiee = _db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
+            var letter = tahiee.FirstOrDefault();
+            if (letter != null)
             {
                 letter.ReadType = true;
                 _db.Tbl_TahieeGhalamehSend.Attach(letter);
