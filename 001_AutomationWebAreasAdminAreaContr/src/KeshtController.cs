@@ -755,7 +755,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             Description = gettxtdescription,
                             SentKeshtDate = System.DateTime.Now,
                             userId_sender = _usermanager.GetUserId(HttpContext.User),
-                            userId_reciver = _Ileeters.GetuserIdFromJobID(Convert.ToInt32(userToSend[i].id) % 200)
+                            userId_reciver = _Ileeters.GetuserIdFromJobID(JobTreeNode.JobID(Convert.ToInt32(userToSend[i].id), _Ileeters.JobsChartWithUserInfo()))
                         };
 
                         _context.KeshtSendUW.Create(ks);

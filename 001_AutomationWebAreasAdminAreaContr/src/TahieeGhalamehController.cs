@@ -689,7 +689,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         Description = gettxtdescription,
                         SentGalamehDate = DateTime.Now,
                         userId_sender  = _usermanager.GetUserId(HttpContext.User),
-                        userId_reciver = _Ileeters.GetuserIdFromJobID(Convert.ToInt32(seltctedUserToSent[i].id) % 200),
+                        userId_reciver = _Ileeters.GetuserIdFromJobID(JobTreeNode.JobID(Convert.ToInt32(seltctedUserToSent[i].id), _Ileeters.JobsChartWithUserInfo())),
 
                     };
                     _context.TahieeGhalamehSendUW.Create(TahieeGhalameSend);
