@@ -146,7 +146,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             ViewBag.getUserID = getUserId;
             try
             {
-                var data = _IPeymankar.GetForSerchInAutoCompeletPeymankar(term, getUserId).Select(p => new { Name = p.FullNamePeymankar,  subid = p.IDPeymankar, id = p.IDMonyGharadad,iD = p.OpertionChartID });
+                var data = _IPeymankar.GetForSerchInAutoCompeletPeymankar(term, getUserId).Select(p => new { Name = p.FullNamePeymankar,  subid = p.IDPeymankar, id = p.IDMonyGharadad, OpertionChartID = p.OpertionChartID });
                 ViewBag.idoperation = idoperation;
                 return Ok(data);
             }
@@ -681,7 +681,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         Description = gettxtdescription,
                         SentAfatDate = DateTime.Now,
                         userId_sender = _usermanager.GetUserId(HttpContext.User),
-                        userId_reciver = _Ileeters.GetuserIdFromJobID(Convert.ToInt32(TravelList[i].id))
+                        userId_reciver = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), TravelList[i].id)
                     };
                     _context.AfatSendUW.Create(entity);
 
