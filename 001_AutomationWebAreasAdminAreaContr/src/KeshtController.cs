@@ -755,7 +755,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             Description = gettxtdescription,
                             SentKeshtDate = System.DateTime.Now,
                             userId_sender = _usermanager.GetUserId(HttpContext.User),
-                            userId_reciver = _Ileeters.GetuserIdFromJobID(JobTreeNode.JobID(Convert.ToInt32(userToSend[i].id), _Ileeters.JobsChartWithUserInfo()))
+                            userId_reciver = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), userToSend[i].id)
                         };
 
                         _context.KeshtSendUW.Create(ks);

@@ -131,7 +131,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 if (usertorefer.Count == 0) { return Json(new { State = "nouserselected" }); }
                 for (int i = 0; i < usertorefer.Count; i++)
                 {
-                    string recivedUserID = _iletter.GetuserIdFromJobID(JobTreeNode.JobID(Convert.ToInt32(usertorefer[i].id), _iletter.JobsChartWithUserInfo()));
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), usertorefer[i].id);
                     var takrar = _context.KeshtReferalUW.Get(Rl => Rl.KeshtID == KeshtID && Rl.RecieveReferUserID == recivedUserID &&
                     Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User));
                     int SenderJobID = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();

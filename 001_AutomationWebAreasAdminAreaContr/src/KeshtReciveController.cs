@@ -160,7 +160,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                 for (int i = 0; i < lstuser.Count(); i++)
                 {
-                    string recivedUserID = _iletter.GetuserIdFromJobID(JobTreeNode.JobID(Convert.ToInt32(lstuser[i].id), _iletter.JobsChartWithUserInfo()));
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), lstuser[i].id);
                     var Kesht = _context.KeshtReferalUW.Get(Rl => ((Rl.KeshtID == KeshtID) && (Rl.RecieveReferUserID == recivedUserID) && (Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User))));
 
                     string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));

@@ -689,7 +689,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         Description = gettxtdescription,
                         SentGalamehDate = DateTime.Now,
                         userId_sender  = _usermanager.GetUserId(HttpContext.User),
-                        userId_reciver = _Ileeters.GetuserIdFromJobID(JobTreeNode.JobID(Convert.ToInt32(seltctedUserToSent[i].id), _Ileeters.JobsChartWithUserInfo())),
+                        userId_reciver = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), seltctedUserToSent[i].id),
 
                     };
                     _context.TahieeGhalamehSendUW.Create(TahieeGhalameSend);

@@ -174,7 +174,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 }
                 for (int i = 0; i < tt.Count; i++)
                 {
-                    var recivedUserID = _iletter.GetuserIdFromJobID(JobTreeNode.JobID(Convert.ToInt32(tt[i].id), _iletter.JobsChartWithUserInfo()));
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), tt[i].id);
                     var existingRefers = _context.TahieeGhalamehReferalUW.Get(Rl => Rl.GalamehID == GalamehID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User));
                     var senderJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
                     if (existingRefers.Count() == 0)

@@ -188,7 +188,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 }
                 for (int i = 0; i < zarfSelected.Count; i++)
                 {
-                    string recivedUserID = _iletter.GetuserIdFromJobID(JobTreeNode.JobID(Convert.ToInt32(zarfSelected[i].id), _iletter.JobsChartWithUserInfo()));
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), zarfSelected[i].id);
 
                     var isTaeedRecive = _context.TahieeGhalamehReferalUW.Get(Rl => Rl.GalamehID == GalamehID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User));
                     string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));

@@ -119,7 +119,7 @@ namespace AutomationWeb.Tests
                 Assert.Equal((false, false, false), sends[w.C.UserId]);
                 var toC = db.Tbl_KeshtReferal.Single(r => r.KeshtID == id && r.ReferUserID == w.B.UserId);
                 Assert.Equal((w.C.UserId, true, w.C.UserId, (byte)1), (toC.RecieveReferUserID, toC.statusTaeedRecive, toC.UserReciveSignaturID, toC.ReadTypeRecive));
-                Assert.Contains(db.Tbl_KeshtReferal.Single(r => r.KeshtID == id && r.ReferUserID == w.C.UserId).RecieveReferUserID, new[] { w.A.UserId, d.UserId });
+                Assert.Equal(d.UserId, db.Tbl_KeshtReferal.Single(r => r.KeshtID == id && r.ReferUserID == w.C.UserId).RecieveReferUserID);
             }
         }
 
