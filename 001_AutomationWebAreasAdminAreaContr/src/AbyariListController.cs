@@ -184,7 +184,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 }
                 for (int i = 0; i < d.Count; i++)
                 {
-                    var recivedUserID = JobTree.UserOfNode(_db, _iletter.JobsChartWithUserInfo(), d[i].id);
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), d[i].id);
 
                     var jobSelectedCEO = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true)
                         .Select(s => s.jobsChartID)

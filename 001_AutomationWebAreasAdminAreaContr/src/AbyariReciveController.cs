@@ -278,7 +278,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 }
                 for (int i = 0; i < Users.Count; i++)
                 {
-                    var recivedUserID = JobTree.UserOfNode(_db, _iletter.JobsChartWithUserInfo(), Users[i].id);
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), Users[i].id);
 
                     var AbyariReciveReferal = _context.AbyariReferealUW.Get(filter: Rl => Rl.AbyariID == AbyariID && Rl.RecieveReferUserID == recivedUserID
                             && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User));

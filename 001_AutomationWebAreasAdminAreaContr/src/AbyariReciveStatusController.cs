@@ -159,7 +159,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                 for (int i = 0; i < selectedJsonArray.Count; i++)
                 {
-                    var recivedUserID = JobTree.UserOfNode(_db, _iletter.JobsChartWithUserInfo(), selectedJsonArray[i].id);
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedJsonArray[i].id);
                     var ReferList = _context.AbyariStatusReferalUW.Get(Rl => Rl.AbyariStatusID == IDStatusAbyari && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)
                     );
                     var GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));

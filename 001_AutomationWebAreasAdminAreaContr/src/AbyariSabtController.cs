@@ -670,7 +670,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                         for (int i = 0; i < selectedUserToSendList.Count(); i++)
                         {
-                            var recivedUserID = JobTree.UserOfNode(_db, _Ileeters.JobsChartWithUserInfo(), selectedUserToSendList[i].id);
+                            var recivedUserID = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), selectedUserToSendList[i].id);
                             var chheckAbyaeTime = _context.AbyariSendUW
                             .Get(Rl => Rl.AbyariID == getIDAbyaei &&
                            Rl.userId_reciver == recivedUserID &&

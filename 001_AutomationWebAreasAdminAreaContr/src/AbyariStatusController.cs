@@ -385,7 +385,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             userId_sender = _usermanager.GetUserId(HttpContext.User),
                             UserId = _usermanager.GetUserId(HttpContext.User),
                             Description = getDesc,
-                            userId_reciver = JobTree.UserOfNode(_db, _Ileeters.JobsChartWithUserInfo(), selectedStatus[i].id)
+                            userId_reciver = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), selectedStatus[i].id)
                         };
                         _context.AbyariStatusSendUW.Create(asid);
                     }

@@ -120,7 +120,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 if (userid.Count == 0) return Json(new { result = "nouserselected" });
                 for (var i = 0; i < userid.Count; i++)
                 {
-                    string recivedUserID = JobTree.UserOfNode(_db, _iletter.JobsChartWithUserInfo(), userid[i].id);
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), userid[i].id);
                     var query = _context.AbyariStatusReferalUW.Get(Rl => Rl.AbyariStatusID == IDStatusAbyari && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(this.HttpContext.User), null, "");
                     var jobid_sender = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(this.HttpContext.User) && u.StstusEntesabJob == true, null, "").Select(s => s.jobsChartID).Single();
                     if (query.Count() == 0)
