@@ -1,3 +1,4 @@
+using AutomationWeb.DataModelLayer.Repository;
 using System;
 using System.Globalization;
 
@@ -16,12 +17,7 @@ namespace AutomationWeb.CommonLayer.PublicClass
         /// </summary>
         public static DateTime ConvertShamsiToMiladi(string date)
         {
-            if (string.IsNullOrWhiteSpace(date))
-            {
-                return DateTime.MinValue;
-            }
-            string[] parts = date.Trim().Split('/', '-');
-            return Persian.ToDateTime(ToNumber(parts[0]), ToNumber(parts[1]), ToNumber(parts[2]), 0, 0, 0, 0);
+            return date.ToMiladiDateTime();
         }
 
         /// <summary>
@@ -32,16 +28,6 @@ namespace AutomationWeb.CommonLayer.PublicClass
             return format.Replace("yyyy", Persian.GetYear(date).ToString("0000"))
                 .Replace("MM", Persian.GetMonth(date).ToString("00"))
                 .Replace("dd", Persian.GetDayOfMonth(date).ToString("00"));
-        }
-
-        private static int ToNumber(string text)
-        {
-            int number = 0;
-            foreach (char c in text.Trim())
-            {
-                number = number * 10 + (int)char.GetNumericValue(c);
-            }
-            return number;
         }
     }
 }

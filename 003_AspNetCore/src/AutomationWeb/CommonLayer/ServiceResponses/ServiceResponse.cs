@@ -10,7 +10,6 @@ namespace AutomationWeb.CommonLayer.ServiceResponses
             this.message = message;
         }
 
-        public bool isSuccess => false;
         public T message { get; }
     }
 
@@ -25,7 +24,6 @@ namespace AutomationWeb.CommonLayer.ServiceResponses
             this.data = data;
         }
 
-        public bool isSuccess => true;
         public TMessage message { get; }
         public TData data { get; }
     }
