@@ -118,6 +118,15 @@ namespace AutomationWeb.Tests
             return await response.Content.ReadAsStringAsync();
         }
 
+        /// <summary>
+        /// The page a redirect leads to, its HTML entities decoded.
+        /// </summary>
+        public async Task<string> Follow(HttpResponseMessage response)
+        {
+            Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
+            return WebUtility.HtmlDecode(await Page(response.Headers.Location.ToString()));
+        }
+
         public async Task<HttpResponseMessage> PostForm(string url, IDictionary<string, string> fields, string formUrl = null)
         {
             string form = await Page(formUrl ?? url);

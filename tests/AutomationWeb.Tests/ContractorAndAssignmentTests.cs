@@ -36,7 +36,7 @@ namespace AutomationWeb.Tests
             var browser = await _app.SignedIn("pey-" + Unique());
             var fields = ContractorForm(number);
 
-            string page = await Follow(browser, await browser.PostForm("/AdminArea/Peymankar/AddPeymankar", fields));
+            string page = await browser.Follow(await browser.PostForm("/AdminArea/Peymankar/AddPeymankar", fields));
             Assert.Contains("ابتدا امضاء راانتخاب", page);
 
             var upload = new MultipartFormDataContent();
@@ -45,7 +45,7 @@ namespace AutomationWeb.Tests
             var uploaded = JsonDocument.Parse(await (await browser.Client.PostAsync("/AdminArea/Peymankar/UploadImageFile", upload)).Content.ReadAsStringAsync());
             string signature = uploaded.RootElement.GetProperty("returnPath").GetString();
             fields["newSignaturepathname"] = signature;
-            page = await Follow(browser, await browser.PostForm("/AdminArea/Peymankar/AddPeymankar", fields));
+            page = await browser.Follow(await browser.PostForm("/AdminArea/Peymankar/AddPeymankar", fields));
             Assert.Contains("پیمانکار با موفقیت ثبت گردید", page);
             Assert.Contains(number, await ListPageWith(browser, "/AdminArea/Peymankar", number));
 
@@ -93,11 +93,11 @@ namespace AutomationWeb.Tests
             Assert.Equal(operation.OpertionChartName, option.GetProperty("cname").GetString());
 
             var price = Pairs(("IDSelectPeymankar", selected), ("OpertionChartID", operation.OpertionChartID.ToString()), ("IDVahed", vahed.ToString()), ("MonyGheymatVahed", ""), ("HajmGharadad", "50"), ("YearCreate", "1404"));
-            string page = await Follow(browser, await Submit(browser, formUrl, "/AdminArea/GheymatGharadadHajmOperation/AddGheymatGharadadHajmOperationSabt", price));
+            string page = await browser.Follow(await Submit(browser, formUrl, "/AdminArea/GheymatGharadadHajmOperation/AddGheymatGharadadHajmOperationSabt", price));
             Assert.Contains("قیمت واحد را وارد کنید", page);
 
             price[3] = new KeyValuePair<string, string>("MonyGheymatVahed", "120000");
-            page = await Follow(browser, await Submit(browser, formUrl, "/AdminArea/GheymatGharadadHajmOperation/AddGheymatGharadadHajmOperationSabt", price));
+            page = await browser.Follow(await Submit(browser, formUrl, "/AdminArea/GheymatGharadadHajmOperation/AddGheymatGharadadHajmOperationSabt", price));
             Assert.Contains("تخصیص قیمت ها با موفقیت ثبت گردید", page);
             using (var context = _app.NewContext())
             {
@@ -127,7 +127,7 @@ namespace AutomationWeb.Tests
             Assert.Contains("<td>فعال</td>", history);
 
             string end = Regex.Match(history, "href=\"(/AdminArea/EntesabPeymankar/DeleteEntesabPeymankar\\?[^\"]+)\"").Groups[1].Value;
-            history = await Follow(browser, await Submit(browser, end, "/AdminArea/EntesabPeymankar/DeleteEntesabPeymankar",
+            history = await browser.Follow(await Submit(browser, end, "/AdminArea/EntesabPeymankar/DeleteEntesabPeymankar",
                 Pairs(("EntesabPeymanKarID", Hidden(await browser.Page(end), "EntesabPeymanKarID")), ("IDPeymankar", first.IDPeymankar.ToString()))));
             Assert.Contains("<td>پایان یافته</td>", history);
             Assert.DoesNotContain("<td>فعال</td>", history);
@@ -145,7 +145,7 @@ namespace AutomationWeb.Tests
 
             Assert.Contains(other.UserId, await browser.Page("/AdminArea/EntesabPeymankarToUser"));
             Assert.Contains(first.NumberGharadad, Decode(await browser.Page(formUrl)));
-            string history = await Follow(browser, await Submit(browser, formUrl, "/AdminArea/EntesabPeymankarToUser/AddEntesabToUserSabt",
+            string history = await browser.Follow(await Submit(browser, formUrl, "/AdminArea/EntesabPeymankarToUser/AddEntesabToUserSabt",
                 Pairs(("IDSelectUser", users), ("UserID", browser.UserId), ("IDPeymankarSelect", first.IDPeymankar.ToString()), ("IDPeymankarSelect", second.IDPeymankar.ToString()))));
             Assert.Contains(first.NumberGharadad, history);
 
@@ -154,7 +154,7 @@ namespace AutomationWeb.Tests
             Assert.Contains(second.NumberGharadad, history);
             string end = WebUtility.HtmlDecode(Regex.Match(history, "href=\"(/AdminArea/EntesabPeymankarToUser/DeleteEntesabToUser\\?[^\"]+)\"").Groups[1].Value);
             string form = await browser.Page(end);
-            history = await Follow(browser, await Submit(browser, end, "/AdminArea/EntesabPeymankarToUser/DeleteEntesabToUser",
+            history = await browser.Follow(await Submit(browser, end, "/AdminArea/EntesabPeymankarToUser/DeleteEntesabToUser",
                 Pairs(("UserEntesabUserToPeymankarID", Hidden(form, "UserEntesabUserToPeymankarID")), ("userId", other.UserId))));
             Assert.Single(Regex.Matches(history, "<td>پایان یافته</td>"));
             Assert.Single(Regex.Matches(history, "<td>فعال</td>"));
@@ -172,7 +172,7 @@ namespace AutomationWeb.Tests
             Assert.NotNull(await ListPageWith(browser, "/AdminArea/AddEntesabJobToUser", user.UserId));
             Assert.Contains("AddJobEntesabToUser?userid=" + user.UserId, await browser.Page(historyUrl));
             Assert.Contains("{\"id\":\"" + job.jobsChartID + "\"", Decode(await browser.Page(formUrl)));
-            string history = await Follow(browser, await Submit(browser, formUrl, "/AdminArea/AddEntesabJobToUser/AddJobEntesabToUser",
+            string history = await browser.Follow(await Submit(browser, formUrl, "/AdminArea/AddEntesabJobToUser/AddJobEntesabToUser",
                 Pairs(("UserID", user.UserId), ("jobsChartID", job.jobsChartID.ToString()))));
             Assert.Contains(job.JobsChartName, history);
             Assert.Contains("<td>فعال</td>", history);
@@ -180,7 +180,7 @@ namespace AutomationWeb.Tests
 
             string end = WebUtility.HtmlDecode(Regex.Match(history, "href=\"(/AdminArea/AddEntesabJobToUser/DeleteJobEntesabToUser\\?[^\"]+)\"").Groups[1].Value);
             string form = await browser.Page(end);
-            history = await Follow(browser, await Submit(browser, end, "/AdminArea/AddEntesabJobToUser/DeleteJobEntesabToUserPost",
+            history = await browser.Follow(await Submit(browser, end, "/AdminArea/AddEntesabJobToUser/DeleteJobEntesabToUserPost",
                 Pairs(("UserEntesabJobID", Hidden(form, "UserEntesabJobID")), ("userId", user.UserId))));
             Assert.Contains("<td>پایان یافته</td>", history);
             Assert.Contains("AddJobEntesabToUser?userid=" + user.UserId, history);
@@ -323,12 +323,6 @@ namespace AutomationWeb.Tests
             var values = new List<KeyValuePair<string, string>>(fields);
             values.Add(new KeyValuePair<string, string>("__RequestVerificationToken", Hidden(await browser.Page(formUrl), "__RequestVerificationToken")));
             return await browser.Post(url, values);
-        }
-
-        private static async Task<string> Follow(Browser browser, HttpResponseMessage response)
-        {
-            Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
-            return Decode(await browser.Page(response.Headers.Location.ToString()));
         }
 
         /// <summary>

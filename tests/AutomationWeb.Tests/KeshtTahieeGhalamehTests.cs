@@ -52,12 +52,12 @@ namespace AutomationWeb.Tests
 
             var fields = KeshtForm(w);
             fields["IDMazraee"] = "-1";
-            Assert.Contains("مزرعه تهیه جهت کشت راانتخاب کنید", await Follow(w.A, await w.A.PostForm("/AdminArea/Kesht/KeshtSabt", fields)));
+            Assert.Contains("مزرعه تهیه جهت کشت راانتخاب کنید", await w.A.Follow(await w.A.PostForm("/AdminArea/Kesht/KeshtSabt", fields)));
             fields["IDMazraee"] = w.Farm.ToString();
             fields["PeymankarIDKeshtDasti"] = "0";
-            Assert.Contains("پیمانکار کشت را انتخاب کنید", await Follow(w.A, await w.A.PostForm("/AdminArea/Kesht/KeshtSabt", fields)));
+            Assert.Contains("پیمانکار کشت را انتخاب کنید", await w.A.Follow(await w.A.PostForm("/AdminArea/Kesht/KeshtSabt", fields)));
             fields["PeymankarIDKeshtDasti"] = w.Planter.ToString();
-            Assert.Contains("سند با موفقیت ثبت گردید", await Follow(w.A, await w.A.PostForm("/AdminArea/Kesht/KeshtSabt", fields)));
+            Assert.Contains("سند با موفقیت ثبت گردید", await w.A.Follow(await w.A.PostForm("/AdminArea/Kesht/KeshtSabt", fields)));
             int id = _app.NewContext().Tbl_Kesht.Single(k => k.IDMazraee == w.Farm).KeshtID;
             Assert.Contains(w.PlanterName, Decode(await w.A.Page("/AdminArea/Kesht")));
 
@@ -133,10 +133,10 @@ namespace AutomationWeb.Tests
 
             var fields = GhalamehForm(w);
             fields["IDPeymankar"] = "0";
-            string refused = await Follow(w.A, await w.A.PostForm("/AdminArea/TahieeGhalameh/TahieeGhalamehSabt", fields));
+            string refused = await w.A.Follow(await w.A.PostForm("/AdminArea/TahieeGhalameh/TahieeGhalamehSabt", fields));
             Assert.Matches("alert-danger\">[^<]*پیمانکار را انتخاب کنید", refused);
             fields["IDPeymankar"] = w.Cutter.ToString();
-            Assert.Matches("alert-success\">سند با موفقیت ثبت گردید", await Follow(w.A, await w.A.PostForm("/AdminArea/TahieeGhalameh/TahieeGhalamehSabt", fields)));
+            Assert.Matches("alert-success\">سند با موفقیت ثبت گردید", await w.A.Follow(await w.A.PostForm("/AdminArea/TahieeGhalameh/TahieeGhalamehSabt", fields)));
             int id = _app.NewContext().Tbl_TahieeGhalameh.Single(g => g.IDMazraee == w.SourceFarm).GalamehID;
             Assert.Contains(w.CutterName, Decode(await w.A.Page("/AdminArea/TahieeGhalameh")));
 
@@ -457,12 +457,6 @@ namespace AutomationWeb.Tests
             var response = await browser.Post(url, fields.Select(f => new KeyValuePair<string, string>(f.Key, f.Value)));
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
             return await response.Content.ReadAsStringAsync();
-        }
-
-        private static async Task<string> Follow(Browser browser, HttpResponseMessage response)
-        {
-            Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
-            return Decode(await browser.Page(response.Headers.Location.ToString()));
         }
 
         /// <summary>
