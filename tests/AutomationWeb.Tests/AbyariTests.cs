@@ -121,6 +121,16 @@ namespace AutomationWeb.Tests
         }
 
         [Fact]
+        public async Task RecordWithABlankStartDateIsListedWithTheDateBlank()
+        {
+            var ali = await NewClerk("ali");
+            var form = RecordForm(NewContractor(ali, 12), Farm(ali, "F1"), JsonDocument.Parse("{\"maxhectartotal\":0,\"va\":0,\"ataemroz_abyari\":[{\"cname4\":\"o\"}]}").RootElement);
+            form["StartDateAmaliyat"] = "";
+            Assert.Contains("msg=", (await ali.Browser.PostForm("/AdminArea/AbyariSabt/AddAbyariSabt", form)).Headers.Location.OriginalString);
+            Assert.Contains(_app.NewContext().Tbl_Abyari.Single(a => a.UserID == ali.Id).AbyariNumber, await ali.Browser.Page("/AdminArea/AbyariSabt"));
+        }
+
+        [Fact]
         public async Task ReceiverRefersApprovesAndPrintsOnlyTheirOwnSend()
         {
             var ali = await NewClerk("ali");

@@ -67,11 +67,11 @@ namespace AutomationWeb.Tests
 
         /// <summary>
         /// A browser signed in as a new user registered through the program's own register and
-        /// log-in pages.
+        /// log-in pages, of this host or of the one given.
         /// </summary>
-        public async Task<Browser> SignedIn(string userName)
+        public async Task<Browser> SignedIn(string userName, WebApplicationFactory<Program> host = null)
         {
-            var browser = new Browser(CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false }));
+            var browser = new Browser((host ?? this).CreateClient(new WebApplicationFactoryClientOptions { AllowAutoRedirect = false }));
             string email = userName + "@example.com";
             var register = await browser.PostForm("/Identity/Account/Register", new Dictionary<string, string>
             {

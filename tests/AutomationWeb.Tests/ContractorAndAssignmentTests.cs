@@ -294,6 +294,29 @@ namespace AutomationWeb.Tests
             }
         }
 
+        [Fact]
+        public async Task UserSearchPassesOverUsersWithoutAPersonnelCode()
+        {
+            string name = "usr-" + Unique();
+            var browser = await _app.SignedIn(name);
+            Assert.Contains(browser.UserId, await browser.Page("/AdminArea/AddEntesabJobToUser?inputsearch=" + name));
+        }
+
+        [Fact]
+        public async Task ContractorSearchPassesOverContractorsWithoutANationalCode()
+        {
+            var browser = await _app.SignedIn("pes-" + Unique());
+            var found = AddContractor();
+            using (var context = _app.NewContext())
+            {
+                var other = AddContractor();
+                other.CodeMeli = null;
+                context.Update(other);
+                context.SaveChanges();
+            }
+            Assert.Contains(found.NumberGharadad, await browser.Page("/AdminArea/Peymankar?inputsearch=" + found.NumberGharadad));
+        }
+
         private static string Unique()
         {
             return Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -1,4 +1,5 @@
 using AutomationWeb.DataModelLayer.Entities;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.DependencyInjection;
 using System;
@@ -156,6 +157,21 @@ namespace AutomationWeb.Tests
         {
             return PostChecked(browser, "/AdminArea/MenholManageEntesab/AddMenholEntesabToUser?IDSelectUser=" + users, "/AdminArea/MenholManageEntesab/AddMenholEntesabToUserSabt",
                 new[] { "IDSelectUser=" + users, "UserID=" + users.Split(',')[0] }.Concat(menhols.Select(m => "IDMenholSelect=" + m)).ToArray());
+        }
+
+        [Fact]
+        public async Task FailedSaveShowsTheErrorPageOutsideDevelopment()
+        {
+            using (var host = _app.WithWebHostBuilder(b => b.UseEnvironment("Production").UseContentRoot(_app.Services.GetRequiredService<IWebHostEnvironment>().ContentRootPath)))
+            {
+                var browser = await _app.SignedIn(Unique("err"), host);
+                var add = await browser.PostForm("/AdminArea/ManageMazraee/AddManageMazraee", new Dictionary<string, string>
+                {
+                    ["MazareeLevel"] = "1", ["MazareeName"] = Unique("node"), ["MazareeDesc"] = "desc", ["IDMazareeKshtShodeh"] = "-1"
+                }, "/AdminArea/ManageMazraee/AddManageMazraee?id=1&parentname=root");
+                Assert.Equal(HttpStatusCode.InternalServerError, add.StatusCode);
+                Assert.Contains("در انجام درخواست شما خطایی رخ داد", await add.Content.ReadAsStringAsync());
+            }
         }
 
         [Fact]

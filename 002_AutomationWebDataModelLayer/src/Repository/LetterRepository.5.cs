@@ -47,15 +47,13 @@ namespace AutomationWeb.DataModelLayer.Repository
 
             if (inputsearch != null)
             {
-                // A null field on any matched row throws here; an empty inputsearch matches every
-                // row that gets that far, so the default value returns the whole list.
-                query = query.Where(l => l.FullNamePeymankar.Contains(inputsearch)
-                || l.NamePeymankar.Contains(inputsearch)
-                || l.CodeMeli.Contains(inputsearch)
-                || l.FamilyPeymankar.Contains(inputsearch)
-                || l.FatherName.Contains(inputsearch)
-                || l.ComponyName.Contains(inputsearch)
-                || l.NumberGharadad.Contains(inputsearch)).ToList();
+                query = query.Where(l => l.FullNamePeymankar?.Contains(inputsearch) == true
+                || l.NamePeymankar?.Contains(inputsearch) == true
+                || l.CodeMeli?.Contains(inputsearch) == true
+                || l.FamilyPeymankar?.Contains(inputsearch) == true
+                || l.FatherName?.Contains(inputsearch) == true
+                || l.ComponyName?.Contains(inputsearch) == true
+                || l.NumberGharadad?.Contains(inputsearch) == true).ToList();
             }
             return query.ToList();
         }
@@ -80,8 +78,6 @@ namespace AutomationWeb.DataModelLayer.Repository
         }
         public List<UserViewModel> UserManagerSearchAsli(string inputsearch = "")
                 {
-                     // As with the contractor search, filtering happens in memory after all users
-                     // are loaded; null UserName or PersonelCode values throw during the filter.
                      IEnumerable<UserViewModel> query = (from us in _context.Users
                                     select new UserViewModel
                                     {
@@ -99,9 +95,9 @@ namespace AutomationWeb.DataModelLayer.Repository
 
                 if (inputsearch != null)
                 {
-                    query = query.Where(l => l.fullname.Contains(inputsearch)
-                    || l.UserName.Contains(inputsearch)
-                    || l.PersonelCode.Contains(inputsearch)).ToList();
+                    query = query.Where(l => l.fullname?.Contains(inputsearch) == true
+                    || l.UserName?.Contains(inputsearch) == true
+                    || l.PersonelCode?.Contains(inputsearch) == true).ToList();
                 }
                 return query.ToList();
             }

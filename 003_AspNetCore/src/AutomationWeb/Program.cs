@@ -59,7 +59,7 @@ app.Services.GetRequiredService<IMemoryCache>().Set("year", ConvertDateTime.Conv
 
 if (!app.Environment.IsDevelopment())
 {
-    app.UseExceptionHandler("/AdminArea/Home/Error");
+    app.UseExceptionHandler("/AdminArea/Home/Error", createScopeForErrors: true);
 }
 app.UseStaticFiles();
 app.UseRouting();

@@ -21,10 +21,12 @@ namespace AutomationWeb.CommonLayer.PublicClass
         }
 
         /// <summary>
-        /// A Gregorian date as Shamsi text in the given format (yyyy, MM and dd are replaced).
+        /// A Gregorian date as Shamsi text in the given format (yyyy, MM and dd are replaced);
+        /// DateTime.MinValue, what a blank text became, gives an empty text.
         /// </summary>
         public static string ConvertMiladiToShamsi(DateTime date, string format)
         {
+            if (date == DateTime.MinValue) return "";
             return format.Replace("yyyy", Persian.GetYear(date).ToString("0000"))
                 .Replace("MM", Persian.GetMonth(date).ToString("00"))
                 .Replace("dd", Persian.GetDayOfMonth(date).ToString("00"));
