@@ -267,7 +267,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         [HttpGet]
         public IActionResult TaeedAbyari(int AbyariID, string mainUserId, string loginjobId)
         {
-            var GetAbyariRefeal = _db.Tbl_AbyariReferal.Where(l => l.AbyariID == AbyariID);
+            var GetAbyariRefeal = _db.Tbl_AbyariReferal.Where(l => l.AbyariID == AbyariID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User));
             var UpdateAbyariRefeal = GetAbyariRefeal.FirstOrDefault();
 
             var GetAbyariSend = _db.Tbl_AbyariSend.Where(l => l.AbyariID == AbyariID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));

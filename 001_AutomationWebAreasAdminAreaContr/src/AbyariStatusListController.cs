@@ -222,7 +222,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         public IActionResult TaeedAbyaristatus(int IDStatusAbyari, string mainUserId, string loginjobId)
         {
 
-            var m = _db.Tbl_AbyariStatusReferal.Where(l => l.AbyariStatusID == IDStatusAbyari);
+            var m = _db.Tbl_AbyariStatusReferal.Where(l => l.AbyariStatusID == IDStatusAbyari && l.ReferUserID == _usermanager.GetUserId(this.HttpContext.User));
             var s = m.FirstOrDefault();
 
             var m2 = _db.Tbl_AbyariStatusSend.Where(l => l.AbyariStatusID == IDStatusAbyari && l.userId_reciver == _usermanager.GetUserId(this.HttpContext.User));

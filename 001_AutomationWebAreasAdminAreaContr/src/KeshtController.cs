@@ -430,7 +430,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 var calc7 = sumCode+ calc6 + calc5;
                 sumTotalKhadamate = Convert.ToDouble(Math.Round(calc7,3));
                 var sumHektarDastiMashini = Math.Round(calculateHektarKeshtShodehEmrozMashini + getHektarKeshtShodehEmrozMashini , 3);
-                var sumHektarDastiEmroz = Math.Round(getHektarKeshtShodehEmroz + getHektarKeshtShodehEmrozMashini , 3);
+                var sumHektarDastiEmroz = Math.Round(getHektarKeshtShodehEmrozMashini + (getHektarKeshtShodehEmroz - getjarimeh + getPadash), 3);
                 var CountHektarDastiEmroz = Math.Round(sumTotalKhadamate + sumHektarDastiMashini,3);
                 var countBandelKeshtShodeEmroz = calculateCountBandelKeshtShodeEmroz + getCountBandelKeshtShodeEmroz;
                 var countGhalamehDastiFaroEmroz = calculateCountGhalamehDastiFaroEmroz + getCountGhalamehDastiFaroEmroz;

@@ -197,7 +197,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         [HttpGet]
         public IActionResult TaeedKesht(int KeshtID, string mainUserId, string loginjobId)
         {
-            var rrow = _db.Tbl_KeshtReferal.Where(l => l.KeshtID == KeshtID);
+            var rrow = _db.Tbl_KeshtReferal.Where(l => l.KeshtID == KeshtID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User));
             var rrowobj = rrow.FirstOrDefault();
             var row = _db.Tbl_KeshtSend.Where(l => l.KeshtID == KeshtID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
             var firstrow = row.FirstOrDefault();
@@ -208,7 +208,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 _db.Entry(firstrow).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
-            if (_db.Tbl_KeshtReferal.Where(l => l.KeshtID == KeshtID).Count() > 0)
+            if (rrow.Count() > 0)
             {
                 rrowobj.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
                 _db.Tbl_KeshtReferal.Attach(rrowobj);

@@ -263,7 +263,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         [HttpGet]
         public IActionResult TaeedGalameh(int GalamehID, string mainUserId, string loginjobId)
         {
-            var Rl = _db.Tbl_TahieeGhalamehReferal.Where(l => l.GalamehID == GalamehID);
+            var Rl = _db.Tbl_TahieeGhalamehReferal.Where(l => l.GalamehID == GalamehID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User));
             var tahiee = Rl.FirstOrDefault();
             var tahiee2 = _db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
             var letter = tahiee2.FirstOrDefault();
@@ -275,7 +275,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 _db.SaveChanges();
             }
             //تغییر در جدول تات ارجاع
-            if (_db.Tbl_TahieeGhalamehReferal.Where(l => l.GalamehID == GalamehID).Count() > 0)
+            if (Rl.Count() > 0)
             {
                 tahiee.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
 

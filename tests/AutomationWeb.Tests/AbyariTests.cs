@@ -295,6 +295,19 @@ namespace AutomationWeb.Tests
         }
 
         [Fact]
+        public async Task StatementCalculationShowsTheTypedValuesWithTheMonthsSupplementary()
+        {
+            var ali = await NewClerk("ali");
+            var contractor = NewContractor(ali, 12);
+            Record(ali, Farm(ali, "F1"), contractor, 12, DateTime.Now, a => a.Abyaritakmily = 1.5f);
+            var typed = new[] { ("pasAnjamShodehAbKhakPlant", "10"), ("pasjarimehAbKhakPlant", "2"), ("pasTaeedShodehAbKhakPlant", "8"), ("sumTakmili_AnjamShodeKhakPlant", "11") };
+            string form = await ali.Browser.Page("/AdminArea/AbyariStatus/AddAbyariSabtStatus");
+            Assert.All(typed, t => Assert.Contains("type=\"number\" step=\"any\" name=\"" + t.Item1 + "\"", form));
+            string page = await ali.Browser.Page("/AdminArea/AbyariStatus/Mohasebeh?getidPeymankar=" + contractor.Id + "&getMonth=" + Month + "&getYear=" + Year + string.Concat(typed.Select(t => "&" + t.Item1 + "=" + t.Item2)));
+            Assert.Equal(new[] { "10", "2", "11.5", "9" }, Regex.Matches(page, "<td>([^<]*)</td>").Select(m => m.Groups[1].Value));
+        }
+
+        [Fact]
         public async Task StatementIsReferredForwardedApprovedAndPrintedThroughTheCartables()
         {
             var ali = await NewClerk("ali");

@@ -198,6 +198,20 @@ namespace AutomationWeb.Tests
         }
 
         [Fact]
+        public async Task ApprovalSignsTheApproversOwnReferralOnly()
+        {
+            var w = await NewWorld();
+            int id = Kesht(w, k => { }, w.B.UserId, w.C.UserId);
+            foreach (var (from, to) in new[] { (w.B, w.JobC), (w.C, w.JobB) })
+            {
+                Assert.Contains("\"state\":\"ok\"", await Json(from, "/AdminArea/KeshtList/ReferallKesht", ("KeshtID", id.ToString()), ("mainUserId", w.A.UserId), ("SelectedUserToRefer", Nodes(to)), ("Description", "n")));
+            }
+            Assert.Equal(HttpStatusCode.Redirect, (await w.C.Client.GetAsync("/AdminArea/KeshtList/TaeedKesht?KeshtID=" + id)).StatusCode);
+            var signed = _app.NewContext().Tbl_KeshtReferal.Where(r => r.KeshtID == id).ToDictionary(r => r.ReferUserID, r => r.UserSenderSignaturID);
+            Assert.Equal((null, w.C.UserId), (signed[w.B.UserId], signed[w.C.UserId]));
+        }
+
+        [Fact]
         public async Task PlantingTotalsOfTheMonthCountTodayOnceNetOfPenaltyAndBonus()
         {
             var w = await NewWorld();
@@ -212,6 +226,7 @@ namespace AutomationWeb.Tests
             Assert.Equal(w.FarmName, second.GetProperty("list")[0].GetProperty("cname3").GetString());
             Assert.Equal(4.75, second.GetProperty("sumTotalKhadamate").GetDouble());
             Assert.Equal(1.5, second.GetProperty("sumHektarDastiMashini").GetDouble());
+            Assert.Equal(first.GetProperty("sumHektarDastiEmroz").GetDouble(), second.GetProperty("sumHektarDastiEmroz").GetDouble());
             Assert.Equal(6.25, second.GetProperty("countHektarDastiEmroz").GetDouble());
             Assert.Equal(100, second.GetProperty("countBandelKeshtShodeEmroz").GetInt32());
         }
