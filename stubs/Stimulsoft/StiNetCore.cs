@@ -29,7 +29,7 @@ namespace Stimulsoft.Report.Mvc
     {
         public static IActionResult ResponseAsHtml(StiReport report) => Html(report.Render());
 
-        /// <summary>A minimal PDF, shown inline (no download name).</summary>
+        /// <summary>A minimal PDF of the report's picture (as <see cref="ResponseAsJpeg"/> draws it), its text kept for copying and search; shown inline (no download name).</summary>
         public static IActionResult PrintAsPdf(StiReport report) => new FileContentResult(ReportWriter.Pdf(report.Render()), "application/pdf");
 
         /// <summary>The rows as CSV (UTF-8 with BOM).</summary>
@@ -42,7 +42,7 @@ namespace Stimulsoft.Report.Mvc
         public static IActionResult ResponseAsPpt(StiReport report) =>
             new FileContentResult(ReportWriter.Utf8WithBom(ReportWriter.Html(report.Render())), "application/vnd.ms-powerpoint") { FileDownloadName = "report.ppt" };
 
-        /// <summary>A PNG picture of the report's text; the HTML page where System.Drawing cannot draw.</summary>
+        /// <summary>A PNG picture of the report's text and its image variables (signatures); the HTML page where System.Drawing cannot draw.</summary>
         public static IActionResult ResponseAsJpeg(StiReport report)
         {
             var rendered = report.Render();
@@ -92,33 +92,42 @@ namespace Stimulsoft.Report.Mvc
             return lines;
         }
 
-        /// <summary>A PDF 1.4 file of the text lines, 50 a page, in Helvetica; text goes in literal strings as UTF-8 bytes.</summary>
+        /// <summary>A PDF 1.4 file of one page the picture's size: the picture as a JPEG, and over it an invisible dot whose /ActualText (UTF-16BE) is the text lines, for copying and search.</summary>
         internal static byte[] Pdf(RenderedReport r)
         {
-            var pages = Lines(r).Chunk(50).ToList();
+            using var bitmap = Draw(r);
+            using var jpeg = new MemoryStream();
+            bitmap.Save(jpeg, ImageFormat.Jpeg);
+            var content = $"/Span << /ActualText <FEFF{Convert.ToHexString(Encoding.BigEndianUnicode.GetBytes(string.Join("\n", Lines(r))))}> >> BDC q {bitmap.Width} 0 0 {bitmap.Height} 0 0 cm /Im0 Do Q BT 3 Tr /F1 1 Tf (.) Tj ET EMC";
             var pdf = new MemoryStream();
             var offsets = new List<long>();
-            void Write(string s) { var bytes = Encoding.UTF8.GetBytes(s); pdf.Write(bytes, 0, bytes.Length); }
+            // Latin-1 writes each char as the one byte of its value, so the JPEG's bytes pass through as a string.
+            void Write(string s) { var bytes = Encoding.Latin1.GetBytes(s); pdf.Write(bytes, 0, bytes.Length); }
             void Obj(string body) { offsets.Add(pdf.Position); Write($"{offsets.Count} 0 obj\n{body}\nendobj\n"); }
-            static string Escape(string s) => s.Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)").Replace('\r', ' ').Replace('\n', ' ');
             Write("%PDF-1.4\n%\u00e2\u00e3\u00cf\u00d3\n");
             Obj("<< /Type /Catalog /Pages 2 0 R >>");
-            Obj($"<< /Type /Pages /Count {pages.Count} /Kids [{string.Join(" ", pages.Select((_, i) => $"{4 + 2 * i} 0 R"))}] >>");
-            Obj("<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>");
-            for (var i = 0; i < pages.Count; i++)
-            {
-                var text = "BT /F1 10 Tf 14 TL 40 800 Td\n" + string.Concat(pages[i].Select(line => $"({Escape(line)}) Tj T*\n")) + "ET";
-                Obj($"<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Resources << /Font << /F1 3 0 R >> >> /Contents {5 + 2 * i} 0 R >>");
-                Obj($"<< /Length {Encoding.UTF8.GetByteCount(text)} >>\nstream\n{text}\nendstream");
-            }
+            Obj("<< /Type /Pages /Count 1 /Kids [3 0 R] >>");
+            Obj($"<< /Type /Page /Parent 2 0 R /MediaBox [0 0 {bitmap.Width} {bitmap.Height}] /Resources << /XObject << /Im0 4 0 R >> /Font << /F1 6 0 R >> >> /Contents 5 0 R >>");
+            Obj($"<< /Type /XObject /Subtype /Image /Width {bitmap.Width} /Height {bitmap.Height} /ColorSpace /DeviceRGB /BitsPerComponent 8 /Filter /DCTDecode /Length {jpeg.Length} >>\nstream\n{Encoding.Latin1.GetString(jpeg.ToArray())}\nendstream");
+            Obj($"<< /Length {content.Length} >>\nstream\n{content}\nendstream");
+            Obj("<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>");
             var xref = pdf.Position;
             Write($"xref\n0 {offsets.Count + 1}\n0000000000 65535 f \n" + string.Concat(offsets.Select(o => $"{o:D10} 00000 n \n"))
                 + $"trailer\n<< /Size {offsets.Count + 1} /Root 1 0 R >>\nstartxref\n{xref}\n%%EOF\n");
             return pdf.ToArray();
         }
 
-        /// <summary>A PNG with the text lines drawn right to left.</summary>
+        /// <summary>A PNG of the picture.</summary>
         internal static byte[] Png(RenderedReport r)
+        {
+            using var bitmap = Draw(r);
+            using var png = new MemoryStream();
+            bitmap.Save(png, ImageFormat.Png);
+            return png.ToArray();
+        }
+
+        /// <summary>The picture the PNG and the PDF show: the text lines drawn right to left, then each image variable (a signature) under them at its own size.</summary>
+        private static Bitmap Draw(RenderedReport r)
         {
             var lines = Lines(r);
             const int lineHeight = 22, margin = 10;
@@ -127,17 +136,21 @@ namespace Stimulsoft.Report.Mvc
             int width;
             using (var probe = new Bitmap(1, 1))
             using (var g = Graphics.FromImage(probe))
-                width = Math.Clamp((int)lines.Max(line => g.MeasureString(line, font).Width) + 2 * margin + 4, 400, 4000);
-            using var bitmap = new Bitmap(width, 2 * margin + lineHeight * lines.Count);
+                width = Math.Clamp(Math.Max((int)lines.Max(line => g.MeasureString(line, font).Width) + 2 * margin + 4, r.Images.Select(i => i.Image.Width + 2 * margin).DefaultIfEmpty().Max()), 400, 4000);
+            var bitmap = new Bitmap(width, 2 * margin + lineHeight * lines.Count + r.Images.Sum(i => i.Image.Height));
             using (var g = Graphics.FromImage(bitmap))
             {
                 g.Clear(Color.White);
                 for (var i = 0; i < lines.Count; i++)
                     g.DrawString(lines[i], font, Brushes.Black, new RectangleF(margin, margin + i * lineHeight, width - 2 * margin, lineHeight), format);
+                var y = margin + lineHeight * lines.Count;
+                foreach (var (_, image) in r.Images)
+                {
+                    g.DrawImage(image, width - margin - image.Width, y, image.Width, image.Height);
+                    y += image.Height;
+                }
             }
-            using var png = new MemoryStream();
-            bitmap.Save(png, ImageFormat.Png);
-            return png.ToArray();
+            return bitmap;
         }
     }
 }

@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
@@ -140,6 +141,15 @@ namespace AutomationWeb.Tests
         public async Task<HttpResponseMessage> Post(string url, IEnumerable<KeyValuePair<string, string>> fields)
         {
             return await Client.PostAsync(url, new FormUrlEncodedContent(fields));
+        }
+
+        /// <summary>
+        /// A PDF's text where it is given as replacement text: each /ActualText &lt;FEFF…&gt; string, UTF-16BE.
+        /// </summary>
+        public static string PdfText(byte[] pdf)
+        {
+            var texts = Regex.Matches(Encoding.Latin1.GetString(pdf), "/ActualText <FEFF([0-9A-Fa-f]*)>");
+            return string.Join("\n", texts.Select(m => Encoding.BigEndianUnicode.GetString(Convert.FromHexString(m.Groups[1].Value))));
         }
     }
 }

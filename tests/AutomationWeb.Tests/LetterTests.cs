@@ -109,14 +109,14 @@ namespace AutomationWeb.Tests
         }
 
         /// <summary>
-        /// The print is a PDF whose text lines hold the variables as UTF-8 bytes.
+        /// The print's text: the PDF is a picture of the report, its text lines the picture's /ActualText.
         /// </summary>
         private static async Task<string> Print(Browser browser, string url)
         {
             var response = await browser.Client.GetAsync(url);
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
             Assert.Equal("application/pdf", response.Content.Headers.ContentType.MediaType);
-            return Encoding.UTF8.GetString(await response.Content.ReadAsByteArrayAsync());
+            return Browser.PdfText(await response.Content.ReadAsByteArrayAsync());
         }
 
         private static string Tree(IEnumerable<int> jobs)
