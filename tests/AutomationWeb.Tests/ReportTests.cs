@@ -92,7 +92,8 @@ namespace AutomationWeb.Tests
         public async Task KeshtTaheeGhalamehPrintsTheOfficesCuttingsAndPlanting()
         {
             var (browser, r) = await _rows.Start("rkg");
-            _rows.Write(Ghalameh(r, "1404/02/03", 3.5f), Kesht(r, "1404/02/04", 4.25f), Kesht(r, "1404/02/11", 9.75f));
+            await Ghalameh(browser, r, "1404/02/03");
+            _rows.Write(Kesht(r, "1404/02/04", 4.25f), Kesht(r, "1404/02/11", 9.75f));
 
             string html = await browser.Page(ReportRows.Url("ReportKeshtTaheeGhalameh/ReadKeshtTaheeGhalameh", ("Yearserch", r.Tag), ("GetOffice", r.Office), ("startdate", "1404/02/01"), ("enddate", "1404/02/10")));
             Assert.Contains("<td>1404/02/03</td><td>" + r.Office + "</td>", html);
@@ -165,7 +166,8 @@ namespace AutomationWeb.Tests
         public async Task TaheeGhalamehPrintsTheOfficesCuttingsOfThePeriod()
         {
             var (browser, r) = await _rows.Start("rtg");
-            _rows.Write(Ghalameh(r, "1404/02/03", 3.5f), Ghalameh(r, "1404/02/09", 8.5f));
+            await Ghalameh(browser, r, "1404/02/03");
+            await Ghalameh(browser, r, "1404/02/09");
 
             Assert.Contains("name=\"GetOffice\"", await browser.Page("/AdminArea/ReportTaheeGhalameh/Index"));
             string html = await browser.Page(ReportRows.Url("ReportTaheeGhalameh/ReadtaheeGhalameh", ("Yearserch", r.Tag), ("GetOffice", r.Office), ("startdate", "1404/02/03"), ("enddate", "1404/02/03")));
@@ -228,9 +230,15 @@ namespace AutomationWeb.Tests
             return new Kesht { UserID = r.UserId, IDMazraee = r.FarmId, OperitionID = r.OperationId, PeymankarIDKeshtDasti = r.ContractorId, IDCodeDastgah = r.MachineId, JobID = r.JobId, CreateDate = shamsi, Manth = "02", Year = r.Tag, HektarKeshtShodehEmroz = hectares, HektarKeshtShodehEmrozMashini = 1.5f, SumHektarDastiMashiniEmroz = hectares };
         }
 
-        private static TahieeGhalameh Ghalameh(ReportRows.Refs r, string shamsi, float hectares)
+        /// <summary>A cutting-preparation record of the test's farm written through the form, as a user does.</summary>
+        private static async Task Ghalameh(Browser browser, ReportRows.Refs r, string shamsi)
         {
-            return new TahieeGhalameh { UserID = r.UserId, OfficeID = r.OfficeId, IDMazraee = r.FarmId, OperitionID = r.OperationId, IDPeymankar = r.ContractorId, IDNameDastgah = r.MachineId, JobID = r.JobId, CreateDate = shamsi, Month = "02", Year = r.Tag, HektarGhalamehEmroz = hectares };
+            var saved = await browser.PostForm("/AdminArea/TahieeGhalameh/TahieeGhalamehSabt", new Dictionary<string, string>
+            {
+                ["IDPeymankar"] = r.ContractorId.ToString(), ["OpertionChartID"] = "55", ["IDMazraee"] = r.FarmId.ToString(), ["MahalErsal"] = r.FarmId.ToString(),
+                ["IDNameDastgah"] = r.MachineId.ToString(), ["CreateDate"] = shamsi, ["Month"] = "02", ["Year"] = r.Tag, ["sumDarsadOft"] = "0%"
+            });
+            Assert.Contains("msg=", saved.Headers.Location.OriginalString);
         }
 
         private static TBazooee TBazooee(ReportRows.Refs r, float work)
