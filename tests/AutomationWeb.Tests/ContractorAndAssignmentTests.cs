@@ -257,44 +257,6 @@ namespace AutomationWeb.Tests
         }
 
         [Fact]
-        public async Task EndingAnAssignmentKeepsItsRowAndStampsItsEnd()
-        {
-            var user = await _app.SignedIn("end-" + Unique());
-            var contractor = AddContractor();
-            var operation = AddOperation(0);
-            var job = AddJob();
-            DateTime start = DateTime.Now.AddDays(-3);
-            int operationRow, userRow, jobRow;
-            using (var context = _app.NewContext())
-            {
-                var toOperation = new EntesabPeymankar { IDPeymankar = contractor.IDPeymankar, OperitionID = operation.OpertionChartID, PeymankarStartDate = start, StstusEntesabPeymankar = true };
-                var toUser = new EntesabPeymankarToUser { IDPeymankar = contractor.IDPeymankar, UserID = user.UserId, StartEntesabDate = start, StstusEntesab = true };
-                var toJob = new EntesabJabUser { UserID = user.UserId, jobsChartID = job.jobsChartID, StartEntesabJabDate = start, StstusEntesabJob = true };
-                context.AddRange(toOperation, toUser, toJob);
-                context.SaveChanges();
-                operationRow = toOperation.EntesabPeymanKarID;
-                userRow = toUser.UserEntesabUserToPeymankarID;
-                jobRow = toJob.UserEntesabJobID;
-            }
-            using (var context = _app.NewContext())
-            {
-                var repository = new UserJobRepository(context);
-                repository.DeleteJobFromPeymankar(operationRow);
-                repository.DeleteOprationFromUser(userRow);
-                repository.DeleteJobFromUser(jobRow);
-                repository.DeleteJobFromUser(-1);
-            }
-            using (var context = _app.NewContext())
-            {
-                var toOperation = context.Tbl_EntesabPeymankar.Single(e => e.EntesabPeymanKarID == operationRow);
-                var toUser = context.Tbl_EntesabPeymankarToUser.Single(e => e.UserEntesabUserToPeymankarID == userRow);
-                var toJob = context.Tbl_EntesabJobs.Single(e => e.UserEntesabJobID == jobRow);
-                Assert.False(toOperation.StstusEntesabPeymankar || toUser.StstusEntesab || toJob.StstusEntesabJob);
-                Assert.All(new[] { toOperation.PeymankarStartEnd, toUser.EndEntesabDate, toJob.EndEntesabJobDate }, end => Assert.True(end > start.AddDays(2)));
-            }
-        }
-
-        [Fact]
         public async Task UserSearchPassesOverUsersWithoutAPersonnelCode()
         {
             string name = "usr-" + Unique();

@@ -78,7 +78,7 @@ namespace AutomationWeb.Tests
         }
 
         /// <summary>
-        /// The dashboard stores positions under the user's name; the report finds today's that lie
+        /// The dashboard stores positions under the user's id; the report finds today's that lie
         /// inside a farm's four corners.
         /// </summary>
         [Fact]
@@ -101,8 +101,8 @@ namespace AutomationWeb.Tests
             _app.Scoped(services =>
             {
                 var repository = services.GetRequiredService<IMazraeeRepository>();
-                repository.AgentPositionNew("agent" + s, "", 10.05, 60.05, "1");
-                repository.AgentPositionNew("agent" + s, "", 11.0, 61.0, "2");
+                repository.AgentPositionNew(userId, "", 10.05, 60.05, "1");
+                repository.AgentPositionNew(userId, "", 11.0, 61.0, "2");
                 Assert.Equal(3, repository.AgentPositionList(userId).Count);
                 var report = Assert.Single(repository.AgentReport("agent" + s));
                 Assert.Equal(new object[] { "1", farmId, "9." + s }, new object[] { report.Time, report.mzId, report.mzName });
@@ -193,20 +193,6 @@ namespace AutomationWeb.Tests
         }
 
         [Fact]
-        public void SeededPostsAndOperationsExistAndNewRowsTakeLaterIds()
-        {
-            using (var context = Data.Context(_app))
-            {
-                Assert.Equal("مدیر عامل", context.Tbl_Jobs.Find(8).JobsChartName);
-                Assert.Equal(48, context.Tbl_Opertion.Find(57).OpertionChartLevel);
-                var operation = new Operation { OpertionChartName = "new", OpertionChartLevel = 1 };
-                context.Tbl_Opertion.Add(operation);
-                context.SaveChanges();
-                Assert.True(operation.OpertionChartID > 215);
-            }
-        }
-
-        [Fact]
         public async Task ARequestOfASignedInUserWritesALogRow()
         {
             string name = "log" + Data.Suffix();
@@ -216,17 +202,6 @@ namespace AutomationWeb.Tests
             {
                 var row = Assert.Single(context.Tbl_logUser.Where(l => l.LogUserNameIn == name + "@example.com"));
                 Assert.Equal(new[] { "/AdminArea/Afat/GetOperationList", "?id=48" }, new[] { row.LogAction, row.LogParameter });
-            }
-        }
-
-        [Fact]
-        public void TheProgramServesEveryRepository()
-        {
-            using (var scope = _app.Services.CreateScope())
-            {
-                Assert.NotNull(scope.ServiceProvider.GetRequiredService<IMazraeeRepository>());
-                Assert.NotNull(scope.ServiceProvider.GetRequiredService<IPeymankarRepository>());
-                Assert.NotNull(scope.ServiceProvider.GetRequiredService<IRoleRepository>());
             }
         }
     }

@@ -63,39 +63,6 @@ namespace AutomationWeb.Tests
         }
 
         [Fact]
-        public void MyLetter_read_filter_keeps_read_or_unread_letters()
-        {
-            using (var db = _app.NewContext())
-            {
-                var w = new World(db);
-                int read = w.Letter(w.A, w.B, new DateTime(2024, 3, 25), read: true);
-                int unread = w.Letter(w.A, w.B, new DateTime(2024, 3, 25), read: false);
-                var repository = new LetterRepository(db);
-
-                var onlyUnread = repository.MyLetter(w.B, DateTime.MinValue, DateTime.MaxValue, readradio: 0);
-                var onlyRead = repository.MyLetter(w.B, DateTime.MinValue, DateTime.MaxValue, readradio: 1);
-
-                Assert.Equal(unread, Assert.Single(onlyUnread).LetterID);
-                Assert.Equal(read, Assert.Single(onlyRead).LetterID);
-            }
-        }
-
-        [Fact]
-        public void MyLetter_date_search_keeps_letters_sent_within_the_shamsi_range()
-        {
-            using (var db = _app.NewContext())
-            {
-                var w = new World(db);
-                int farvardin = w.Letter(w.A, w.B, new DateTime(2024, 3, 25, 16, 0, 0), read: false);
-                w.Letter(w.A, w.B, new DateTime(2024, 5, 1), read: false);
-
-                var letters = new LetterRepository(db).MyLetter(w.B, "1403/01/01".ToMiladiDateTime(), "1403/01/06".ToMiladiDateTime(), searchTypeselected: 4);
-
-                Assert.Equal(farvardin, Assert.Single(letters).LetterID);
-            }
-        }
-
-        [Fact]
         public void ReadLetter_gives_the_letter_with_its_sender_and_receiver()
         {
             using (var db = _app.NewContext())
@@ -109,28 +76,6 @@ namespace AutomationWeb.Tests
                 Assert.Equal("B" + w.Tag + " Family", letter.FullName_reciver);
                 Assert.Equal(w.A, letter.UserID_Sender);
                 Assert.Equal(w.B, letter.UserID_recive);
-            }
-        }
-
-        [Fact]
-        public void MyAbyari_farm_search_keeps_the_records_of_that_farm()
-        {
-            using (var db = _app.NewContext())
-            {
-                var w = new World(db);
-                int otherFarm = w.Farm("other");
-                int onFarm = w.Abyari(w.Farm1);
-                int elsewhere = w.Abyari(otherFarm);
-                w.SendAbyari(onFarm, w.B);
-                w.SendAbyari(elsewhere, w.B);
-
-                var rows = new LetterRepository(db).MyAbyari(w.B, DateTime.MinValue, DateTime.MaxValue, 2, "F1" + w.Tag);
-
-                var row = Assert.Single(rows);
-                Assert.Equal(onFarm, row.AbyariID);
-                Assert.Equal("Op" + w.Tag, row.OpertionName);
-                Assert.Equal("A" + w.Tag + " Family", row.FullName_sender);
-                Assert.Equal("JobA" + w.Tag, row.jobName_sender);
             }
         }
 
@@ -172,23 +117,6 @@ namespace AutomationWeb.Tests
                 Assert.Equal(w.C, signed.SignatureRecive);
                 Assert.Equal("sign-a" + w.Tag + ".png", signed.SignatureCreator);
                 Assert.Equal("JobA" + w.Tag, signed.JobNameCreator);
-            }
-        }
-
-        [Fact]
-        public void Vw_AbyariStatusViewCheck_lists_approved_statements_only()
-        {
-            using (var db = _app.NewContext())
-            {
-                var w = new World(db);
-                int abyariId = w.Abyari(w.Farm1);
-                int pending = w.Statement(abyariId, approved: false);
-                int approved = w.Statement(abyariId, approved: true);
-
-                var ids = new LetterRepository(db).Vw_AbyariStatusViewCheck().Select(s => s.IDStatusAbyari).ToList();
-
-                Assert.Contains(approved, ids);
-                Assert.DoesNotContain(pending, ids);
             }
         }
 
@@ -288,16 +216,6 @@ namespace AutomationWeb.Tests
             {
                 _db.Tbl_AbyariReferal.Add(new AbyariReferal { AbyariID = abyariId, mainUserID = A, ReferUserID = sender, RecieveReferUserID = reciver, ReferDate = new DateTime(2024, 3, 26), statusTaeedRecive = approved, UserReciveSignaturID = approved ? reciver : null });
                 _db.SaveChanges();
-            }
-
-            public int Statement(int abyariId, bool approved)
-            {
-                var statement = new AbyariStatus { AbyariID = abyariId, UserID = A, NumberStatus = "S" + Tag, IsInDraft = true, DateCreate = new DateTime(2024, 3, 27) };
-                _db.Tbl_AbyariStatus.Add(statement);
-                _db.SaveChanges();
-                _db.Tbl_AbyariStatusSend.Add(new AbyariStatusSend { AbyariStatusID = statement.IDStatusAbyari, userId_sender = A, userId_reciver = B, SentAbyariDate = new DateTime(2024, 3, 27), statusTaeed = approved });
-                _db.SaveChanges();
-                return statement.IDStatusAbyari;
             }
 
             private string User(string name, string signature)

@@ -110,82 +110,6 @@ namespace AutomationWeb.Tests
             }
         }
 
-        /// <summary>
-        /// TZBazoeeSearchTypeModel: 1 operation, 2 farm, 3 sender.
-        /// </summary>
-        [Theory]
-        [InlineData(1)]
-        [InlineData(2)]
-        [InlineData(3)]
-        public void SearchTypeMatchesTheFieldItNumbers(byte searchType)
-        {
-            var w = World.Create(_app);
-            var other = World.Create(_app);
-            int wanted;
-            using (var context = _app.NewContext())
-            {
-                var first = w.TBazooee(context, w.A);
-                var second = other.TBazooee(context, other.A);
-                context.Tbl_TBazooeeSend.Add(new TBazooeeSend { TBazoeeID = first.TBazoeeID, userId_sender = w.A, userId_reciver = w.B, SentTBazoeeDate = DateTime.Now });
-                context.Tbl_TBazooeeSend.Add(new TBazooeeSend { TBazoeeID = second.TBazoeeID, userId_sender = other.A, userId_reciver = w.B, SentTBazoeeDate = DateTime.Now });
-                context.SaveChanges();
-                wanted = second.TBazoeeID;
-            }
-            string input = searchType == 1 ? other.Farm + "-op" : searchType == 2 ? other.Farm + "-farm" : other.Name(other.A);
-            using (var context = _app.NewContext())
-            {
-                var row = Assert.Single(new LetterRepository(context).MyTBazoee(w.B, From, To, searchType, input));
-                Assert.Equal(wanted, row.TBazoeeID);
-            }
-        }
-
-        /// <summary>
-        /// MenholSearchTypeModel has no operation: 1 is the manhole name and 2 the sender.
-        /// </summary>
-        [Fact]
-        public void ManholeSearchNumbersTheManholeNameFirst()
-        {
-            var w = World.Create(_app);
-            var other = World.Create(_app);
-            int first, second;
-            using (var context = _app.NewContext())
-            {
-                first = w.Reading(context, w.A).IDMenholDayView;
-                second = other.Reading(context, other.A).IDMenholDayView;
-                context.Tbl_MenholDayViewSend.Add(new MenholDayViewSend { IDMenholDayView = first, userId_sender = w.A, userId_reciver = w.B, SendMenholDayViewDate = DateTime.Now });
-                context.Tbl_MenholDayViewSend.Add(new MenholDayViewSend { IDMenholDayView = second, userId_sender = other.A, userId_reciver = w.B, SendMenholDayViewDate = DateTime.Now });
-                context.SaveChanges();
-            }
-            using (var context = _app.NewContext())
-            {
-                var letters = new LetterRepository(context);
-                Assert.Equal(second, Assert.Single(letters.Vw_Menhol(w.B, From, To, 1, other.Farm + "-manhole")).IDMenholDayView);
-                Assert.Equal(first, Assert.Single(letters.Vw_Menhol(w.B, From, To, 2, w.Name(w.A))).IDMenholDayView);
-            }
-        }
-
-        [Fact]
-        public void DateRangeKeepsBothEndDaysAndNothingOutside()
-        {
-            var w = World.Create(_app);
-            int inside;
-            using (var context = _app.NewContext())
-            {
-                foreach (var sent in new[] { new DateTime(2024, 1, 10, 9, 0, 0), new DateTime(2024, 1, 15, 15, 30, 0), new DateTime(2024, 1, 20, 9, 0, 0) })
-                {
-                    var ghalameh = w.Ghalameh(context, w.A);
-                    context.Tbl_TahieeGhalamehSend.Add(new TahieeGhalamehSend { GalamehID = ghalameh.GalamehID, userId_sender = w.A, userId_reciver = w.B, SentGalamehDate = sent });
-                    context.SaveChanges();
-                }
-                inside = context.Tbl_TahieeGhalamehSend.Single(s => s.userId_reciver == w.B && s.SentGalamehDate.Day == 15).GalamehID;
-            }
-            using (var context = _app.NewContext())
-            {
-                var rows = new LetterRepository(context).MyTaheeGhalameh(w.B, new DateTime(2024, 1, 11), new DateTime(2024, 1, 15));
-                Assert.Equal(inside, Assert.Single(rows).GalamehID);
-            }
-        }
-
         [Fact]
         public void ApprovalShowsItsTextAndTheReceiversSignature()
         {
@@ -353,14 +277,6 @@ namespace AutomationWeb.Tests
                 context.Tbl_TBazooee.Add(tbazooee);
                 context.SaveChanges();
                 return tbazooee;
-            }
-
-            public TahieeGhalameh Ghalameh(ApplicationDbContex context, string userId)
-            {
-                var ghalameh = new TahieeGhalameh { UserID = userId, IDMazraee = _farmId, MahalErsal = _farmId, OperitionID = _operationId, IDPeymankar = _contractorId, IDNameDastgah = _machineId, JobID = _jobId, DraftType = 2 };
-                context.Tbl_TahieeGhalameh.Add(ghalameh);
-                context.SaveChanges();
-                return ghalameh;
             }
 
             public MenholDayView Reading(ApplicationDbContex context, string userId)

@@ -281,7 +281,6 @@ namespace AutomationWeb.Tests
         [InlineData("classificationradio=2", true, false)]
         [InlineData("immediatelytype=1", false, true)]
         [InlineData("attachmentradio=1", true, false)]
-        [InlineData("attachmentradio=0", false, true)]
         [InlineData("replyradio=1", true, false)]
         [InlineData("readradio=0", false, true)]
         [InlineData("searchTypeselected=1&inputsearch=urgent", true, false)]

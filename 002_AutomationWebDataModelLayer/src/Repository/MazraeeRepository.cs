@@ -101,17 +101,17 @@ namespace AutomationWeb.DataModelLayer.Repository
         }
 
         /// <summary>
-        /// The dashboard passes the signed-in user's name; the position is stored under the user's
-        /// id, which AgentPositionList and AgentReport read, and under the user's full name when no
-        /// name is given.
+        /// The dashboard passes the signed-in user's id; the position is stored under it, which
+        /// AgentPositionList and AgentReport read, and under the user's full name when no name is
+        /// given.
         /// </summary>
         public void AgentPositionNew(string userId, string name, double lat, double lng, string time)
         {
-            var user = _context.Users.Where(u => u.Id == userId || u.UserName == userId)
-                .Select(u => new { u.Id, FullName = u.UserFirstName + " " + u.UserFamily }).FirstOrDefault();
+            var user = _context.Users.Where(u => u.Id == userId)
+                .Select(u => new { FullName = u.UserFirstName + " " + u.UserFamily }).FirstOrDefault();
             _context.Tbl_AgentPosition.Add(new AgentPosition
             {
-                UserId = user == null ? userId : user.Id,
+                UserId = userId,
                 Name = string.IsNullOrEmpty(name) && user != null ? user.FullName : name,
                 Latitude = lat,
                 Longitude = lng,
