@@ -722,6 +722,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             TreeViewCreator();
             var userjobid = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
             ViewBag.userJobId = userjobid;
+            ViewBag.userNodeId = SendTreeUsers.NodeOfUser(_Ileeters.JobsChartWithUserInfo(), _usermanager.GetUserId(HttpContext.User));
             ViewBag.KeshtID = KeshtID;
             ViewBag.mainUserId = mainUserId;
             return PartialView("_ReferKeshtSabt");

@@ -155,6 +155,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             ViewBag.JobIdList = JsonConvert.SerializeObject(_context.jobsChartUW.Get().Select(j => j.jobsChartID).ToList());
             TreeViewCreator();
             ViewBag.userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
+            ViewBag.userNodeId = SendTreeUsers.NodeOfUser(_iletter.JobsChartWithUserInfo(), _usermanager.GetUserId(HttpContext.User));
 
             ViewBag.GalamehID = GalamehID;
             ViewBag.mainUserId = mainUserId;

@@ -167,6 +167,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             TreeViewCreator();
 
             ViewBag.userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
+            ViewBag.userNodeId = SendTreeUsers.NodeOfUser(_iletter.JobsChartWithUserInfo(), _usermanager.GetUserId(HttpContext.User));
 
             ViewBag.GalamehID = GalamehID;
 

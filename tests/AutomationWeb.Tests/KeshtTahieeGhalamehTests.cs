@@ -461,7 +461,7 @@ namespace AutomationWeb.Tests
         /// </summary>
         private static string NextHolderNode(string dialog, int job)
         {
-            var nodes = JsonDocument.Parse(Regex.Match(dialog, "\"data\": (\\[.*?\\]) }").Groups[1].Value).RootElement.EnumerateArray();
+            var nodes = JsonDocument.Parse(Regex.Match(dialog, "\"data\": \\$\\.map\\((\\[.*?\\]), ").Groups[1].Value).RootElement.EnumerateArray();
             string post = nodes.Single(n => n.GetProperty("id").GetString() == job.ToString()).GetProperty("text").GetString();
             post = post.Substring(0, post.IndexOf('('));
             return nodes.Single(n => n.GetProperty("text").GetString().StartsWith(post + "(") && n.GetProperty("id").GetString() != job.ToString()).GetProperty("id").GetString();

@@ -1,5 +1,6 @@
 using AutomationWeb.DataModelLayer.ViewModels;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace AutomationWeb.CommonLayer.PublicClass
 {
@@ -16,6 +17,19 @@ namespace AutomationWeb.CommonLayer.PublicClass
         /// </summary>
         public static string UserOfNode(List<JobsChartWithUserInfoViewModel> jobs, string nodeId)
         {
+            return Nodes(jobs).Where(n => n.Id == nodeId).Select(n => n.UserID).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// The node the user stands at in the tree drawn from jobs; null for a user who holds no post.
+        /// </summary>
+        public static string NodeOfUser(List<JobsChartWithUserInfoViewModel> jobs, string userId)
+        {
+            return Nodes(jobs).Where(n => n.UserID == userId).Select(n => n.Id).FirstOrDefault();
+        }
+
+        private static IEnumerable<(string Id, string UserID)> Nodes(List<JobsChartWithUserInfoViewModel> jobs)
+        {
             var ids = new List<string> { "1" };
             foreach (var item in jobs)
             {
@@ -25,12 +39,8 @@ namespace AutomationWeb.CommonLayer.PublicClass
                     id += 200;
                 }
                 ids.Add(id.ToString());
-                if (id.ToString() == nodeId)
-                {
-                    return item.UserID;
-                }
+                yield return (id.ToString(), item.UserID);
             }
-            return null;
         }
     }
 }
