@@ -130,7 +130,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             ViewBag.JobJson = JsonConvert.SerializeObject(lstm);
         }
 
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult TaeedAbyari(int AbyariID, string mainUserId, string loginjobId)
         {
             string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));

@@ -186,7 +186,10 @@ namespace AutomationWeb.Tests
                 ["AbyariID"] = record.ToString(), ["SelectedUserToRefer"] = node, ["mainUserId"] = ali.Id, ["Description"] = "on", ["userJobId"] = sara.Job.ToString()
             });
             Assert.Equal("ok", await Json(forwarded, "message"));
-            Assert.Equal(HttpStatusCode.Redirect, (await sara.Browser.Client.GetAsync("/AdminArea/AbyariRecive/TaeedAbyari?AbyariID=" + record + "&mainUserId=" + ali.Id)).StatusCode);
+            Assert.Equal(HttpStatusCode.Redirect, (await sara.Browser.PostForm("/AdminArea/AbyariRecive/TaeedAbyari", new Dictionary<string, string>
+            {
+                ["AbyariID"] = record.ToString(), ["mainUserId"] = ali.Id, ["loginjobId"] = sara.Job.ToString()
+            }, "/AdminArea/AbyariRecive")).StatusCode);
 
             string pdf = await Pdf(sara.Browser, "/AdminArea/AbyariRecive/ReadAbyari?abyariId=" + record);
             Assert.Contains("F1-" + _run, pdf);
