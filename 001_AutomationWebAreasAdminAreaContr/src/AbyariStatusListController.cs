@@ -118,6 +118,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 List<TreeViewModel> userid = Newtonsoft.Json.JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
                 if (userid.Count == 0) return Json(new { result = "nouserselected" });
+                foreach (var selectedUser in userid)
+                {
+                    string checkUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUser.id);
+                    if (_context.AbyariStatusReferalUW.Get(Rl => Rl.AbyariStatusID == IDStatusAbyari && Rl.RecieveReferUserID == checkUserID && Rl.ReferUserID == _usermanager.GetUserId(this.HttpContext.User), null, "").Count() > 0)
+                        return Json(new { result = "repeat" });
+                }
                 for (var i = 0; i < userid.Count; i++)
                 {
                     string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), userid[i].id);
