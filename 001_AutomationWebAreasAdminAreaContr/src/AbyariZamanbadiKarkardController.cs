@@ -195,13 +195,13 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         [ValidateAntiForgeryToken]
         public IActionResult AddAbyariZamanbadiKarkard(AbyariZamanbandi model)
         {
-            // On failed validation the view is shown again without refilling the ViewBag lists.
+            // On failed validation the ViewBag lists are refilled and the view is shown again with the posted model.
             if (ModelState.IsValid)
             {
 
                 var newPeime = _mapper.Map<AbyariZamanbandi>(model);
                 _context.AbyariZamanbandiUW.Create(newPeime);
-                model.CreatDate = DateTime.Now;
+                newPeime.CreatDate = DateTime.Now;
                 _context.save();
                 
                 // Redirecting after the save means a browser refresh reloads the empty form and
@@ -209,7 +209,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 return RedirectToAction("AddAbyariZamanbadiKarkard");
             }
           
-            return View();
+            FillComboMazraee();
+            FillComboOperationDasteh();
+            FillComboOperationZirDasteh();
+            FillComboOfficeDasteh();
+            FillComboOfficeZirDasteh();
+            return View(model);
         }
     }
 }
