@@ -344,14 +344,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     var model_0 = _mapper.Map<Afat>(model);
                     _context.AfatUW.Create(model_0);
 
-                    model.JobID = getJobId;
-                    model.IDMonyGharadad = IDMonyGharadad;
-                    model.OperitionID = OpertionChartID;
-                    model.NoeeKontrol = NoeeKontrol;
-                    model.HektarAnjamTaEmroz = sumCountHektarAnjamTaEmroz;
-                    model.YearZeraee = _year;
-                    model.UserID = getUserId;
-                    model.DraftType = 1;
+                    model_0.JobID = getJobId;
+                    model_0.IDMonyGharadad = IDMonyGharadad;
+                    model_0.OperitionID = OpertionChartID;
+                    model_0.NoeeKontrol = NoeeKontrol;
+                    model_0.HektarAnjamTaEmroz = sumCountHektarAnjamTaEmroz;
+                    model_0.YearZeraee = _year;
+                    model_0.UserID = getUserId;
+                    model_0.DraftType = 1;
                     _context.save();
                     return RedirectToAction("AfatSabt", "Afat", new { msg = "سند با موفقیت ثبت گردید !" });
                 }
