@@ -128,7 +128,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 userList.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
             }
-            afatlist = afatlist.Skip(10 * (page - 1)).Take(10).ToList();
+            afatlist = afatlist.OrderByDescending(l => l.AfatID).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = userList;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
             return View(afatlist.OrderByDescending(l=>l.AfatID));
@@ -164,6 +164,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     {
                         status = "nouserselected",
                     });
+                }
+                foreach (var s in SelectedUserJobList)
+                {
+                    var rid = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), s.id);
+                    if (_context.AfatReferalUW.Get(Rl => Rl.AfatID == AfatID && Rl.RecieveReferUserID == rid && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User), null, "").Count() > 0)
+                    {
+                        return Json(new { status = "repeat" });
+                    }
                 }
                 for (int i = 0; i < SelectedUserJobList.Count; i++)
                 {
