@@ -93,7 +93,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 p.Add(new SelectListItem($"صفحه {i}", i.ToString(), i == page));
             }
-            rs = rs.Skip(10 * (page - 1)).Take(10).ToList();
+            rs = rs.OrderByDescending(l => l.AfatID).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = p;
             ViewBag.StartIndex = (page - 1) * 10 + 1;
             #endregion
