@@ -131,8 +131,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers.Component
                 }
                 else
                 {
-                    // These checks only pick the message; if none matches, the invalid model still
-                    // falls through to the success redirect.
+                    // These checks only pick the message; if none matches, a general error
+                    // message is shown.
                     if (model.OpertionChartID == 0)
                     {
                         // The redirect carries only the message, so the selected contractors and
@@ -163,6 +163,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers.Component
                              msgError = "ثبت نشد... کاربر گرامی حجم قراداد را وارد کنید"
                         });
                     }
+                    return RedirectToAction("AddGheymatGharadadHajmOperation", "GheymatGharadadHajmOperation", new
+                    {
+                        msgError = "با توجه به خطاهای قبلی، مجدداً پیمانکاران را انتخاب و فیلدهای مورد نیاز را تکمیل نمایید  !"
+                    });
                     
                 }
                 return RedirectToAction("AddGheymatGharadadHajmOperation", "GheymatGharadadHajmOperation", 
