@@ -14,6 +14,7 @@ using Stimulsoft.Report.Mvc;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 namespace AutomationWeb.Areas.AdminArea.Controllers.Component
 {
@@ -118,6 +119,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers.Component
         public IActionResult ReadLetter(int LetterID)
         {
             if(LetterID ==0)
+            {
+                return this.RedirectToAction("ErrorView", "Home");
+            }
+            string currentUserId = _usermanager.GetUserId(HttpContext.User);
+            if (!_context.SendLettersUW.Get(s => s.LetterID == LetterID && (s.userId_sender == currentUserId || s.userId_reciver == currentUserId)).Any()
+                && !_context.LetterReferealUW.Get(Rl => Rl.LetterID == LetterID && (Rl.RecieveReferUserID == currentUserId || Rl.ReferUserID == currentUserId)).Any())
             {
                 return this.RedirectToAction("ErrorView", "Home");
             }
