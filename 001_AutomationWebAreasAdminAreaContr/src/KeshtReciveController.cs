@@ -158,6 +158,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     return Json(new Response<string> { message = "nouserselected" });
                 }
+                foreach (var selectedUser in lstuser)
+                {
+                    string checkUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUser.id);
+                    if (_context.KeshtReferalUW.Get(Rl => Rl.KeshtID == KeshtID && Rl.RecieveReferUserID == checkUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
+                        return Json(new Response<string> { message = "repeat" });
+                }
 
                 for (int i = 0; i < lstuser.Count(); i++)
                 {
