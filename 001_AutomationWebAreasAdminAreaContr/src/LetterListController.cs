@@ -182,6 +182,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 				{
 					return Json(new { success = "nouserselected" });
 				}
+				foreach (var selectedUser in ListSelectedUserToRefer)
+				{
+					string checkUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(selectedUser.id));
+					if (_context.LetterReferealUW.Get(Rl => Rl.LetterID == LetterID && Rl.RecieveReferUserID == checkUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
+						return Json(new { success = "repeat" });
+				}
 				for (int i=0;i<ListSelectedUserToRefer.Count;i++)
 				{
 					string recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(ListSelectedUserToRefer[i].id));
@@ -225,6 +231,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 		public IActionResult ReadLetter(int LetterID)
         {
 			if (LetterID == 0)
+			{
+				return RedirectToAction("ErrorView", "Home");
+			}
+			string currentUserId = _usermanager.GetUserId(HttpContext.User);
+			if (!_context.SendLettersUW.Get(s => s.LetterID == LetterID && (s.userId_sender == currentUserId || s.userId_reciver == currentUserId)).Any()
+				&& !_context.LetterReferealUW.Get(Rl => Rl.LetterID == LetterID && (Rl.RecieveReferUserID == currentUserId || Rl.ReferUserID == currentUserId)).Any())
 			{
 				return RedirectToAction("ErrorView", "Home");
 			}
