@@ -151,10 +151,6 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     s => s.jobsChartID).Single();
                 var getUserID = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
                 ViewBag.getUserID = getUserID;
-                var insertModel = _mapper.Map<MenholDayView>(model);
-
-
-                _context.MenholDayViewUW.Create(insertModel);
                 model.JobID = userJobId;
                 model.IDMenholManage = sumIDMenholManage;
                 model.Latral = sumLatral;
@@ -164,6 +160,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 model.UserID = getUserID.ToString();
                 model.DraftType = 1;
                 model.YearZeraee = _year;
+                var insertModel = _mapper.Map<MenholDayView>(model);
+                _context.MenholDayViewUW.Create(insertModel);
 
                 _context.save();
                 return RedirectToAction("MenholSabt", "MenholDayView", new { msg = "سند با موفقیت ثبت گردید !" });
@@ -265,6 +263,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             try
             {
                 if (IDMenholDayView == 0)
+                {
+                    return RedirectToAction("ErrorView", "Home");
+                }
+                var deleteMenhol = _context.MenholDayViewUW.GetById(IDMenholDayView);
+                if (deleteMenhol == null || deleteMenhol.UserID != _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User)).ToString())
                 {
                     return RedirectToAction("ErrorView", "Home");
                 }
