@@ -140,7 +140,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     for (int i = 0; i < IDMenholSelect.Length; i++)
                     {
-                        var lstiduser = IDSelectUser.Split(',');
+                        var lstiduser = IDSelectUser?.Split(',') ?? Array.Empty<string>();
                         for (int j = 0; j < lstiduser.Length; j++)
                         {
                             var iduser = lstiduser[j].ToString();
