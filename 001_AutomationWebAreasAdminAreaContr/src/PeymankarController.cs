@@ -156,7 +156,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             if (ModelState.IsValid)
             {
                 PeymankarUser peymankars = _mapper.Map<PeymankarUser>(model);
-                model.Activity = 1;
+                peymankars.Activity = 1;
 
                 _context.peymankaruserUW.Update(peymankars);
                 _context.save();
