@@ -401,6 +401,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     return RedirectToAction("ErrorView", "Home");
                 }
+                var userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) &&
+                                u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
+                if (userJobId != 51 && !_Ileeters.Vw_TBazooeeViewModel(_usermanager.GetUserId(HttpContext.User)).Any(r => r.TBazoeeID == TBazoeeID))
+                {
+                    return RedirectToAction("ErrorView", "Home");
+                }
                 _context.TBazooeeUW.DeleteById(TBazoeeID);
                 _context.save();
                 return RedirectToAction("Index");
