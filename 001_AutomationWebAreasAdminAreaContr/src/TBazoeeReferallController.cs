@@ -82,7 +82,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             if (key == 51)
             {
-                List<TBazooeeViewModel> fileres = _iletter.MyTBazoeeReferallAll(ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate), searchTypeselected, inputsearch);
+                List<TBazooeeViewModel> fileres = _iletter.MyTBazoeeReferallAll(ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate), searchTypeselected, inputsearch).OrderByDescending(l => l.TBazoeeID).ToList();
 
 
                 ViewBag.year = _year;
@@ -121,7 +121,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
 
                 List<TBazooeeViewModel> fileres = _iletter.MyTBazoeeReferall(_usermanager.GetUserId(HttpContext.User),
-                    ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate), searchTypeselected, inputsearch);
+                    ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate), searchTypeselected, inputsearch).OrderByDescending(l => l.TBazoeeID).ToList();
 
                 ViewBag.year = _year;
                 if (!string.IsNullOrEmpty(_year))
