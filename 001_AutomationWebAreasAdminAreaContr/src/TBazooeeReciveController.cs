@@ -276,7 +276,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
         }
 
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult TaeedTBazoee(int TBazoeeID, string mainUserId,string loginjobId)
         {
             string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));

@@ -382,6 +382,8 @@ namespace AutomationWeb.Tests
             Assert.Equal("ok", (await Post(first, area + kind.List + "/" + kind.Refer, refer)).GetProperty(kind.ReferKey).GetString());
             Assert.Equal("repeat", (await Post(first, area + kind.List + "/" + kind.Refer, refer)).GetProperty(kind.ReferKey).GetString());
             string taeed = "?" + kind.Id + "=" + id + "&mainUserId=" + writer.Id;
+            Func<Clerk, string, Task<HttpResponseMessage>> approve = (clerk, cartable) => clerk.Browser.PostForm(area + cartable + "/" + kind.Taeed,
+                new Dictionary<string, string> { [kind.Id] = id.ToString(), ["mainUserId"] = writer.Id, ["loginjobId"] = clerk.Job.ToString() }, area + cartable);
             Assert.Equal(HttpStatusCode.Redirect, (await first.Browser.Client.GetAsync(area + kind.List + "/" + kind.Taeed + taeed + "&loginjobId=" + first.Job)).StatusCode);
 
             Assert.Contains(mark, await Print(second, area + kind.List + "/" + kind.Read + "?" + print));
@@ -391,7 +393,7 @@ namespace AutomationWeb.Tests
                 sends.Select(s => (s.Reciver, s.Read, s.Referred, s.Approved)).OrderBy(s => s.Item1));
 
             Assert.Contains(mark, await second.Browser.Page(area + kind.Recive));
-            Assert.Equal(HttpStatusCode.Redirect, (await second.Browser.Client.GetAsync(area + kind.Recive + "/" + kind.Taeed + taeed + "&loginjobId=" + second.Job)).StatusCode);
+            Assert.Equal(HttpStatusCode.Redirect, (kind == TBazooeeKind ? await approve(second, kind.Recive) : await second.Browser.Client.GetAsync(area + kind.Recive + "/" + kind.Taeed + taeed + "&loginjobId=" + second.Job)).StatusCode);
             string recivePage = await second.Browser.Page(area + kind.Recive + "/" + kind.ReciveAction + "?" + kind.Id + "=" + id + "&mainUserId=" + writer.Id);
             var forward = new Dictionary<string, string>
             {
