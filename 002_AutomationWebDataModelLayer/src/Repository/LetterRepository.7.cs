@@ -13,9 +13,8 @@ namespace AutomationWeb.DataModelLayer.Repository
     {
         /// <summary>
         /// Filters the received irrigation records of one user. The conditions are joined by OR, so
-        /// a row passes when any single test holds. With both dates set, every row whose send date
-        /// falls on or after fromdate, or on or before todate, is kept. That is every row whenever
-        /// fromdate is not later than todate.
+        /// a row passes when any single test holds. A row whose send date falls on or after
+        /// fromdate and on or before todate is kept.
         /// </summary>
         public List<MyVw_AbyariSabtViewModel> MyVw_AbyariSabtViewModels_ResultSearch(string userId_Recive, DateTime fromdate, DateTime todate, string inputsearch)
         {
@@ -26,14 +25,14 @@ namespace AutomationWeb.DataModelLayer.Repository
             ||  l.NumberMazraee.Contains(inputsearch)
             || l.FullName_sender.Contains(inputsearch)
             || l.AbyariDateSend.Date >= fromdate
-            || l.AbyariDateSend.Date <= todate
+            && l.AbyariDateSend.Date <= todate
             || l.AbyariNumbaer.Contains(inputsearch)
             ).ToList();
 
         }
         /// <summary>
         /// Filters a list the caller has already loaded instead of querying by user. The same OR
-        /// rule applies, so the two date tests alone let through nearly every row.
+        /// rule applies, and a row passes the date test when its send date lies within the range.
         /// </summary>
         public List<AfatViewModel> AfatViewModels_ResultSearch(List<AfatViewModel> afatViewModels, DateTime fromdate, DateTime todate, string inputsearch)
         {
@@ -42,7 +41,7 @@ namespace AutomationWeb.DataModelLayer.Repository
             || l.NumberMazraee.Contains(inputsearch)
             || l.FullNameSender.Contains(inputsearch)
             || l.SendSanadDate.Date >= fromdate
-            || l.SendSanadDate.Date <= todate
+            && l.SendSanadDate.Date <= todate
             ).ToList();
         }
         /// <summary>
@@ -56,7 +55,7 @@ namespace AutomationWeb.DataModelLayer.Repository
            || l.NumberMazraee.Contains(inputsearch)
            || l.FullNameSender.Contains(inputsearch)
            || l.SendSanadDate.Date >= fromdate
-           || l.SendSanadDate.Date <= todate
+           && l.SendSanadDate.Date <= todate
            ).ToList();
         }
         /// <summary>
@@ -69,7 +68,7 @@ namespace AutomationWeb.DataModelLayer.Repository
            || l.NumberMazraee.Contains(inputsearch)
            || l.FullNameSender.Contains(inputsearch)
            || l.SendSanadDate.Date >= fromdate
-           || l.SendSanadDate.Date <= todate
+           && l.SendSanadDate.Date <= todate
            ).ToList();
         }
 
@@ -84,7 +83,7 @@ namespace AutomationWeb.DataModelLayer.Repository
             || l.NumberMazraee.Contains(inputsearch)
             || l.FullNameSender.Contains(inputsearch)
             || l.GhalamehDateRefer.Date >= fromdate
-            || l.GhalamehDateRefer.Date <= todate
+            && l.GhalamehDateRefer.Date <= todate
             ).ToList();
 
         }
@@ -95,7 +94,7 @@ namespace AutomationWeb.DataModelLayer.Repository
             || l.NumberMazraee.Contains(inputsearch)
             || l.FullNameSender.Contains(inputsearch)
             || l.SendSanadDate.Date >= fromdate
-            || l.SendSanadDate.Date <= todate
+            && l.SendSanadDate.Date <= todate
             ).ToList();
 
         }
@@ -106,7 +105,7 @@ namespace AutomationWeb.DataModelLayer.Repository
             || l.NumberMazraee.Contains(inputsearch)
             || l.FullNameSender.Contains(inputsearch)
             || l.SendSanadDate.Date >= fromdate
-            || l.SendSanadDate.Date <= todate
+            && l.SendSanadDate.Date <= todate
             ).ToList();
 
         }
@@ -120,7 +119,7 @@ namespace AutomationWeb.DataModelLayer.Repository
             return MenholDayViewModel_ReciveLetter(userId).Where(l => l.NameManhol.Contains(inputsearch)
             || l.FullNameSender.Contains(inputsearch)
             || l.SendSanadDate.Date >= fromdate
-            || l.SendSanadDate.Date <= todate
+            && l.SendSanadDate.Date <= todate
             ).ToList();
 
         }
@@ -145,9 +144,9 @@ namespace AutomationWeb.DataModelLayer.Repository
         public List<SendLetterViewModel> SendLetterViewModels_ResultSearch(List<SendLetterViewModel> sendLetterViewModels ,DateTime fromdate, DateTime todate, string inputsearch)
         {
             return sendLetterViewModels.Where(l => l.LetterDateSend.Date >= fromdate
-            || l.LetterDateSend.Date <= todate
+            && l.LetterDateSend.Date <= todate
             || l.ReplyDate.HasValue &&  l.ReplyDate.Value.Date >= fromdate
-            || l.ReplyDate.HasValue && l.ReplyDate.Value.Date <= todate
+            && l.ReplyDate.Value.Date <= todate
             || l.LetterNumber.Contains(inputsearch)).ToList();
         }
 
@@ -162,7 +161,7 @@ namespace AutomationWeb.DataModelLayer.Repository
             || l.UserInfo_CreatorLetter.FullName.Contains(inputsearch)
             || l.UserInfo_ReceiveReferLetter.FullName.Contains(inputsearch)
             || l.LetterDateRefer.Date >= fromdate
-            || l.LetterDateRefer.Date <= todate
+            && l.LetterDateRefer.Date <= todate
             || l.LetterNumber.Contains(inputsearch)).ToList();
         }
 
@@ -173,7 +172,7 @@ namespace AutomationWeb.DataModelLayer.Repository
            || l.UserInfo_CreatorLetter.FullName.Contains(inputsearch)
            || l.UserInfo_ReferLetter.FullName.Contains(inputsearch)
            || l.LetterRecivedDateRefer.Date >= fromdate
-           || l.LetterRecivedDateRefer.Date <= todate
+           && l.LetterRecivedDateRefer.Date <= todate
            || l.LetterNumber.Contains(inputsearch)).ToList();
         }
 
@@ -190,9 +189,9 @@ namespace AutomationWeb.DataModelLayer.Repository
            l.LetterSubject.Contains(inputsearch)
            || l.FullName_sender.Contains(inputsearch)
             || l.LetterDateSend.Date >= _fromdate
-            || l.LetterDateSend.Date <= _todate
+            && l.LetterDateSend.Date <= _todate
             || l.ReplyDate.HasValue && l.ReplyDate.Value.Date >= _fromdate
-            || l.ReplyDate.HasValue && l.ReplyDate.Value.Date <= _todate
+            && l.ReplyDate.Value.Date <= _todate
            || l.LetterNumbaer.Contains(inputsearch)).ToList();
         }
 
@@ -204,9 +203,9 @@ namespace AutomationWeb.DataModelLayer.Repository
            l.LetterSubject.Contains(inputsearch)
            || l.FullName_sender.Contains(inputsearch)
             || l.LetterDateSend.Date >= _fromdate
-            || l.LetterDateSend.Date <= _todate
+            && l.LetterDateSend.Date <= _todate
             || l.ReplyDate.HasValue && l.ReplyDate.Value.Date >= _fromdate
-            || l.ReplyDate.HasValue && l.ReplyDate.Value.Date <= _todate
+            && l.ReplyDate.Value.Date <= _todate
            || l.LetterNumbaer.Contains(inputsearch)).ToList();
         }
 
@@ -222,9 +221,9 @@ namespace AutomationWeb.DataModelLayer.Repository
           l.LetterSubject.Contains(inputsearch)
           || l.FullName_sender.Contains(inputsearch)
            || l.LetterDateSend.Date >= _fromdate
-           || l.LetterDateSend.Date <= _todate
+           && l.LetterDateSend.Date <= _todate
            || l.ReplyDate.HasValue && l.ReplyDate.Value.Date >= _fromdate
-           || l.ReplyDate.HasValue && l.ReplyDate.Value.Date <= _todate
+           && l.ReplyDate.Value.Date <= _todate
           || l.LetterNumbaer.Contains(inputsearch)).ToList();
         }
 
@@ -236,9 +235,9 @@ namespace AutomationWeb.DataModelLayer.Repository
           l.LetterSubject.Contains(inputsearch)
           || l.FullName_sender.Contains(inputsearch)
            || l.LetterDateSend.Date >= _fromdate
-           || l.LetterDateSend.Date <= _todate
+           && l.LetterDateSend.Date <= _todate
            || l.ReplyDate.HasValue && l.ReplyDate.Value.Date >= _fromdate
-           || l.ReplyDate.HasValue && l.ReplyDate.Value.Date <= _todate
+           && l.ReplyDate.Value.Date <= _todate
           || l.LetterNumbaer.Contains(inputsearch)).ToList();
         }
 
