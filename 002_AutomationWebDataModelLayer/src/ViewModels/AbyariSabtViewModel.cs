@@ -24,8 +24,8 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         /// invalid.
         /// </summary>
         [Display(Name = "جریمه آبیاری")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0.0, 99999.0, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float JarimehAbyari { get; set; }
         [Display(Name = "آبیاری امروز")]
         public float EmrozAbyari { get; set; }
