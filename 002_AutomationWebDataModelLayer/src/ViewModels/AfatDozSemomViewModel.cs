@@ -8,20 +8,20 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public int IDDozSemoom { get; set; }
 
         [Display(Name = "مقدار سم ")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 99999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float MeghdarSam { get; set; }
 
 
 
         [Display(Name = " مساحت سمپاشی")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 99999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float MasahatSampashi { get; set; }
 
         [Display(Name = "دوز سم")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 99999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float DozSam { get; set; }
 
         public int IDSam { get; set; }
