@@ -45,7 +45,7 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         /// dates must use another separator such as "-", for example "1403-05-12".
         /// </summary>
         [Display(Name = "تاریخ ثبت")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
+        [MaxLength(10, ErrorMessage = "  [0] رقم باشد")]
         [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string CreateDate { get; set; }
         public int IDPeymankar { get; set; }
@@ -337,28 +337,28 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         /// a string before matching the pattern.
         /// </summary>
         [Display(Name = "تعداد کارت")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int TedadaKartZanbor { get; set; }
         [Display(Name = "تعداد لوله")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int TedadaLolehZanbor { get; set; }
         /// <summary>
         /// Hectares done today, kept separate from the running total in HektarAnjamTaEmroz. The
         /// class does not keep the two in step.
         /// </summary>
         [Display(Name = "هکتار انجام شده امروز")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float HektarAnjamEmroz { get; set; }
         [Display(Name = "هکتار انجام شده تاامروز")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float HektarAnjamTaEmroz { get; set; }
         [Display(Name = "جریمه")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float jarimeh { get; set; }
         /// <summary>
         /// Machine ID. The name and code of the machine are carried separately for display.
