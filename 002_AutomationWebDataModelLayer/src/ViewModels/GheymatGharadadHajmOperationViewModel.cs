@@ -37,12 +37,11 @@ namespace AutomationWeb.DataModelLayer.ViewModels
 
 
         /// <summary>
-        /// The unit name must be digits only under this regex, so a textual unit name fails
+        /// Any characters are allowed in the unit name, so textual unit names pass
         /// validation.
         /// </summary>
         [Display(Name = " واحد ")]
         [Required(AllowEmptyStrings = false, ErrorMessage = "واحد وارد نشده است")]
-        [RegularExpression("^[0-9]*$", ErrorMessage = "کاربر گرامی فقط می توانید عدد وارد کنید")]
         public string NameVahed { get; set; }
 
 
