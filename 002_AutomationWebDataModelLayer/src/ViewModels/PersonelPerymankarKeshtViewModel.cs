@@ -16,14 +16,14 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         /// must be a digit. A negative count such as -5 never matches.
         /// </summary>
         [Display(Name = "تعداد کارگر را وارد کنید")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountKargar { get; set; }
 
 
         [Display(Name = "تعداد سرکارگر را وارد کنید")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountSarKargar { get; set; }
 
 
@@ -45,8 +45,8 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public string NameGroup { get; set; }
 
         [Display(Name = "تعداد گروه را وارد کنید")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountGroup { get; set; }
 
 
