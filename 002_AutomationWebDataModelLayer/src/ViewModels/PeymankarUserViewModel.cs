@@ -84,7 +84,7 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         [RegularExpression("^[0-9]*$", ErrorMessage = "فرمت صحیح نمی باشد")]
         public string YearCreate { get; set; }
         [Display(Name = "مبلغ قرارداد")]
-        [RegularExpression("^[0-9]*$", ErrorMessage = "فرمت صحیح نمی باشد")]
+        [Range(0, double.MaxValue, ErrorMessage = "فرمت صحیح نمی باشد")]
         public float MonyGharardad { get; set; }
         [Display(Name = "تاریخ قرارداد")]
         [Required(AllowEmptyStrings = false, ErrorMessage = "تاریخ قرارداد را وارد نمایید")]
