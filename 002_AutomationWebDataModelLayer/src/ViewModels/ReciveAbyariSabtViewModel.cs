@@ -17,8 +17,8 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public int IDOffice { get; set; }
         public int IDPeymankar { get; set; }
         [Display(Name = "جریمه آبیاری")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 99999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float JarimehAbyari { get; set; }
         [Display(Name = "امروز آبیاری")]
         public float EmrozAbyari { get; set; }
