@@ -27,8 +27,7 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         /// property by name.
         /// </summary>
         [Display(Name = "جریمه آبیاری")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]{0,4}$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float JarimehAbyari { get; set; }
         [Display(Name = "امروز آبیاری")]
         public float EmrozAbyari { get; set; }
