@@ -16,13 +16,13 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public int OperitionID { get; set; }
 
         [Display(Name = "   کارکرد امروز")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float KarkardEmroz { get; set; }
 
         [Display(Name = "   کارکرد تاامروز")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float KarkardTaEmrooz { get; set; }
 
         /// <summary>
@@ -33,8 +33,8 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public float Baghemandeh { get; set; }
 
         [Display(Name = "ساعت کارکرد")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float KarkardTime { get; set; }
 
         /// <summary>
@@ -72,8 +72,8 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public DateTime DateSendModiriyat { get; set; }
 
         [Display(Name = "جریمه")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float jarimeh { get; set; }
         public int IDVahed { get; set; }
         public int JobID { get; set; }
