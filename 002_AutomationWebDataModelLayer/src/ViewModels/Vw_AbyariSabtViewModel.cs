@@ -16,12 +16,12 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public int IDOffice { get; set; }
         public int IDPeymankar { get; set; }
         /// <summary>
-        /// This carries the same validation attributes as AbyariSabtViewModel.JarimehAbyari, so the
-        /// two should be changed together.
+        /// This follows the validation of AbyariSabtViewModel.JarimehAbyari, with a numeric range
+        /// in place of the length check, so the two should be changed together.
         /// </summary>
         [Display(Name = "جریمه آبیاری")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0d, 99999d, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float JarimehAbyari { get; set; }
         [Display(Name = "امروز آبیاری")]
         public float EmrozAbyari { get; set; }
@@ -204,12 +204,12 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public int IDOffice { get; set; }
         public int IDPeymankar { get; set; }
         /// <summary>
-        /// Same validation attributes as the other two irrigation models, so keep all three in
-        /// step.
+        /// Same validation as the other two irrigation models, with a numeric range in place of
+        /// the length check, so keep all three in step.
         /// </summary>
         [Display(Name = "جریمه آبیاری")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0d, 99999d, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float JarimehAbyari { get; set; }
         [Display(Name = "امروز آبیاری")]
         public float EmrozAbyari { get; set; }
