@@ -49,6 +49,7 @@ using System.Threading.Tasks;
 #line default
 #line hidden
             WriteLiteral("\r\n");
+            Func<Task> addJs2 = null;
             DefineSection("AddJS", async() => {
                 WriteLiteral("\r\n\r\n    <script>\r\n        $(\"#sltMazraee\").on(\'change\', function (e) {\r\n            if ($(\"#sltMazraee\").prop(\'selectedIndex\') == 0) {\r\n                $(\'#divZirOpration\').addClass(\'hidden\');\r\n            }\r\n            else {\r\n                //اگر یک عملیات انتخاب شده\r\n                var getid = $(\'#sltMazraee\').val();\r\n                $.ajax({\r\n                    type: \'post\',\r\n                    url: \'");
 #line 19 "/Areas/AdminArea/Views/AbyariSabt/Edit.cshtml"
@@ -71,21 +72,21 @@ using System.Threading.Tasks;
 
 
                                 $('#opidHektar').append($(""<option></option>"")
-                                    .val(result.operationList[i].id).html(result.operationList[i].cname));
+                                    .val(result.operationList[i].id).text(result.operationList[i].cname));
 
 
                                 $('#opidVariteh').append($(""<option></option>"")
-                                    .val(result.operationList[i].id).html(result.operationList[i].cname1));
+                                    .val(result.operationList[i].id).text(result.operationList[i].cname1));
 
                                 $('#opidSen').append($(""<option></option>"")
                                     .val(result");
-                WriteLiteral(@".operationList[i].id).html(result.operationList[i].cname2));
+                WriteLiteral(@".operationList[i].id).text(result.operationList[i].cname2));
 
                                 $('#opidNameBlook').append($(""<option></option>"")
-                                    .val(result.operationList[i].id).html(result.operationList[i].cname3));
+                                    .val(result.operationList[i].id).text(result.operationList[i].cname3));
 
                                 $('#opidNameOffice').append($(""<option></option>"")
-                                    .val(result.operationList[i].id).html(result.operationList[i].cname4));
+                                    .val(result.operationList[i].id).text(result.operationList[i].cname4));
 
 
 
@@ -109,8 +110,7 @@ using System.Threading.Tasks;
 
 
     <script>
-        ript >
-            $(""#sltMazraee"") && (""#sltOpration1"").on('change', function (e) {
+            $(""#sltMazraee"").add(""#sltOpration1"").on('change', function (e) {
                 if ($(""#sltMazraee"") && $(""#sltOpration1"").prop('selectedIndex') != 0) {
 
                 }
@@ -125,8 +125,8 @@ using System.Threading.Tasks;
 #line default
 #line hidden
                 WriteLiteral(@"',
-                    alert: getid;
-                    alert: getid1;
+                    alert: getid,
+                    alert: getid1,
                     data: { id: getid },
                     data1: { ido: getid1 },
                     success: function (result) {
@@ -137,15 +137,16 @@ using System.Threading.Tasks;
 
 
                                 $('#opidTaEmrozAbyari').append($(""<option></option>"")
-                                    .val(result.TaEmroozAb.id).html(");
+                                    .val(result.TaEmroozAb.id).html('");
                 Write(ViewBag.TaEmrozAbyari);
 
-                WriteLiteral(@"));
+                WriteLiteral(@"'));
                             });
 
                         }
                     }
                 });
+            });
     </script>
 
 
@@ -172,7 +173,7 @@ using System.Threading.Tasks;
                             $('#oprationid').empty();
                             $.each(result.operationLiist, function (i) {
                                 $('#oprationid').append($(""<option></option>"")
-                                    .val(result.operationLiist[i].id).html(result.operationLiist[i].cname));
+                                    .val(result.operationLiist[i].id).text(result.operationLiist[i].cname));
                             });
                         }
                     }
@@ -189,6 +190,7 @@ using System.Threading.Tasks;
 
 
 ");
+                if (addJs2 != null) await addJs2();
             });
             WriteLiteral(@"
 <div class=""row"">
@@ -396,7 +398,7 @@ using System.Threading.Tasks;
 </div>
 
 ");
-            DefineSection("AddJS", async() => {
+            addJs2 = async() => {
                 WriteLiteral(@"
     <script type=""text/javascript"">
 
@@ -504,7 +506,7 @@ using System.Threading.Tasks;
                 document.querySelector("".save2-button"").disabled = true;
                 document.querySelector("".save2-button"").clas");
                 WriteLiteral("sName = \"btn btn-default save2-button\";\r\n            }\r\n            if ((major2.value % 2 != 0 || area2.value % 2 != 0) && ((major2.value != \"\") && (area2.value != \"\"))) {\r\n                major2.value = 0;\r\n                area2.value = 0;\r\n                showToast(1, 3, ALLERTMESSAGE.ExaminationErorrErorApply); //9\r\n                document.querySelector(\".save2-button\").disabled = true;\r\n                document.querySelector(\".save2-button\").className = \"btn btn-default save2-button\";\r\n\r\n            }\r\n        }\r\n        foo();\r\n        setInterval(function () { foo(); }, 100);\r\n    </script>\r\n");
-            });
+            };
         }
         #pragma warning restore 1998
     }
