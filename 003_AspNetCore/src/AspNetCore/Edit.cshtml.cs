@@ -206,22 +206,22 @@ namespace AspNetCore
                             $.each(result.operationList, function (i) {
 
                                 $('#Hektar').append($(""<option></option>"")
-                                    .val(result.operationList[i].id).html(result.operationList[i].cname));
+                                    .val(result.operationList[i].id).text(result.operationList[i].cname));
 
                                 $('#opidVariteh').append($(""<option></option>"")
-                                    .val(result.operationList[i].id).html(result.operationList[i].cname1));
+                                    .val(result.operationList[i].id).text(result.operationList[i].cname1));
 
                                 $('#opidSen').append($(""<option></option>"")
-                                    .val(result.operationList[i].id).html(result.operationList[i].cname2));
+                                    .val(result.operationList[i].id).text(result.operationList[i].cname2));
 
                                 $('#opidNameBlook').append($(""<option></option>"")
-                                    .val(result.operationList[i].id).html(result.operationList[i].cname3));
+                                    .val(result.operationList[i].id).text(result.operationList[i].cname3));
 
                                 $('#opidNameOffice').append($(""<option></option>"")
-                                    .val(result.operationList[i].id).html(result.operationList[i].cname4));
+                                    .val(result.operationList[i].id).text(result.operationList[i].cname4));
 
                                 $('#opidStatus').append($(""<option></option>"")
-                                    .val(result.operationList[i].id).html(result.operationList[i].cname5));
+                                    .val(result.operationList[i].id).text(result.operationList[i].cname5));
 
 
 
