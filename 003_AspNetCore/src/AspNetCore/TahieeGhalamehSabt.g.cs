@@ -202,8 +202,8 @@ namespace AspNetCore
 
     <script>
         $('#CreateDate').on('keyup', function (event) {
-            var arregex = /^[/0-9]*$/;
-            if (!arregex.test(event.key)) {
+            var arregex = /^[/0-9۰-۹]*$/;
+            if (event.key.length == 1 && !arregex.test(event.key)) {
                 $('#CreateDate').val(""");
                 WriteLiteral(@""");
             }
