@@ -163,10 +163,9 @@ namespace AspNetCore
     // A synchronous call, unlike the two service calls above. person?.Id passes null through to
     // the service if no user record was found.
     resultApi = new AccessRightService(_usermanager, _context, _httpContext).GetAccessRightByUserId(person?.Id);
-    // The cast assumes Data holds a List<Menu> on success. On failure this is null, and the menu
-    // loop further down calls Where on it, so the access-right lookup has to succeed for the
-    // sidebar to render.
-    var listAccessUserIncludeMenu = resultApi.IsSuccess ? (List<Menu>)resultApi.Data : null;
+    // The cast assumes Data holds a List<Menu> on success. On failure this is an empty list, so
+    // the menu loop further down writes no entries and the sidebar still renders.
+    var listAccessUserIncludeMenu = resultApi.IsSuccess ? (List<Menu>)resultApi.Data : new List<Menu>();
 
     // The query is built on the untracked table above and runs immediately because of ToList. Only
     // active assignments for this user count; inactive rows are filtered out.
