@@ -260,6 +260,7 @@ namespace AutomationWeb.Tests
             int letter = SentLetter(ali, reza, "inbox-" + _run);
             SecondHolder(rezaJob);
 
+            Assert.Equal(HttpStatusCode.Redirect, (await sara.Client.GetAsync("/AdminArea/LetterList/ReadLetter?LetterID=" + letter)).StatusCode);
             string print = await Print(reza, "/AdminArea/LetterList/ReadLetter?LetterID=" + letter);
             Assert.Contains("inbox-" + _run, print);
             Assert.Contains("post-ali-" + _run, print);
