@@ -264,7 +264,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
 
 
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult TaeedAbyari(int AbyariID, string mainUserId, string loginjobId)
         {
             var GetAbyariRefeal = _db.Tbl_AbyariReferal.Where(l => l.AbyariID == AbyariID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User));

@@ -149,7 +149,10 @@ namespace AutomationWeb.Tests
                 ["AbyariID"] = record.ToString(), ["SelectedUserToRefer"] = node, ["mainUserId"] = ali.Id, ["Description"] = "check"
             });
             Assert.Equal("ok", await Json(referred, "message"));
-            Assert.Equal(HttpStatusCode.Redirect, (await reza.Browser.Client.GetAsync("/AdminArea/AbyariList/TaeedAbyari?AbyariID=" + record + "&mainUserId=" + ali.Id)).StatusCode);
+            Assert.Equal(HttpStatusCode.Redirect, (await reza.Browser.PostForm("/AdminArea/AbyariList/TaeedAbyari", new Dictionary<string, string>
+            {
+                ["AbyariID"] = record.ToString(), ["mainUserId"] = ali.Id, ["loginjobId"] = reza.Job.ToString()
+            }, "/AdminArea/AbyariList")).StatusCode);
             string print = await reza.Browser.Page("/AdminArea/AbyariList/ReadAbyariKodDahi?AbyariID=" + record + "&FullNamePeymankar=" + contractor.FullName + "&monthReport=" + Month + "&yearReport=" + Year);
             Assert.Contains("F1-" + _run, print);
 
