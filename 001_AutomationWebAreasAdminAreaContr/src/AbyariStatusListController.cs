@@ -224,7 +224,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         #endregion
 
         #region TaeedAbyaristatus
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult TaeedAbyaristatus(int IDStatusAbyari, string mainUserId, string loginjobId)
         {
 

@@ -334,7 +334,10 @@ namespace AutomationWeb.Tests
             {
                 ["IDStatusAbyari"] = statement.ToString(), ["SelectedUserToRefer"] = toSara, ["mainUserId"] = ali.Id, ["Description"] = "check"
             }), "result"));
-            Assert.Equal(HttpStatusCode.Redirect, (await reza.Browser.Client.GetAsync("/AdminArea/AbyariStatusList/TaeedAbyaristatus?IDStatusAbyari=" + statement + "&mainUserId=" + ali.Id)).StatusCode);
+            Assert.Equal(HttpStatusCode.Redirect, (await reza.Browser.PostForm("/AdminArea/AbyariStatusList/TaeedAbyaristatus", new Dictionary<string, string>
+            {
+                ["IDStatusAbyari"] = statement.ToString(), ["mainUserId"] = ali.Id, ["loginjobId"] = reza.Job.ToString()
+            }, "/AdminArea/AbyariStatusList")).StatusCode);
             Assert.Contains("عملیات 12", WebUtility.HtmlDecode(await reza.Browser.Page("/AdminArea/AbyariStatusList/" + print)));
 
             Assert.Contains(number, await sara.Browser.Page("/AdminArea/AbyariReciveStatus"));
