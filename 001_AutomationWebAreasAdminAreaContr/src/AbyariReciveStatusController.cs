@@ -205,7 +205,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
 
 
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult TaeedAbyariStatus(int IDStatusAbyari, string mainUserId, string loginjobId)
         {
             var GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));

@@ -346,7 +346,10 @@ namespace AutomationWeb.Tests
             {
                 ["IDStatusAbyari"] = statement.ToString(), ["SelectedUserToRefer"] = toMina, ["mainUserId"] = ali.Id, ["Description"] = "on", ["userJobId"] = sara.Job.ToString()
             }), "result"));
-            Assert.Equal(HttpStatusCode.Redirect, (await sara.Browser.Client.GetAsync("/AdminArea/AbyariReciveStatus/TaeedAbyariStatus?IDStatusAbyari=" + statement + "&mainUserId=" + ali.Id)).StatusCode);
+            Assert.Equal(HttpStatusCode.Redirect, (await sara.Browser.PostForm("/AdminArea/AbyariReciveStatus/TaeedAbyariStatus", new Dictionary<string, string>
+            {
+                ["IDStatusAbyari"] = statement.ToString(), ["mainUserId"] = ali.Id, ["loginjobId"] = sara.Job.ToString()
+            }, "/AdminArea/AbyariReciveStatus")).StatusCode);
             Assert.Contains("عملیات 12", WebUtility.HtmlDecode(await sara.Browser.Page("/AdminArea/AbyariReciveStatus/" + print)));
 
             Assert.Contains(number, await reza.Browser.Page("/AdminArea/AbyariStatusReferall"));
