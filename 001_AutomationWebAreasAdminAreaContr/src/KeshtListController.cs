@@ -195,7 +195,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
             catch { return Json(new { State = "error" }); }
         }
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult TaeedKesht(int KeshtID, string mainUserId, string loginjobId)
         {
             var rrow = _db.Tbl_KeshtReferal.Where(l => l.KeshtID == KeshtID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User));

@@ -98,7 +98,10 @@ namespace AutomationWeb.Tests
             var refer = new[] { ("KeshtID", id.ToString()), ("mainUserId", w.A.UserId), ("SelectedUserToRefer", Nodes(w.JobC)), ("Description", "note" + w.Tag) };
             Assert.Contains("\"state\":\"ok\"", await Json(w.B, "/AdminArea/KeshtList/ReferallKesht", refer));
             Assert.Contains("\"state\":\"repeat\"", await Json(w.B, "/AdminArea/KeshtList/ReferallKesht", refer));
-            Assert.Equal(HttpStatusCode.Redirect, (await w.B.Client.GetAsync("/AdminArea/KeshtList/TaeedKesht?KeshtID=" + id)).StatusCode);
+            Assert.Equal(HttpStatusCode.Redirect, (await w.B.PostForm("/AdminArea/KeshtList/TaeedKesht", new Dictionary<string, string>
+            {
+                ["KeshtID"] = id.ToString(), ["mainUserId"] = w.A.UserId, ["loginjobId"] = w.JobB.ToString()
+            }, "/AdminArea/KeshtList")).StatusCode);
             Assert.Contains("گزارش روزانه کشت", await w.B.Page("/AdminArea/KeshtList/ReadKesht?keshtid=" + id));
 
             string recived = Decode(await w.C.Page("/AdminArea/KeshtRecive"));
@@ -206,7 +209,10 @@ namespace AutomationWeb.Tests
             {
                 Assert.Contains("\"state\":\"ok\"", await Json(from, "/AdminArea/KeshtList/ReferallKesht", ("KeshtID", id.ToString()), ("mainUserId", w.A.UserId), ("SelectedUserToRefer", Nodes(to)), ("Description", "n")));
             }
-            Assert.Equal(HttpStatusCode.Redirect, (await w.C.Client.GetAsync("/AdminArea/KeshtList/TaeedKesht?KeshtID=" + id)).StatusCode);
+            Assert.Equal(HttpStatusCode.Redirect, (await w.C.PostForm("/AdminArea/KeshtList/TaeedKesht", new Dictionary<string, string>
+            {
+                ["KeshtID"] = id.ToString(), ["mainUserId"] = w.A.UserId, ["loginjobId"] = w.JobC.ToString()
+            }, "/AdminArea/KeshtList")).StatusCode);
             var signed = _app.NewContext().Tbl_KeshtReferal.Where(r => r.KeshtID == id).ToDictionary(r => r.ReferUserID, r => r.UserSenderSignaturID);
             Assert.Equal((null, w.C.UserId), (signed[w.B.UserId], signed[w.C.UserId]));
         }
