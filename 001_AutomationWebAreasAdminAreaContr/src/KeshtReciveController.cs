@@ -221,7 +221,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
         #region TaeedKesht
 
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult TaeedKesht(int KeshtID, string mainUserId, string loginjobId)
         {
             string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));

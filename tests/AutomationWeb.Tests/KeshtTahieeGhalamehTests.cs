@@ -110,7 +110,10 @@ namespace AutomationWeb.Tests
             string tree = await w.C.Page("/AdminArea/KeshtRecive/ReciveKesht?KeshtID=" + id + "&mainUserId=" + w.A.UserId);
             Assert.Contains("\"message\":\"ok\"", await Json(w.C, "/AdminArea/KeshtRecive/ReciveKesht", ("KeshtID", id.ToString()), ("mainUserId", w.A.UserId),
                 ("userJobId", w.JobC.ToString()), ("SelectedUserToRefer", "[{\"id\":\"" + NextHolderNode(tree, w.JobA) + "\"}]")));
-            Assert.Equal(HttpStatusCode.Redirect, (await w.C.Client.GetAsync("/AdminArea/KeshtRecive/TaeedKesht?KeshtID=" + id)).StatusCode);
+            Assert.Equal(HttpStatusCode.Redirect, (await w.C.PostForm("/AdminArea/KeshtRecive/TaeedKesht", new Dictionary<string, string>
+            {
+                ["KeshtID"] = id.ToString(), ["mainUserId"] = w.A.UserId, ["loginjobId"] = w.JobC.ToString()
+            }, "/AdminArea/KeshtRecive")).StatusCode);
             Assert.Contains("گزارش روزانه کشت", await w.C.Page("/AdminArea/KeshtRecive/ReadKesht?keshtid=" + id));
 
             Assert.Contains(w.FarmName, Decode(await w.B.Page("/AdminArea/KeshtReferall")));
