@@ -261,7 +261,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         #endregion
 
         #region Taeed Galameh
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult TaeedGalameh(int GalamehID, string mainUserId, string loginjobId)
         {
             var Rl = _db.Tbl_TahieeGhalamehReferal.Where(l => l.GalamehID == GalamehID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User));

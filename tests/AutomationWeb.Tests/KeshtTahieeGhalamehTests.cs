@@ -181,7 +181,10 @@ namespace AutomationWeb.Tests
             Assert.Contains(w.SourceFarmName, Decode(await w.B.Page("/AdminArea/TahieeGhalamehList")));
             Assert.Contains("\"data\":\"ok\"", await Json(w.B, "/AdminArea/TahieeGhalamehList/ReferallGalameh", ("GalamehID", id.ToString()),
                 ("mainUserId", w.A.UserId), ("SelectedUserToRefer", Nodes(w.JobC))));
-            Assert.Equal(HttpStatusCode.Redirect, (await w.B.Client.GetAsync("/AdminArea/TahieeGhalamehList/TaeedGalameh?GalamehID=" + id)).StatusCode);
+            Assert.Equal(HttpStatusCode.Redirect, (await w.B.PostForm("/AdminArea/TahieeGhalamehList/TaeedGalameh", new Dictionary<string, string>
+            {
+                ["GalamehID"] = id.ToString(), ["mainUserId"] = w.A.UserId, ["loginjobId"] = w.JobB.ToString()
+            }, "/AdminArea/TahieeGhalamehList")).StatusCode);
             Assert.Contains("گزارش روزانه تهیه قلمه", await w.B.Page("/AdminArea/TahieeGhalamehList/ReadTaheeGhalameh?GalamehID=" + id));
 
             Assert.Contains(w.SourceFarmName, Decode(await w.C.Page("/AdminArea/TahieeGhalamehRecive")));
