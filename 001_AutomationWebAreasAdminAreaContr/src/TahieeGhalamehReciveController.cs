@@ -238,7 +238,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
 
         }
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult TaeedGalameh(int GalamehID, string mainUserId,string loginjobId)
         {
 

@@ -190,7 +190,10 @@ namespace AutomationWeb.Tests
             Assert.Contains(w.SourceFarmName, Decode(await w.C.Page("/AdminArea/TahieeGhalamehRecive")));
             Assert.Contains("\"status\":\"ok\"", await Json(w.C, "/AdminArea/TahieeGhalamehRecive/ReciveGalameh", ("GalamehID", id.ToString()),
                 ("mainUserId", w.A.UserId), ("userJobId", w.JobC.ToString()), ("SelectedUserToRefer", Nodes(w.JobA))));
-            Assert.Equal(HttpStatusCode.Redirect, (await w.C.Client.GetAsync("/AdminArea/TahieeGhalamehRecive/TaeedGalameh?GalamehID=" + id)).StatusCode);
+            Assert.Equal(HttpStatusCode.Redirect, (await w.C.PostForm("/AdminArea/TahieeGhalamehRecive/TaeedGalameh", new Dictionary<string, string>
+            {
+                ["GalamehID"] = id.ToString(), ["mainUserId"] = w.A.UserId, ["loginjobId"] = w.JobC.ToString()
+            }, "/AdminArea/TahieeGhalamehRecive")).StatusCode);
             Assert.Contains("گزارش روزانه تهیه قلمه", await w.C.Page("/AdminArea/TahieeGhalamehRecive/ReadTaheeGhalameh?GalamehID=" + id));
 
             Assert.Contains(w.SourceFarmName, Decode(await w.B.Page("/AdminArea/TahieeGhalamehReferall")));
