@@ -297,7 +297,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 return Json(new returnOperation<string>() { message = "error" });
             }
         }
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult TaeedTBazoee(int TBazoeeID, string mainUserId, string loginjobId)
         {
             var ReferResult = _db.Tbl_TBazooeeReferal.Where(l => l.TBazoeeID == TBazoeeID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User)).FirstOrDefault();
