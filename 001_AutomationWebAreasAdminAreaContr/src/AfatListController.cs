@@ -278,7 +278,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
         }
         #endregion
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult TaeedAfat(int AfatID, string mainUserId, string loginjobId)
         {
             var AfatRefral = _db.Tbl_AfatReferal.Where(l => l.AfatID == AfatID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User));
