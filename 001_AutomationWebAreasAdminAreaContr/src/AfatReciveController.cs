@@ -219,7 +219,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 return Json(new { status = "error" });
             }
         }
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult TaeedAfat(int AfatID, string mainUserId, string loginjobId)
         {
             var getUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));

@@ -393,7 +393,7 @@ namespace AutomationWeb.Tests
                 sends.Select(s => (s.Reciver, s.Read, s.Referred, s.Approved)).OrderBy(s => s.Item1));
 
             Assert.Contains(mark, await second.Browser.Page(area + kind.Recive));
-            Assert.Equal(HttpStatusCode.Redirect, (kind == TBazooeeKind ? await approve(second, kind.Recive) : await second.Browser.Client.GetAsync(area + kind.Recive + "/" + kind.Taeed + taeed + "&loginjobId=" + second.Job)).StatusCode);
+            Assert.Equal(HttpStatusCode.Redirect, (kind != MenholKind ? await approve(second, kind.Recive) : await second.Browser.Client.GetAsync(area + kind.Recive + "/" + kind.Taeed + taeed + "&loginjobId=" + second.Job)).StatusCode);
             string recivePage = await second.Browser.Page(area + kind.Recive + "/" + kind.ReciveAction + "?" + kind.Id + "=" + id + "&mainUserId=" + writer.Id);
             var forward = new Dictionary<string, string>
             {
