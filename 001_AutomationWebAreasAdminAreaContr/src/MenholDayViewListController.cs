@@ -257,7 +257,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
 
 
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult TaeedMenhol(int IDMenholDayView, string mainUserId,string loginjobId)
         {
             

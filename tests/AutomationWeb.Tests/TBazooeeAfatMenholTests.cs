@@ -384,10 +384,10 @@ namespace AutomationWeb.Tests
             string taeed = "?" + kind.Id + "=" + id + "&mainUserId=" + writer.Id;
             Func<Clerk, string, Task<HttpResponseMessage>> approve = (clerk, cartable) => clerk.Browser.PostForm(area + cartable + "/" + kind.Taeed,
                 new Dictionary<string, string> { [kind.Id] = id.ToString(), ["mainUserId"] = writer.Id, ["loginjobId"] = clerk.Job.ToString() }, area + cartable);
-            Assert.Equal(HttpStatusCode.Redirect, (kind != MenholKind ? await approve(first, kind.List) : await first.Browser.Client.GetAsync(area + kind.List + "/" + kind.Taeed + taeed + "&loginjobId=" + first.Job)).StatusCode);
+            Assert.Equal(HttpStatusCode.Redirect, (await approve(first, kind.List)).StatusCode);
 
             Assert.Contains(mark, await Print(second, area + kind.List + "/" + kind.Read + "?" + print));
-            Assert.Equal(HttpStatusCode.Redirect, (kind != MenholKind ? await approve(second, kind.List) : await second.Browser.Client.GetAsync(area + kind.List + "/" + kind.Taeed + taeed + "&loginjobId=" + second.Job)).StatusCode);
+            Assert.Equal(HttpStatusCode.Redirect, (await approve(second, kind.List)).StatusCode);
             var sends = Sends(kind, id);
             Assert.Equal(new[] { (first.Id, false, true, true), (second.Id, true, false, true) }.OrderBy(s => s.Item1),
                 sends.Select(s => (s.Reciver, s.Read, s.Referred, s.Approved)).OrderBy(s => s.Item1));
