@@ -218,7 +218,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 return Json(new JsonResultContent<string>("error"));
             }
         }
-        [HttpGet]
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult TaeedMenhol(int IDMenholDayView, string mainUserId, string loginjobId)
         {
             string getUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));

@@ -381,7 +381,6 @@ namespace AutomationWeb.Tests
             };
             Assert.Equal("ok", (await Post(first, area + kind.List + "/" + kind.Refer, refer)).GetProperty(kind.ReferKey).GetString());
             Assert.Equal("repeat", (await Post(first, area + kind.List + "/" + kind.Refer, refer)).GetProperty(kind.ReferKey).GetString());
-            string taeed = "?" + kind.Id + "=" + id + "&mainUserId=" + writer.Id;
             Func<Clerk, string, Task<HttpResponseMessage>> approve = (clerk, cartable) => clerk.Browser.PostForm(area + cartable + "/" + kind.Taeed,
                 new Dictionary<string, string> { [kind.Id] = id.ToString(), ["mainUserId"] = writer.Id, ["loginjobId"] = clerk.Job.ToString() }, area + cartable);
             Assert.Equal(HttpStatusCode.Redirect, (await approve(first, kind.List)).StatusCode);
@@ -393,7 +392,7 @@ namespace AutomationWeb.Tests
                 sends.Select(s => (s.Reciver, s.Read, s.Referred, s.Approved)).OrderBy(s => s.Item1));
 
             Assert.Contains(mark, await second.Browser.Page(area + kind.Recive));
-            Assert.Equal(HttpStatusCode.Redirect, (kind != MenholKind ? await approve(second, kind.Recive) : await second.Browser.Client.GetAsync(area + kind.Recive + "/" + kind.Taeed + taeed + "&loginjobId=" + second.Job)).StatusCode);
+            Assert.Equal(HttpStatusCode.Redirect, (await approve(second, kind.Recive)).StatusCode);
             string recivePage = await second.Browser.Page(area + kind.Recive + "/" + kind.ReciveAction + "?" + kind.Id + "=" + id + "&mainUserId=" + writer.Id);
             var forward = new Dictionary<string, string>
             {
