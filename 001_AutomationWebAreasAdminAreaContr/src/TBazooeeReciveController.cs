@@ -149,7 +149,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), (i == page) ? true : false));
                 }
-                TBazooeeRecivesAll = TBazooeeRecivesAll.Skip(10 * (page - 1)).Take(10).ToList();
+                TBazooeeRecivesAll = TBazooeeRecivesAll.OrderByDescending(l => l.TBazoeeID).Skip(10 * (page - 1)).Take(10).ToList();
                 ViewBag.Pages = Pages;
                 ViewBag.StartIndex = (page - 1) * 10 + 1;
                 return View(TBazooeeRecivesAll.OrderByDescending(l => l.TBazoeeID));
@@ -168,7 +168,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), (i == page) ? true : false));
                 }
-                TBazooeeRecives = TBazooeeRecives.Skip(10 * (page - 1)).Take(10).ToList();
+                TBazooeeRecives = TBazooeeRecives.OrderByDescending(l => l.TBazoeeID).Skip(10 * (page - 1)).Take(10).ToList();
                 ViewBag.Pages = Pages;
                 ViewBag.StartIndex = (page - 1) * 10 + 1;
                 return View(TBazooeeRecives.OrderByDescending(l => l.TBazoeeID));
@@ -209,6 +209,19 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         Message = "nouserselected",
 
                     });
+                }
+                for (int i = 0; i < Referrs.Count; i++)
+                {
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), Referrs[i].id);
+                    if (_context.TBazooeeReferalUW.Get(Rl => Rl.TBazoeeID == TBazoeeID && Rl.RecieveReferUserID == recivedUserID
+                    && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User), null, "").Count() > 0)
+                    {
+                        return Json(new
+                        {
+                            Message = "repeat",
+
+                        });
+                    }
                 }
                 for (int i = 0; i < Referrs.Count; i++)
                 {
