@@ -96,7 +96,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
             }
-            Abyaries = Abyaries.Skip(10 * (page - 1)).Take(10).ToList();
+            Abyaries = Abyaries.OrderByDescending(l => l.AbyariID).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = Pages;
             ViewBag.StartIndex = (page - 1) * 10 + 1;
             return View(Abyaries.OrderByDescending(l => l.AbyariID));
@@ -276,6 +276,15 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 if (Users.Count == 0)
                 {
                     return Json(new BinaryOutoutModel<string>("nouserselected"));
+                }
+                for (int i = 0; i < Users.Count; i++)
+                {
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), Users[i].id);
+                    if (_context.AbyariReferealUW.Get(filter: Rl => Rl.AbyariID == AbyariID && Rl.RecieveReferUserID == recivedUserID
+                            && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
+                    {
+                        return Json(new BinaryOutoutModel<string>("repeat"));
+                    }
                 }
                 for (int i = 0; i < Users.Count; i++)
                 {
