@@ -138,7 +138,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
 
             //نمایش تعداد آیتم در هر صفحه
-            data = data.Skip((10 * (page - 1))).Take(10).ToList();
+            data = data.OrderByDescending(l => l.AfatID).Skip((10 * (page - 1))).Take(10).ToList();
             ViewBag.Pages = Pages;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
             return View(data.OrderByDescending(l => l.AfatID));
@@ -172,6 +172,16 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 if (model.Count == 0)
                 {
                     return Json(new { message = "nouserselected" });
+                }
+                for (int i = 0; i < model.Count; i++)
+                {
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), model[i].id);
+                    if (_context.AfatReferalUW.Get(Rl => Rl.AfatID == AfatID
+                    && Rl.RecieveReferUserID == recivedUserID
+                    && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
+                    {
+                        return Json(new { message = "repeat" });
+                    }
                 }
                 for (int i = 0; i < model.Count; i++)
                 {
