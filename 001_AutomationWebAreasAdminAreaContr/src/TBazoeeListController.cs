@@ -145,7 +145,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
                 }
 
-                res = res.Skip((page - 1) * 10).Take(10).ToList();
+                res = res.OrderByDescending(l => l.TBazoeeID).Skip((page - 1) * 10).Take(10).ToList();
                 ViewBag.Pages = Pages;
                 ViewBag.StartIndex = (page - 1) * 10 + 1;
                 return View(res.OrderByDescending(l => l.TBazoeeID));
@@ -174,7 +174,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
                 }
 
-                res = res.Skip((page - 1) * 10).Take(10).ToList();
+                res = res.OrderByDescending(l => l.TBazoeeID).Skip((page - 1) * 10).Take(10).ToList();
                 ViewBag.Pages = Pages;
                 ViewBag.StartIndex = (page - 1) * 10 + 1;
                 return View(res.OrderByDescending(l => l.TBazoeeID));
@@ -216,6 +216,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 else
                 {
                     #region SendRefer
+                    for (int i = 0; i < selectedRecivedJobIDs.Count; i++)
+                    {
+                        string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedRecivedJobIDs[i].id);
+                        if (_context.TBazooeeReferalUW.Get(Rl => Rl.TBazoeeID == TBazoeeID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
+                        {
+                            return Json(new returnOperation<string>() { message = "repeat" });
+                        }
+                    }
                     for (int i = 0; i < selectedRecivedJobIDs.Count; i++)
                     {
                         string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedRecivedJobIDs[i].id);
