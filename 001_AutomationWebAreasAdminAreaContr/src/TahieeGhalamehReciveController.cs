@@ -147,7 +147,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
             }
 
-            getMyTaheeGhalameh = getMyTaheeGhalameh.Skip(10 * (page - 1)).Take(10).ToList();
+            getMyTaheeGhalameh = getMyTaheeGhalameh.OrderByDescending(l => l.GalamehID).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = Pages;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
             return View(getMyTaheeGhalameh.OrderByDescending(l => l.GalamehID));
@@ -186,6 +186,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     return Json(new { status = "nouserselected" });
 
+                }
+                for (int i = 0; i < zarfSelected.Count; i++)
+                {
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), zarfSelected[i].id);
+                    if (_context.TahieeGhalamehReferalUW.Get(Rl => Rl.GalamehID == GalamehID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
+                    {
+                        return Json(new { status = "repeat" });
+                    }
                 }
                 for (int i = 0; i < zarfSelected.Count; i++)
                 {
