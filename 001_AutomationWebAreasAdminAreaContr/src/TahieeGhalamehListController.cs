@@ -135,7 +135,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             List<SelectListItem> pages = new List<SelectListItem>();
             for (int i = 1; i <= (DbList.Count() / 10 + (DbList.Count() % 10 == 0 ? 0 : 1)); i++)
                 pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
-            DbList = DbList.Skip(10 * (page - 1)).Take(10).ToList();
+            DbList = DbList.OrderByDescending(l => l.GalamehID).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = pages;
             ViewBag.StartIndex = (page - 1) * 10 + 1;
 
@@ -172,6 +172,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 if (tt.Count == 0)
                 {
                     return Json(new { data = "nouserselected" });
+                }
+                for (int i = 0; i < tt.Count; i++)
+                {
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), tt[i].id);
+                    if (_context.TahieeGhalamehReferalUW.Get(Rl => Rl.GalamehID == GalamehID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
+                    {
+                        return Json(new { data = "repeat" });
+                    }
                 }
                 for (int i = 0; i < tt.Count; i++)
                 {
