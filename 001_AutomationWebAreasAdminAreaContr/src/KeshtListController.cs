@@ -104,7 +104,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), (i == page)));
             }
-            dto_keshtlist = dto_keshtlist.Skip(10 * (page - 1)).Take(10).ToList();
+            dto_keshtlist = dto_keshtlist.OrderByDescending(l => l.KeshtID).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = Pages;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
             #endregion
@@ -130,6 +130,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 var usertorefer = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
                 if (usertorefer.Count == 0) { return Json(new { State = "nouserselected" }); }
+                for (int i = 0; i < usertorefer.Count; i++)
+                {
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), usertorefer[i].id);
+                    if (_context.KeshtReferalUW.Get(Rl => Rl.KeshtID == KeshtID && Rl.RecieveReferUserID == recivedUserID &&
+                    Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0) { return Json(new { State = "repeat" }); }
+                }
                 for (int i = 0; i < usertorefer.Count; i++)
                 {
                     string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), usertorefer[i].id);
