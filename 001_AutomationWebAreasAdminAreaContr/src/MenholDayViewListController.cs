@@ -117,7 +117,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             List<SelectListItem> pages = new List<SelectListItem>();
             for (int i = 1; i <= ((listwrk.Count() / 10) + ((listwrk.Count() % 10) == 0 ? 0 : 1)); i++)
                 pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), (i == page)));
-            listwrk = listwrk.Skip((10 * (page-1)))
+            listwrk = listwrk.OrderByDescending(l => l.IDMenholDayView).Skip((10 * (page-1)))
                                 .Take(10).ToList();
             ViewBag.Pages = pages;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
@@ -155,6 +155,20 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     {
                         state = "nouserselected",
                     });
+                }
+                for (int i = 0; i < alluser.Count; i++)
+                {
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), alluser[i].id);
+                    if (_context.MenholDayViewReferalUW.Get(Rl => Rl.IDMenholDayView == IDMenholDayView
+                    && Rl.RecieveReferUserID == recivedUserID
+                && Rl.ReferUserID == _usermanager.GetUserId(User)
+                    , null, "").Count() > 0)
+                    {
+                        return Json(new
+                        {
+                            state = "repeat",
+                        });
+                    }
                 }
                 for (int i = 0; i < alluser.Count; i++)
                 {
