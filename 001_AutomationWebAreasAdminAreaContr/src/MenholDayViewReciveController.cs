@@ -138,7 +138,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 Types.Add(new SelectListItem { Text = string.Format("صفحه {0}", pageNumber), Value = pageNumber.ToString(), Selected = (pageNumber == page) });
             }
-            data = data.Skip(10 * (page - 1)).Take(10).ToList();
+            data = data.OrderByDescending(l => l.IDMenholDayView).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = Types;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
             return View(data.OrderByDescending(l => l.IDMenholDayView));
@@ -172,6 +172,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     return Json(new JsonResultWarning<string>("nouserselected"));
 
+                }
+                for (int i = 0; i < selectedUser.Count; i++)
+                {
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUser[i].id);
+                    if (_context.MenholDayViewReferalUW.Get(Rl => Rl.IDMenholDayView == IDMenholDayView && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
+                    {
+                        return Json(new JsonResultContent<string>("repeat"));
+                    }
                 }
                 for (int i = 0; i < selectedUser.Count; i++)
                 {
