@@ -107,7 +107,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
             }
-            AllAbyari = AllAbyari.Skip(10 * (page - 1)).Take(10).ToList();
+            AllAbyari = AllAbyari.OrderByDescending(l => l.AbyariID).Skip(10 * (page - 1)).Take(10).ToList();
 
             ViewBag.Pages = Pages;
 
@@ -181,6 +181,17 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 if (d.Count == 0)
                 {
                     return Json(new ApiResult<string>("nouserselected"));
+                }
+                for (int i = 0; i < d.Count; i++)
+                {
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), d[i].id);
+                    if (_context.AbyariReferealUW.Get(Rl => Rl.AbyariID == AbyariID &&
+                                                            Rl.RecieveReferUserID == recivedUserID &&
+                                                            Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User))
+                            .Count() > 0)
+                    {
+                        return Json(new ApiResult<string>("repeat"));
+                    }
                 }
                 for (int i = 0; i < d.Count; i++)
                 {
