@@ -160,6 +160,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 for (int i = 0; i < selectedJsonArray.Count; i++)
                 {
                     var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedJsonArray[i].id);
+                    if (_context.AbyariStatusReferalUW.Get(Rl => Rl.AbyariStatusID == IDStatusAbyari && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
+                    {
+                        return Json(new { result = "repeat" });
+                    }
+                }
+                for (int i = 0; i < selectedJsonArray.Count; i++)
+                {
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedJsonArray[i].id);
                     var ReferList = _context.AbyariStatusReferalUW.Get(Rl => Rl.AbyariStatusID == IDStatusAbyari && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)
                     );
                     var GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
