@@ -177,6 +177,16 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 for (int i = 0; i < SelectedUserToReferList.Count; i++)
                 {
                     var recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(SelectedUserToReferList[i].id));
+                    if (_context.LetterReferealUW.Get(Rl => Rl.LetterID == LetterID &&
+                        Rl.RecieveReferUserID == recivedUserID &&
+                        Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
+                    {
+                        return Json(new CustomeResult<string>("repeat"));
+                    }
+                }
+                for (int i = 0; i < SelectedUserToReferList.Count; i++)
+                {
+                    var recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(SelectedUserToReferList[i].id));
                     //تکراری بودن ارجاع
                     var isRepeat = _context.LetterReferealUW.Get(Rl => Rl.LetterID == LetterID &&
                         Rl.RecieveReferUserID == recivedUserID &&
