@@ -105,7 +105,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 pageList.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
             }
             //Create Page For Controller
-            letter = letter.Skip(10 * (page - 1)).Take(10).ToList();
+            letter = letter.OrderByDescending(l => l.IDPResidegiAbyari).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = pageList;
             // This is the row number of the first record on the page. For example, page 3 starts
             // at 21.
