@@ -101,7 +101,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 Pages.Add(new SelectListItem($"صفحه {i}", i.ToString(), i == page));
             }
 
-            Abyaries = Abyaries.Skip((page - 1) * 10).Take(10).ToList();
+            Abyaries = Abyaries.OrderByDescending(l => l.AbyariID).Skip((page - 1) * 10).Take(10).ToList();
             ViewBag.Pages = Pages;
             ViewBag.StartIndex = (page - 1) * 10 + 1;
 
