@@ -146,7 +146,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
 
 
-            AbyariList = AbyariList.Skip((10 * (page - 1))).Take(10).ToList();
+            AbyariList = AbyariList.OrderByDescending(l => l.AbyariID).Skip((10 * (page - 1))).Take(10).ToList();
 
             ViewBag.Pages = paging;
             ViewBag.StartIndex = (10 * (page - 1)) + 1;
