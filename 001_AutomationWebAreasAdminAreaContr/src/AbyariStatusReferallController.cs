@@ -111,12 +111,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             ViewBag.Pages = Pages;
             // Paging runs after the crop-year filter, so the page list and the slice both count
             // only rows of the cached year; page 3 skips 20 rows and takes up to 10.
-            model = model.Skip(10 * (page - 1)).Take(10).ToList();
+            model = model.OrderByDescending(l => l.AbyariID).Skip(10 * (page - 1)).Take(10).ToList();
 
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
 
-            // Sorting happens after the slice, so it orders only the ten rows of this page, not
-            // the whole result.
+            // The slice above is taken from the sorted rows, so page one holds the newest; this
+            // sort keeps the ten rows of the page in the same order.
             return View(model.OrderByDescending(l => l.AbyariID));
         }
 
