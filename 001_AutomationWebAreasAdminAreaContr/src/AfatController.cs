@@ -112,6 +112,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
 
             vw_AfatViewModel = vw_AfatViewModel
+                  .OrderByDescending(l => l.AfatID)
                   .Skip((page - 1) * 10)
                   .Take(10)
                   .ToList();
