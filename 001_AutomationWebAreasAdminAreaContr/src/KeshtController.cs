@@ -90,7 +90,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     new SelectListItem(string.Format("صفحه {0}", item), item.ToString(), item == page)
                     );
             }
-            KeshtNumber = KeshtNumber.Skip(10 * (page - 1)).Take(10).ToList();
+            KeshtNumber = KeshtNumber.OrderByDescending(l => l.KeshtID).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = list;
             ViewBag.StartIndex = (page - 1) * 10 + 1;
             return View(KeshtNumber.OrderByDescending(l => l.KeshtID));
