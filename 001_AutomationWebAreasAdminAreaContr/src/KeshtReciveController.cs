@@ -124,7 +124,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 Pages.Add(new SelectListItem($"صفحه {item}", item.ToString(), item == page));
             }
-            model = model.Skip(10 * (page - 1)).Take(10).ToList();
+            model = model.OrderByDescending(l => l.KeshtID).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = Pages;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
             return View(model.OrderByDescending(l => l.KeshtID));
