@@ -104,7 +104,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             // Paging happens before the descending sort, so the sort only reorders the ten rows
             // already taken.
-            res = res.Skip(10 * (page - 1)).Take(10).ToList();
+            res = res.OrderByDescending(l => l.KeshtID).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = pages;
             // Row numbering continues across pages, so page 3 starts at 21.
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
