@@ -80,7 +80,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 foreach (var number in numbers)
                     pages.Add(new SelectListItem($"صفحه {number}", number.ToString(), number == page));
 
-                list = list.Skip(10000 * (page - 1)).Take(10000).ToList();
+                list = list.OrderByDescending(l => l.UserLogID).Skip(10000 * (page - 1)).Take(10000).ToList();
                 ViewBag.Pages = pages;
                 ViewBag.StartIndex = ((page - 1) * 10000) + 1;
 
