@@ -106,7 +106,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 pagelist.Add(new SelectListItem() { Text = string.Format("صفحه {0}", p), Value = p.ToString(), Selected = (p == page) });
             }
 
-            getRow = getRow.Skip(10 * (page - 1)).Take(10).ToList();
+            getRow = getRow.OrderByDescending(l => l.IDMenholDayView).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = pagelist;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
             FillComboMenhol();
