@@ -94,7 +94,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 pages.Add(new SelectListItem(string.Format($"صفحه {p}"), p.ToString(), p == page));
             }
 
-            data = data.Skip(10 * (page - 1)).Take(10).ToList();
+            data = data.OrderByDescending(l => l.IDMenholDayView).Skip(10 * (page - 1)).Take(10).ToList();
 
             ViewBag.Pages = pages;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
