@@ -94,7 +94,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     pageSelectListItems.Add(new SelectListItem(string.Format("صفحه {0}", pageNo), pageNo.ToString(), pageNo == page));
                 }
-                model = model.Skip(1000 * (page - 1)).Take(1000).ToList();
+                model = model.OrderByDescending(l => l.TBazoeeID).Skip(1000 * (page - 1)).Take(1000).ToList();
                 ViewBag.Pages = pageSelectListItems;
                 ViewBag.StartIndex = (page - 1) * 1000 + 1;
                 return View(model.OrderByDescending(l => l.TBazoeeID));
@@ -118,7 +118,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     pageSelectListItems.Add(new SelectListItem(string.Format("صفحه {0}", pageNo), pageNo.ToString(), pageNo == page));
                 }
-                model = model.Skip(10 * (page - 1)).Take(10).ToList();
+                model = model.OrderByDescending(l => l.TBazoeeID).Skip(10 * (page - 1)).Take(10).ToList();
                 ViewBag.Pages = pageSelectListItems;
                 ViewBag.StartIndex = (page - 1) * 10 + 1;
                 return View(model.OrderByDescending(l => l.TBazoeeID));
