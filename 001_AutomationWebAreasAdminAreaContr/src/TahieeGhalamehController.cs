@@ -90,7 +90,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 pages.Add(new SelectListItem(string.Format($"صفحه {item}"), item.ToString(), item == page));
             }
 
-            result = result.Skip(10 * (page - 1)).Take(10).ToList();
+            result = result.OrderByDescending(l => l.GalamehID).Skip(10 * (page - 1)).Take(10).ToList();
 
             ViewBag.Pages = pages;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
