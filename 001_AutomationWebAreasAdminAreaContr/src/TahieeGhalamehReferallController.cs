@@ -99,7 +99,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             //...................Select Paginnation>>
 
 
-            records = records.Skip(10 * (page - 1)).Take(10).ToList();
+            records = records.OrderByDescending(l => l.GalamehID).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.StartIndex = (page - 1) * 10 + 1;
 
 
