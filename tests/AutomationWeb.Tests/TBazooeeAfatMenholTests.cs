@@ -581,6 +581,26 @@ namespace AutomationWeb.Tests
         }
 
         [Fact]
+        public async Task PestControlReferredToTwoOfWhomTheSecondHoldsItAlreadyIsARepeatThatReachesNeither()
+        {
+            var writer = await NewClerk("afrw");
+            var reader = await NewClerk("afrr");
+            var first = await NewClerk("afrf");
+            var second = await NewClerk("afrs");
+            int id = SentAfat(writer, "01", DateTime.Now, reader).Id;
+            string area = "/AdminArea/" + AfatKind.List + "/";
+            string referPage = await reader.Browser.Page(area + AfatKind.ReferPage + "?AfatID=" + id + "&mainUserId=" + writer.Id + "&jobid_recive=" + reader.Job);
+            var refer = new Dictionary<string, string>
+            {
+                ["AfatID"] = id.ToString(), ["SelectedUserToRefer"] = Picked(Node(referPage, second)), ["jobid_recive"] = reader.Job.ToString(), ["mainUserId"] = writer.Id, ["Description"] = "refer-" + _run
+            };
+            Assert.Equal("ok", (await Post(reader, area + AfatKind.Refer, refer)).GetProperty(AfatKind.ReferKey).GetString());
+            refer["SelectedUserToRefer"] = Picked(Node(referPage, first), Node(referPage, second));
+            Assert.Equal("repeat", (await Post(reader, area + AfatKind.Refer, refer)).GetProperty(AfatKind.ReferKey).GetString());
+            Assert.Equal(new[] { second.Id }, Referals(AfatKind, id).Select(r => r.Reciver));
+        }
+
+        [Fact]
         public async Task ManholeReadingIsWrittenRefusedWithoutAManholeDeletedSentWithoutMarkingALandPreparationRecordAndPrinted()
         {
             var writer = await NewClerk("mhw");
@@ -734,6 +754,17 @@ namespace AutomationWeb.Tests
         public async Task PestControlCartableIsSearchedByFarmAndByDate()
         {
             await SearchedByPlaceAndByDate(AfatKind, "afq", 2, 4, (writer, month, sent, to) => SentAfat(writer, month, sent, to));
+        }
+
+        [Fact]
+        public async Task PestControlCartablesFirstPageOfElevenRecordsShowsTheNewest()
+        {
+            var writer = await NewClerk("afpw");
+            var reader = await NewClerk("afpr");
+            var marks = Enumerable.Range(1, 11).Select(month => SentAfat(writer, month.ToString("00"), DateTime.Now, reader).Mark).ToList();
+            string firstPage = await reader.Browser.Page("/AdminArea/" + AfatKind.List + "?page=1");
+            Assert.Contains(marks[10], firstPage);
+            Assert.DoesNotContain(marks[0], firstPage);
         }
 
         [Fact]
