@@ -631,6 +631,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     return RedirectToAction("ErrorView", "Home");
                 }
+                if (!_Ileeters.Vw_KeshtViewModel(_usermanager.GetUserId(HttpContext.User)).Any(r => r.KeshtID == KeshtID))
+                {
+                    return RedirectToAction("ErrorView", "Home");
+                }
                 _context.KeshtUW.DeleteById(KeshtID);
                 _context.save();
                 return RedirectToAction("Index");
