@@ -561,6 +561,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     return RedirectToAction("ErrorView", "Home");
                 }
+                else if (!_Ileeters.Vw_TahieeGhalamehView(_usermanager.GetUserId(HttpContext.User)).Any(r => r.GalamehID == GalamehID))
+                {
+                    return RedirectToAction("ErrorView", "Home");
+                }
                 else
                 {
                     _context.TahieeGhalamehUW.DeleteById(GalamehID);
