@@ -861,6 +861,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 if (AbyariID == 0)
                 { return RedirectToAction("ErrorView", "Home"); }
+                if (!_Ileeters.Vw_AbyariSabtView(_usermanager.GetUserId(HttpContext.User)).Any(r => r.AbyariID == AbyariID))
+                { return RedirectToAction("ErrorView", "Home"); }
 
                 _context.AbyariSabtUW.DeleteById(AbyariID);
                 _context.save();
