@@ -612,6 +612,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             try
             {
                 if (AfatID == 0) return RedirectToAction("ErrorView", "Home");
+                if (!_Ileeters.Vw_AfatViewModel(_usermanager.GetUserId(HttpContext.User)).Any(r => r.AfatID == AfatID)) return RedirectToAction("ErrorView", "Home");
 
 
                 _context.AfatUW.DeleteById(AfatID);

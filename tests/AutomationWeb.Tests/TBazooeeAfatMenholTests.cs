@@ -601,6 +601,27 @@ namespace AutomationWeb.Tests
         }
 
         [Fact]
+        public async Task PestControlIsDeletedByItsWriterButNotByAnotherUser()
+        {
+            var writer = await NewClerk("afd");
+            var other = await NewClerk("afo");
+            int id = SentAfat(writer, "01", DateTime.Now).Id;
+            var delete = new Dictionary<string, string> { ["AfatID"] = id.ToString() };
+            string page = "/AdminArea/Afat/Delete?AfatID=" + id;
+
+            Assert.Equal(HttpStatusCode.Redirect, (await other.Browser.PostForm("/AdminArea/Afat/DeleteAfat", delete, page)).StatusCode);
+            using (var context = _app.NewContext())
+            {
+                Assert.True(context.Tbl_Afat.Any(a => a.AfatID == id));
+            }
+            Assert.Equal(HttpStatusCode.Redirect, (await writer.Browser.PostForm("/AdminArea/Afat/DeleteAfat", delete, page)).StatusCode);
+            using (var context = _app.NewContext())
+            {
+                Assert.False(context.Tbl_Afat.Any(a => a.AfatID == id));
+            }
+        }
+
+        [Fact]
         public async Task ManholeReadingIsWrittenRefusedWithoutAManholeDeletedSentWithoutMarkingALandPreparationRecordAndPrinted()
         {
             var writer = await NewClerk("mhw");
