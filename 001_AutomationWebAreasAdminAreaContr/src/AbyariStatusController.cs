@@ -420,6 +420,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 if (IDStatusAbyari == 0)
                     return RedirectToAction("ErrorView", "Home");
+                if (!_Ileeters.Vw_AbyariStatusView(_usermanager.GetUserId(HttpContext.User)).Any(r => r.IDStatusAbyari == IDStatusAbyari))
+                    return RedirectToAction("ErrorView", "Home");
                 _context.AbyariStatusUW.DeleteById(IDStatusAbyari);
                 _context.save();
                 return RedirectToAction("Index");
