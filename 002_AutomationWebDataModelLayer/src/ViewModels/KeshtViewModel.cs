@@ -25,23 +25,23 @@ namespace AutomationWeb.DataModelLayer.ViewModels
     /// "250".
     /// </summary>
     [Display(Name = "تعداد قلمه فارو دستی امروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int CountGhalamehDastiFaroEmroz { get; set; }
 
     [Display(Name = "تعداد قلمه فارو دستی تاامروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int CountGhalamehDastiFaroTaEmroz { get; set; }
 
     [Display(Name = "تعداد قلمه فارو ماشینی امروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int CountGhalamehMashiniFaroEmroz { get; set; }
 
     [Display(Name = "تعداد قلمه فارو ماشینی تاامروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int CountGhalamehMashiniFaroTaEmroz { get; set; }
 
     /// <summary>
@@ -55,43 +55,43 @@ namespace AutomationWeb.DataModelLayer.ViewModels
     public float HektarKeshtShodehTaEmroz { get; set; }
 
     [Display(Name = "تعداد تریلی10تنی دستی امروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int CountTreili10TonGhalameDasti_KestShodeEmroz { get; set; }
 
     [Display(Name = "تعداد تریلی10تنی دستی تاامروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int CountTreili10TonGhalameDasti_KestShodeTaEmroz { get; set; }
 
     [Display(Name = "تعداد تریلی5تنی دستی امروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int CountTreili5TonGhalameDasti_KestShodeEmroz { get; set; }
 
     [Display(Name = "تعداد تریلی5تنی دستی تاامروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int CountTreili5TonGhalameDasti_KestShodeTaEmroz { get; set; }
 
     [Display(Name = "تعداد تریلی10تنی ماشینی امروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int CountTreili10TonGhalameMashini_KestShodeEmroz { get; set; }
 
     [Display(Name = "تعداد تریلی10تنی ماشینی تاامروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int CountTreili10TonGhalameMashini_KestShodeTaEmroz { get; set; }
 
     [Display(Name = "تعداد تریلی5تنی ماشینی امروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int CountTreili5TonGhalameMashini_KestShodeEmroz { get; set; }
 
     [Display(Name = "تعداد تریلی5تنی ماشینی تاامروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int CountTreili5TonGhalameMashini_KestShodeTaEmroz { get; set; }
         
         
@@ -114,8 +114,8 @@ namespace AutomationWeb.DataModelLayer.ViewModels
     /// Holds an int even though its label reads as a name.
     /// </summary>
     [Display(Name = "نام پیمانکار تهیه قلمه")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int PeymankarNameTaheeGhalameh { get; set; }
         public string  FullNamePeymankarTaheeGhalamehDasti { get; set; }
         public int IDCodeDastgah { get; set; }
@@ -153,8 +153,8 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public int  IDMazraee { get; set; }
 
     [Display(Name = "نام مزرعه تهیه قلمه  ")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int  NumberMazraeeTaheeGhalameh { get; set; }
         /// <summary>
         /// A string kept beside the int NumberMazraeeTaheeGhalameh; nothing here keeps the two in
@@ -168,72 +168,72 @@ namespace AutomationWeb.DataModelLayer.ViewModels
     /// are separate properties and only the caller keeps them consistent.
     /// </summary>
     [Display(Name = "حمل تریلی درون مزرعه کشت با تراکتور")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public float HamlTreiliDaronMazraeeKeshtBatraktor { get; set; }
 
     [Display(Name = "واحد")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int NameVahedHamlTreiliDaronMazraeeKeshtBatraktor { get; set; }
 
     [Display(Name = "پاکسازی تریلی")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public float PaksaziTreili { get; set; }
 
     [Display(Name = "واحد")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public int NameVahedPaksaziTreili { get; set; }
 
     [Display(Name = "حمل تریلی از مزرعه تهیه قلمه به مزرعه کشت")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
 
     public float HamlTraileAzMazraeeTaheeGhalamehBeMazraeeKeshtBaTraktor { get; set; }
 
     [Display(Name = "واحد")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
 
     public int NameVahedHamlTraileAzMazraeeTaheeGhalamehBeMazraeeKeshtBaTraktor { get; set; }
 
     [Display(Name = "اجاره بهاء تراکتور جهت فعالیت کششی")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
 
     public float EjareeBahaTraktor { get; set; }
 
     [Display(Name = "واحد")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
 
     public int NameVahedEjareeBahaTraktor { get; set; }
 
     [Display(Name = "هکتار پاداش دستی")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
 
     public float  Padash { get; set; }
 
     [Display(Name = "هکتار جریمه دستی")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
 
     public float jarimeh { get; set; }
 
       public int  IDMonyGharadad { get; set; }
 
     [Display(Name = "هکتار کشت شده ماشینی امروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
 
     public float HektarKeshtShodehEmrozMashini { get; set; }
 
     [Display(Name = "هکتار کشت شده ماشینی تاامروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
 
     public float HektarKeshtShodehTaEmrozMashini { get; set; }
 
@@ -242,26 +242,26 @@ namespace AutomationWeb.DataModelLayer.ViewModels
     /// have to be set whenever those change.
     /// </summary>
     [Display(Name = "مجموع هکتار کشت شده دستی و ماشینی امروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
 
     public float SumHektarDastiMashiniEmroz { get; set; }
 
     [Display(Name = "مجموع هکتار کشت شده دستی و ماشینی تاامروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
 
     public float SumHektarDastiMashiniiTaEmroz { get; set; }
 
     [Display(Name = " تعداد باندل کشت شده دستی امروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
 
     public int CountBandelKeshtShodeEmroz { get; set; }
 
     [Display(Name = " تعداد باندل کشت شده دستی تاامروز")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
 
     public int CountBandelKeshtShodeTaEmroz { get; set; }
 
