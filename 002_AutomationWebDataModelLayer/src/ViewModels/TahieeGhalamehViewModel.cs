@@ -13,8 +13,8 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public int GalamehID { get; set; }
 
         [Display(Name = "تعداد")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float lblBondelBoredeLast { get; set; }
 
         [Display(Name = "بریده شده مورخ")]
@@ -34,13 +34,13 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         /// apart.
         /// </summary>
         [Display(Name = "هکتار قلمه دستی امروز")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float HektarGhalamehEmroz { get; set; }
 
         [Display(Name = "هکتار قلمه دستی تا امروز")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0d, 999999999d, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float HektarGhalamehTaEmroz { get; set; }
 
         /// <summary>
@@ -50,24 +50,24 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public string DarsadOft { get; set; }
 
         [Display(Name = "تعداد باندل بریده امروز")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountBandelBorideEmroz { get; set; }
 
         [Display(Name = "تعداد باندل بریده تا امروز")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountBandelBorideTaEmroz { get; set; }
 
 
         [Display(Name = "باندل بریده تایید شده امروز")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int TaeedBandelBorideEmroz { get; set; }
 
         [Display(Name = "باندل بریده تایید شده تا امروز")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int TaeedBandelBorideTaEmroz { get; set; }
 
 
@@ -76,28 +76,28 @@ namespace AutomationWeb.DataModelLayer.ViewModels
 
 
         [Display(Name = "تعداد تریلی 10 تنی دستی امروز")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountTreily10TonEmroz { get; set; }
 
 
 
         [Display(Name = "تعداد تریلی 10 تنی دستی تا امروز")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountTreily10TonTaEmroz { get; set; }
 
 
         [Display(Name = "تعداد تریلی 5 تنی دستی امروز")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountTreily5TonEmroz { get; set; }
 
 
 
         [Display(Name = "تعداد تریلی 5 تنی دستی تا امروز")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 999999999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountTreily5TonTaEmroz { get; set; }
 
         [Display(Name = "نوع تهیه قلمه")]
@@ -141,31 +141,31 @@ namespace AutomationWeb.DataModelLayer.ViewModels
             public string SendModiriatText { get; set; }
         public DateTime DateSendModiriyat { get; set; }
         [Display(Name = "تعداد جریمه باندل بریده")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 99999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountJarimehBandelBorideh { get; set; }
 
         [Display(Name = "تعداد باندل بارگیری")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 99999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountBandelBargiri { get; set; }
 
         [Display(Name = "تعداد جریمه باندل بارگیری")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 99999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountJarimehBandelBargiri { get; set; }
 
         [Display(Name = "توضیحات")]
         public string Description { get; set; }
 
         [Display(Name = "تعداد باندل بارگیری تا امروز")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 99999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountBandelBargiriTaEmroz { get; set; }
 
         [Display(Name = "تعداد باندل بارگیری تایید شده")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 99999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountBandelBargiriTaeedShodeh { get; set; }
 
 
@@ -173,13 +173,13 @@ namespace AutomationWeb.DataModelLayer.ViewModels
      
 
         [Display(Name = "هکتار قلمه ماشینی امروز")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0d, 99999d, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float HektarGhalamehEmrozMashini { get; set; }
 
         [Display(Name = "هکتار قلمه ماشینی تا امروز")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0d, 99999d, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public float HektarGhalamehTaEmrozMashini { get; set; }
 
 
@@ -190,29 +190,29 @@ namespace AutomationWeb.DataModelLayer.ViewModels
 
 
         [Display(Name = "تعداد تریلی 10 تنی ماشینی امروز")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 99999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountTreily10TonMashiniEmroz { get; set; }
 
 
 
 
         [Display(Name = "تعداد تریلی 10 تنی ماشینی تا امروز")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 99999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountTreily10TonMashiniTaEmroz { get; set; }
 
 
         [Display(Name = "تعداد تریلی 5 تنی ماشینی امروز")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 99999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountTreily5TonMashiniEmroz { get; set; }
 
 
 
         [Display(Name = "تعداد تریلی 5 تنی ماشینی تا امروز")]
-        [MaxLength(5, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [Range(0, 99999, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]*$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public int CountTreily5TonmashiniTaEmroz { get; set; }
 
 
