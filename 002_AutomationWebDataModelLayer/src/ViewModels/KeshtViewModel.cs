@@ -19,8 +19,8 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public int KeshtID { get; set; }
 
     /// <summary>
-    /// The pattern used throughout this class needs at least two characters: a digit first, then
-    /// one or more characters other than backslash, slash, colon, asterisk, semicolon or
+    /// The pattern used throughout this class needs a digit first, then
+    /// any characters other than backslash, slash, colon, asterisk, semicolon or
     /// parentheses. An int is matched through its invariant-culture string, so 250 is checked as
     /// "250".
     /// </summary>
