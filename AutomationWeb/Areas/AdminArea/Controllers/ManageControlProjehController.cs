@@ -89,16 +89,16 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
            // This returns every operation at the requested chart level, for the dependent
            // drop-down. An unknown level gives an empty list with the status "success".
-           var Operation= _db.Tbl_Opertion.Where(c => c.OpertionChartLevel == id);
-            List<x<int, string>> op = Operation.Select(c => new x<int, string> { id = c.OpertionChartID, cname = c.OpertionChartName }).ToList();
-            return Json(new y<string, List<x<int, string>>>("success", op));
+           var operations= _db.Tbl_Opertion.Where(c => c.OpertionChartLevel == id);
+            List<x<int, string>> operationItems = operations.Select(c => new x<int, string> { id = c.OpertionChartID, cname = c.OpertionChartName }).ToList();
+            return Json(new y<string, List<x<int, string>>>("success", operationItems));
         }
         [HttpPost]
         public IActionResult getOffice(int idd)
         {
-            var office = _db.Tbl_Office.Where(c => c.OfficeChartLevel == idd);
-            List<z<int,string>> ofc = office.Select(c => new z<int,string>{idd=c.OfficeChartID,cname=c.OfficeChartName}).ToList();
-            return Json(new aa<string,List<z<int,string>>>("success", ofc));
+            var offices = _db.Tbl_Office.Where(c => c.OfficeChartLevel == idd);
+            List<z<int,string>> officeItems = offices.Select(c => new z<int,string>{idd=c.OfficeChartID,cname=c.OfficeChartName}).ToList();
+            return Json(new aa<string,List<z<int,string>>>("success", officeItems));
         }
         [HttpPost]
         [ValidateAntiForgeryToken]
@@ -112,12 +112,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 int ChartID = _context.userjobUW.Get(u => (u.UserID == _usermanager.GetUserId(HttpContext.User)) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
                 string userid = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
                 ViewBag.getUserID = userid;
-                ControlProjeh pm = _mapper.Map<ControlProjeh>(model);
+                ControlProjeh controlProjeh = _mapper.Map<ControlProjeh>(model);
                 // UserID and YearZeraee are set after Create but before save, so they still reach
                 // the database. They overwrite whatever the posted form supplied for those fields.
-                _context.ControlProjehUW.Create(pm);
-                pm.UserID = userid.ToString();
-                pm.YearZeraee = _year;
+                _context.ControlProjehUW.Create(controlProjeh);
+                controlProjeh.UserID = userid;
+                controlProjeh.YearZeraee = _year;
                 _context.save();
                 // After a successful save the browser is redirected, so a refresh does not post
                 // the record again.
@@ -154,23 +154,23 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         public void FillComboOfficeDasteh()
         {
             var officelist = _context.officeUW.Get(p => p.OfficeChartID == 4 || p.OfficeChartID == 5).ToList();
-            Office op = new Office()
+            Office officePrompt = new Office()
             {
                 OfficeChartID = -1,
                 OfficeChartName = "کاربر گرامی لطفاً اداره مورد نظر را انتخاب نمایید",
             };
-            officelist.Insert(0, op);
+            officelist.Insert(0, officePrompt);
             ViewBag.patternlistOfficeDasteh = officelist;
         }
         public void FillComboOfficeZirDasteh()
         {
             var officelist = _context.officeUW.Get(p =>p.OfficeChartID==12||p.OfficeChartID==19).ToList();
-            Office op = new Office()
+            Office officePrompt = new Office()
             {
                 OfficeChartID = -1,
                 OfficeChartName = "کاربر گرامی لطفاً اداره مورد نظر را انتخاب نمایید",
             };
-            officelist.Insert(0, op);
+            officelist.Insert(0, officePrompt);
             ViewBag.patternlistOfficeZirDasteh = officelist;
         }
     }
