@@ -27,14 +27,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         public IActionResult Index()
         {
             #region Leveling
-            List<TreeViewModel> o = new List<TreeViewModel>();
+            List<TreeViewModel> treeNodes = new List<TreeViewModel>();
 
-            o.Add(new TreeViewModel() { id = "1", text = "مدیریت مزارع", parent = "#" });
+            treeNodes.Add(new TreeViewModel() { id = "1", text = "مدیریت مزارع", parent = "#" });
 
             foreach (var item in _context.MazareeManageUW.Get(j => j.MazareeLevel != 0).ToList())
             {
 
-                o.Add(new TreeViewModel()
+                treeNodes.Add(new TreeViewModel()
                 {
                     id = item.IDMazraeeManage.ToString(),
                     parent = item.MazareeLevel.ToString(),
@@ -42,7 +42,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 });
             }
 
-            ViewBag.OpertionJson = JsonConvert.SerializeObject(o);
+            ViewBag.OpertionJson = JsonConvert.SerializeObject(treeNodes);
 
             #endregion
 

@@ -85,29 +85,29 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             // Only assignments of this user in the cached crop year are loaded, with the related
             // farm row included for the view.
-            var Users =  _contecxt.MazraeeManageEntesabUW.Get(uj => uj.UserID == userId && uj.YearZeraee == _year, null, "MazareeBankDashtAndAyesh_fk");
+            var entesabList =  _contecxt.MazraeeManageEntesabUW.Get(uj => uj.UserID == userId && uj.YearZeraee == _year, null, "MazareeBankDashtAndAyesh_fk");
 
             ViewBag.year = _year;
             if (!string.IsNullOrEmpty(_year))
             {
-                Users = Users.Where(r => r.YearZeraee == _year).ToList();
+                entesabList = entesabList.Where(r => r.YearZeraee == _year).ToList();
             }
           
             List<SelectListItem> list = new List<SelectListItem>();
 
             // Page options start at 1 here and use the same count-plus-one rule as Index.
-            var numpage = Enumerable.Range(1, Users.Count() / 1000 + ((Users.Count() % 1000) != 1 ? 1 : 1));
+            var numpage = Enumerable.Range(1, entesabList.Count() / 1000 + ((entesabList.Count() % 1000) != 1 ? 1 : 1));
             foreach (var item in numpage)
             {
                 list.Add(new SelectListItem($"صفحه {item}", item.ToString(), item == page));
             }
 
-            Users = Users.Skip((1000 * (page - 1))).Take(1000).ToList();
+            entesabList = entesabList.Skip((1000 * (page - 1))).Take(1000).ToList();
 
             ViewBag.Pages = list;
             ViewBag.StartIndex = ((page - 1) * 1000) + 1;
 
-            return View(Users);
+            return View(entesabList);
         }
         [HttpGet]
         public IActionResult AddMazraeeEntesabToUser(int page = 1, string inputsearch = "", string IDSelectUser = "")
@@ -116,24 +116,24 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 // The search result is fully loaded into memory before the year filter and paging
                 // are applied.
-                List<Vm_TblMazareeBankDashtAndAyeshViewModel> Users =
+                List<Vm_TblMazareeBankDashtAndAyeshViewModel> mazareeList =
                 _imazraee.MazareeBankDashtAndAyeshInfo(inputsearch).ToList();
 
                 ViewBag.year = _year;
                 if (!string.IsNullOrEmpty(_year))
                 {
-                    Users = Users.ToList().Where(r => r.YearZeraee == _year).ToList();
+                    mazareeList = mazareeList.ToList().Where(r => r.YearZeraee == _year).ToList();
                 }
 
                 List<SelectListItem> list = new List<SelectListItem>();
 
-                var numpage = Enumerable.Range(1, Users.Count() / 1000 + ((Users.Count() % 1000) != 0 ? 1 : 0));
+                var numpage = Enumerable.Range(1, mazareeList.Count() / 1000 + ((mazareeList.Count() % 1000) != 0 ? 1 : 0));
                 foreach (var item in numpage)
                 {
                     list.Add(new SelectListItem($"صفحه {item}", item.ToString(), item == page));
                 }
 
-                Users = Users.Skip((1000 * (page - 1))).Take(1000).ToList();
+                mazareeList = mazareeList.Skip((1000 * (page - 1))).Take(1000).ToList();
 
                 ViewBag.Pages = list;
                 // A page below 1 is treated as 1 for the row number, but the slice above still
@@ -141,7 +141,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 ViewBag.StartIndex = ((page >= 1 ? page - 1 : 1) * 1000) + 1;
                 ViewBag.inputsearch = inputsearch;
                 ViewBag.IDSelectUser = IDSelectUser;
-                return View(Users);
+                return View(mazareeList);
             }
             catch (Exception)
             {
@@ -157,31 +157,31 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             try
             {
-                List<Vm_TblMazareeBankDashtAndAyeshViewModel> Users =
+                List<Vm_TblMazareeBankDashtAndAyeshViewModel> mazareeList =
                 _imazraee.MazareeBankDashtAndAyeshInfo(inputsearch).ToList();
 
                 ViewBag.year = _year;
                 if (!string.IsNullOrEmpty(_year))
                 {
-                    Users = Users.ToList().Where(r => r.YearZeraee == _year).ToList();
+                    mazareeList = mazareeList.ToList().Where(r => r.YearZeraee == _year).ToList();
                 }
 
                 List<SelectListItem> list = new List<SelectListItem>();
 
-                var numpage = Enumerable.Range(1, Users.Count() / 1000 + ((Users.Count() % 1000) != 1 ? 1 : 1));
+                var numpage = Enumerable.Range(1, mazareeList.Count() / 1000 + ((mazareeList.Count() % 1000) != 1 ? 1 : 1));
                 foreach (var item in numpage)
                 {
                     list.Add(new SelectListItem($"صفحه {item}", item.ToString(), item == page));
                 }
 
-                Users = Users.Skip((1000 * (page - 1))).Take(1000).ToList();
+                mazareeList = mazareeList.Skip((1000 * (page - 1))).Take(1000).ToList();
 
 
                 ViewBag.Pages = list;
                 ViewBag.StartIndex = ((page >= 1 ? page - 1 : 1) * 1000) + 1;
                 ViewBag.inputsearch = inputsearch;
                 ViewBag.IDSelectUser = IDSelectUser;
-                return View(Users);
+                return View(mazareeList);
             }
             catch (Exception)
             {
@@ -206,33 +206,33 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     {
                       // IDSelectUser holds comma-separated user ids. With StringSplitOptions.None,
                       // empty pieces stay in the array and are used as user ids.
-                      var  array = IDSelectUser.Split(',', StringSplitOptions.None);
-                        for (int j = 0; j < array.Length; j++)
+                      var  userIds = IDSelectUser.Split(',', StringSplitOptions.None);
+                        for (int j = 0; j < userIds.Length; j++)
                         {
-                            string iduser = array[j].ToString();
+                            string iduser = userIds[j];
 
                             // A new entity is mapped for each pair, so each insert is a separate
                             // row.
-                            var o = _mapper.Map<MazraeeManageEntesab>(model);
+                            var mazraeeEntesab = _mapper.Map<MazraeeManageEntesab>(model);
                             // A farm id that is not numeric makes Convert.ToInt32 throw, which
                             // ends the request through the rethrow below.
-                            var idp = Convert.ToInt32(IDMazareeKshtShodehSelect[i]);
+                            var idMazraee = Convert.ToInt32(IDMazareeKshtShodehSelect[i]);
 
                             // This is the duplicate check: an active assignment of the same farm to
                             // the same user in the same crop year.
-                            var result = _contecxt.MazraeeManageEntesabUW.Get(r => r.IDMazareeKshtShodeh == idp && r.UserID == iduser.ToString() && r.YearZeraee == _year && r.StstusEntesabMazareeManage, null, "");
-                            if (result == null || result.Count() <= 0)
+                            var existingEntesab = _contecxt.MazraeeManageEntesabUW.Get(r => r.IDMazareeKshtShodeh == idMazraee && r.UserID == iduser && r.YearZeraee == _year && r.StstusEntesabMazareeManage, null, "");
+                            if (existingEntesab == null || existingEntesab.Count() <= 0)
                             {
                                 // The fields are set after Create. The entity is tracked, so the
                                 // values set below are the ones written by save.
-                                _contecxt.MazraeeManageEntesabUW.Create(o);
-                                o.StstusEntesabMazareeManage = true;
+                                _contecxt.MazraeeManageEntesabUW.Create(mazraeeEntesab);
+                                mazraeeEntesab.StstusEntesabMazareeManage = true;
                                 // The key is reset to 0 so the store assigns it.
-                                o.UserEntesabMazraeeID = 0;
-                                o.StartEntesabMazareeManageDate = DateTime.Now;
-                                o.UserID = iduser.ToString();
-                                o.YearZeraee = _year;
-                                o.IDMazareeKshtShodeh = idp;
+                                mazraeeEntesab.UserEntesabMazraeeID = 0;
+                                mazraeeEntesab.StartEntesabMazareeManageDate = DateTime.Now;
+                                mazraeeEntesab.UserID = iduser;
+                                mazraeeEntesab.YearZeraee = _year;
+                                mazraeeEntesab.IDMazareeKshtShodeh = idMazraee;
 
                                 // Saving per row makes each insert visible to the duplicate check
                                 // of the next pair. For example, the same farm id selected twice
