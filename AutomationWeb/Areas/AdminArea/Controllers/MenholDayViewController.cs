@@ -157,7 +157,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 model.Ab_Manhol = sumAb_Manhol;
                 model.Omgh_Ab = sumOmgh_Ab;
                 model.CreateDate = ConvertDateTime.ConvertShamsiToMiladi(CreateDate);
-                model.UserID = getUserID.ToString();
+                model.UserID = getUserID;
                 model.DraftType = 1;
                 model.YearZeraee = _year;
                 var insertModel = _mapper.Map<MenholDayView>(model);
@@ -267,7 +267,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     return RedirectToAction("ErrorView", "Home");
                 }
                 var deleteMenhol = _context.MenholDayViewUW.GetById(IDMenholDayView);
-                if (deleteMenhol == null || deleteMenhol.UserID != _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User)).ToString())
+                if (deleteMenhol == null || deleteMenhol.UserID != _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User)))
                 {
                     return RedirectToAction("ErrorView", "Home");
                 }
@@ -354,9 +354,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     _db.SaveChanges();
                 }
                 //گرفتن آیدی جاب منهول نویس
-                var userID = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(
+                var userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(
                     s => s.jobsChartID).Single();
-                if (userID == 8)
+                if (userJobId == 8)
                 {
                     var getMenholDayView = _db.Tbl_MenholDayView.Where(l => l.IDMenholDayView == getIDMenholDayView);
                     var getUpdateMenholDayView = getMenholDayView.FirstOrDefault();
@@ -368,7 +368,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         _db.SaveChanges();
                     }
                 }
-                if (userID == 10)
+                if (userJobId == 10)
                 {
                     var getMenholDayView = _db.Tbl_MenholDayView.Where(l => l.IDMenholDayView == getIDMenholDayView);
                     var getUpdateMenholDayView = getMenholDayView.FirstOrDefault();
@@ -380,7 +380,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         _db.SaveChanges();
                     }
                 }
-                if (userID == 11)
+                if (userJobId == 11)
                 {
                     var getMenholDayView = _db.Tbl_MenholDayView.Where(l => l.IDMenholDayView == getIDMenholDayView);
                     var getUpdateMenholDayView = getMenholDayView.FirstOrDefault();
