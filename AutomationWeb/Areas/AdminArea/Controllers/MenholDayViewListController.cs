@@ -55,31 +55,31 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         public void TreeViewCreator()
         {
             //ایجاد درخت
-            List<TreeViewModel> ln = new List<TreeViewModel>();
-            ln.Add(new TreeViewModel
+            List<TreeViewModel> treeNodes = new List<TreeViewModel>();
+            treeNodes.Add(new TreeViewModel
             {
                 id = "1",
                 text = "مدیرعامل",
                 parent = "#",
             });
-            List<JobsChartWithUserInfoViewModel> jw = _iletter.JobsChartWithUserInfo();
-            for (int i = 0; i < jw.Count; i++)
+            List<JobsChartWithUserInfoViewModel> jobsWithUsers = _iletter.JobsChartWithUserInfo();
+            for (int i = 0; i < jobsWithUsers.Count; i++)
             {
-                int newid = jw[i].JobsChartID;
-                while (ln.Where(r => r.id == newid.ToString()).Count() > 0)
+                int newid = jobsWithUsers[i].JobsChartID;
+                while (treeNodes.Where(r => r.id == newid.ToString()).Count() > 0)
                 {
                     newid += 200;
                 }
-                ln.Add(new TreeViewModel
+                treeNodes.Add(new TreeViewModel
                 {
                     id = newid.ToString(),
-                    parent = jw[i].JobsChartLevel.ToString(),
-                    text = jw[i].JobsChartName + "(" + jw[i].FirstName + " " + jw[i].Family + ")",
+                    parent = jobsWithUsers[i].JobsChartLevel.ToString(),
+                    text = jobsWithUsers[i].JobsChartName + "(" + jobsWithUsers[i].FirstName + " " + jobsWithUsers[i].Family + ")",
                 });
             }
             //ایجاد درخت
             ViewBag.ReservedJobList = JsonConvert.SerializeObject(_context.userjobUW.Get(uj => uj.StstusEntesabJob == true, null, "").Select(uj => uj.jobsChartID).ToList());
-            ViewBag.JobJson = JsonConvert.SerializeObject(ln);
+            ViewBag.JobJson = JsonConvert.SerializeObject(treeNodes);
         }
 
         public IActionResult Index(byte searchTypeselected = 0, string inputsearch = "", string fromdate = "", string todate = "", int page = 1, string msg = null,string msgError=null)
@@ -98,15 +98,15 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             ViewBag.todate = todate;
             if (fromdate == "" || fromdate == null) fromdate = "1300/01/01";
             if (todate == "" || todate == null) todate = "1500/01/01";
-            List<MenholDayViewModel> listwrk = new List<MenholDayViewModel>();
-            listwrk = _iletter.Vw_Menhol(_usermanager.GetUserId(User),
+            List<MenholDayViewModel> menholList = new List<MenholDayViewModel>();
+            menholList = _iletter.Vw_Menhol(_usermanager.GetUserId(User),
                         ConvertDateTime.ConvertShamsiToMiladi(fromdate),
                         ConvertDateTime.ConvertShamsiToMiladi(todate),
                         searchTypeselected, inputsearch);
             ViewBag.year = _year;
             if (!string.IsNullOrEmpty(_year))
             {
-                listwrk = listwrk.Where(r => IsSelectedYear(r)).ToList();
+                menholList = menholList.Where(r => IsSelectedYear(r)).ToList();
             }
             ViewBag.JobIdList = JsonConvert.SerializeObject(_context.jobsChartUW.Get(null, null, "")
                 .Select(j => j.jobsChartID).ToList());
@@ -115,13 +115,13 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                        .Select(s => s.jobsChartID).Single();
 
             List<SelectListItem> pages = new List<SelectListItem>();
-            for (int i = 1; i <= ((listwrk.Count() / 10) + ((listwrk.Count() % 10) == 0 ? 0 : 1)); i++)
+            for (int i = 1; i <= ((menholList.Count() / 10) + ((menholList.Count() % 10) == 0 ? 0 : 1)); i++)
                 pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), (i == page)));
-            listwrk = listwrk.OrderByDescending(l => l.IDMenholDayView).Skip((10 * (page-1)))
+            menholList = menholList.OrderByDescending(l => l.IDMenholDayView).Skip((10 * (page-1)))
                                 .Take(10).ToList();
             ViewBag.Pages = pages;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
-            return View(listwrk.OrderByDescending(l => l.IDMenholDayView));
+            return View(menholList.OrderByDescending(l => l.IDMenholDayView));
         }
 
         [HttpGet]
@@ -148,17 +148,17 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             try
             {
-                var alluser = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
-                if (alluser.Count == 0)
+                var selectedUsers = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
+                if (selectedUsers.Count == 0)
                 {
                     return Json(new
                     {
                         state = "nouserselected",
                     });
                 }
-                for (int i = 0; i < alluser.Count; i++)
+                for (int i = 0; i < selectedUsers.Count; i++)
                 {
-                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), alluser[i].id);
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUsers[i].id);
                     if (_context.MenholDayViewReferalUW.Get(Rl => Rl.IDMenholDayView == IDMenholDayView
                     && Rl.RecieveReferUserID == recivedUserID
                 && Rl.ReferUserID == _usermanager.GetUserId(User)
@@ -170,9 +170,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         });
                     }
                 }
-                for (int i = 0; i < alluser.Count; i++)
+                for (int i = 0; i < selectedUsers.Count; i++)
                 {
-                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), alluser[i].id);
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUsers[i].id);
                     //check dublicate insert
                     if (_context.MenholDayViewReferalUW.Get(Rl => Rl.IDMenholDayView == IDMenholDayView
                     && Rl.RecieveReferUserID == recivedUserID
@@ -205,42 +205,42 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         //if sender is modiriat set send level to 1
                         if (jobidsender == 8)
                         {
-                            var vw = _db.Tbl_MenholDayView
+                            var menholDayViews = _db.Tbl_MenholDayView
                                 .Where(l => l.IDMenholDayView == IDMenholDayView);
-                            var vwreadsingle = vw.FirstOrDefault();
-                            if (vw.Count() > 0)
+                            var menholDayViewSingle = menholDayViews.FirstOrDefault();
+                            if (menholDayViews.Count() > 0)
                             {
-                                vwreadsingle.SendModiriat = 1;
-                                _db.Tbl_MenholDayView.Attach(vwreadsingle);
-                                _db.Entry(vwreadsingle).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                                menholDayViewSingle.SendModiriat = 1;
+                                _db.Tbl_MenholDayView.Attach(menholDayViewSingle);
+                                _db.Entry(menholDayViewSingle).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                                 _db.SaveChanges();
                             }
                         }
                         //if sender is modiriatzirbanak set send level to 1
                         if (jobidsender == 10)
                         {
-                            var vw = _db.Tbl_MenholDayView
+                            var menholDayViews = _db.Tbl_MenholDayView
                                 .Where(l => l.IDMenholDayView == IDMenholDayView);
-                            var vwreadsingle = vw.FirstOrDefault();
-                            if (vw.Count() > 0)
+                            var menholDayViewSingle = menholDayViews.FirstOrDefault();
+                            if (menholDayViews.Count() > 0)
                             {
-                                vwreadsingle.SendModiriat = 1;
-                                _db.Tbl_MenholDayView.Attach(vwreadsingle);
-                                _db.Entry(vwreadsingle).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                                menholDayViewSingle.SendModiriat = 1;
+                                _db.Tbl_MenholDayView.Attach(menholDayViewSingle);
+                                _db.Entry(menholDayViewSingle).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                                 _db.SaveChanges();
                             }
                         }
                         //if sender is warehowse modir set send level to 1
                         if (jobidsender == 11)
                         {
-                            var vw = _db.Tbl_MenholDayView
+                            var menholDayViews = _db.Tbl_MenholDayView
                                 .Where(l => l.IDMenholDayView == IDMenholDayView);
-                            var vwreadsingle = vw.FirstOrDefault();
-                            if (vw.Count() > 0)
+                            var menholDayViewSingle = menholDayViews.FirstOrDefault();
+                            if (menholDayViews.Count() > 0)
                             {
-                                vwreadsingle.SendModiriat = 1;
-                                _db.Tbl_MenholDayView.Attach(vwreadsingle);
-                                _db.Entry(vwreadsingle).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                                menholDayViewSingle.SendModiriat = 1;
+                                _db.Tbl_MenholDayView.Attach(menholDayViewSingle);
+                                _db.Entry(menholDayViewSingle).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                                 _db.SaveChanges();
                             }
                         }
@@ -310,7 +310,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
             Stimulsoft.Report.StiReport report = new Stimulsoft.Report.StiReport();
             string CheckerUserID = _iletter.GetuserId(_usermanager.GetUserId(User));
-            var MenholDayView = _iletter.Vw_ReportMenholViewModel(IDMenholDayView);
+            var menholReport = _iletter.Vw_ReportMenholViewModel(IDMenholDayView);
             //update read report status
             var MenholDayViewread = _db.Tbl_MenholDayViewSend
                                 .Where(l => l.IDMenholDayView == IDMenholDayView && l.userId_reciver == _usermanager.GetUserId(User));
@@ -327,7 +327,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
             report["TaheeReport"] = _iletter.GetuserIdInfo(CheckerUserID);
             Stimulsoft.Report.Components.StiImage img = new Stimulsoft.Report.Components.StiImage();
-            img.Image = System.Drawing.Image.FromFile("wwwroot/Upload/SignatureImage/" + MenholDayView.SignatureCreator);
+            img.Image = System.Drawing.Image.FromFile("wwwroot/Upload/SignatureImage/" + menholReport.SignatureCreator);
             report["signatureCreator"] = img.Image;
             Stimulsoft.Base.StiFontCollection.AddFontFile("wwwroot/fonts/bmitra/B_Mitra.ttf");
             Stimulsoft.Base.StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");

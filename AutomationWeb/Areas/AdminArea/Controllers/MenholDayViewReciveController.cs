@@ -131,15 +131,15 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             //*******TreeView Init*************
             ViewBag.userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
 
-            var Types = new List<SelectListItem>();
+            var pageItems = new List<SelectListItem>();
             int count = (data.Count() / 10) + ((data.Count() % 10 == 0) ? 0 : 1);
             var rangeOfPageCount = Enumerable.Range(start: 1, count: count);
             foreach (int pageNumber in rangeOfPageCount)
             {
-                Types.Add(new SelectListItem { Text = string.Format("صفحه {0}", pageNumber), Value = pageNumber.ToString(), Selected = (pageNumber == page) });
+                pageItems.Add(new SelectListItem { Text = string.Format("صفحه {0}", pageNumber), Value = pageNumber.ToString(), Selected = (pageNumber == page) });
             }
             data = data.OrderByDescending(l => l.IDMenholDayView).Skip(10 * (page - 1)).Take(10).ToList();
-            ViewBag.Pages = Types;
+            ViewBag.Pages = pageItems;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
             return View(data.OrderByDescending(l => l.IDMenholDayView));
         }
@@ -184,18 +184,18 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 for (int i = 0; i < selectedUser.Count; i++)
                 {
                     var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUser[i].id);
-                    var ss = _context.MenholDayViewReferalUW.Get(Rl => Rl.IDMenholDayView == IDMenholDayView && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User));
+                    var existingReferals = _context.MenholDayViewReferalUW.Get(Rl => Rl.IDMenholDayView == IDMenholDayView && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User));
                     var GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
-                    var Check = _db.Tbl_MenholDayViewReferal.Where(l => l.RecieveReferUserID == GetUserID && l.IDMenholDayView == IDMenholDayView);
-                    var f = Check.FirstOrDefault();
-                    if (Check.Count() > 0)
+                    var recivedReferals = _db.Tbl_MenholDayViewReferal.Where(l => l.RecieveReferUserID == GetUserID && l.IDMenholDayView == IDMenholDayView);
+                    var recivedReferal = recivedReferals.FirstOrDefault();
+                    if (recivedReferals.Count() > 0)
                     {
-                        f.statusErja = true;
-                        _db.Tbl_MenholDayViewReferal.Attach(f);
-                        _db.Entry(f).State = EntityState.Modified;
+                        recivedReferal.statusErja = true;
+                        _db.Tbl_MenholDayViewReferal.Attach(recivedReferal);
+                        _db.Entry(recivedReferal).State = EntityState.Modified;
                         _db.SaveChanges();
                     }
-                    if (ss.Count() == 0)
+                    if (existingReferals.Count() == 0)
                     {
                         MenholDayViewReferal dayViewReferal = new MenholDayViewReferal
                         {
@@ -234,26 +234,26 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             ViewBag.getUserID = getUserID;
 
             int userjobsid = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
-            var Check = _db.Tbl_MenholDayViewReferal.Where(l => l.IDMenholDayView == IDMenholDayView && l.RecieveReferUserID == getUserID);
-            var fi = Check.FirstOrDefault();
-            if (Check.Count() > 0)
+            var recivedReferals = _db.Tbl_MenholDayViewReferal.Where(l => l.IDMenholDayView == IDMenholDayView && l.RecieveReferUserID == getUserID);
+            var recivedReferal = recivedReferals.FirstOrDefault();
+            if (recivedReferals.Count() > 0)
             {
-                fi.ReciveJobID = userjobsid.ToString();
-                fi.UserReciveSignaturID = _usermanager.GetUserId(HttpContext.User);
-                fi.statusTaeedRecive = true;
-                _db.Tbl_MenholDayViewReferal.Attach(fi);
-                _db.Entry(fi).State = EntityState.Modified;
+                recivedReferal.ReciveJobID = userjobsid.ToString();
+                recivedReferal.UserReciveSignaturID = _usermanager.GetUserId(HttpContext.User);
+                recivedReferal.statusTaeedRecive = true;
+                _db.Tbl_MenholDayViewReferal.Attach(recivedReferal);
+                _db.Entry(recivedReferal).State = EntityState.Modified;
                 _db.SaveChanges();
             }
-            var Check1 = _db.Tbl_MenholDayViewReferal.Where(l => l.IDMenholDayView == IDMenholDayView && l.ReferUserID == getUserID);
-            var fi1 = Check1.FirstOrDefault();
-            if (Check1.Count() > 0)
+            var sentReferals = _db.Tbl_MenholDayViewReferal.Where(l => l.IDMenholDayView == IDMenholDayView && l.ReferUserID == getUserID);
+            var sentReferal = sentReferals.FirstOrDefault();
+            if (sentReferals.Count() > 0)
             {
-                fi1.SenderJobID = userjobsid.ToString();
-                fi1.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
-                fi1.statusTaeedRecive = true;
-                _db.Tbl_MenholDayViewReferal.Attach(fi1);
-                _db.Entry(fi1).State = EntityState.Modified;
+                sentReferal.SenderJobID = userjobsid.ToString();
+                sentReferal.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
+                sentReferal.statusTaeedRecive = true;
+                _db.Tbl_MenholDayViewReferal.Attach(sentReferal);
+                _db.Entry(sentReferal).State = EntityState.Modified;
                 _db.SaveChanges();
             }
             return RedirectToAction("Index");
@@ -269,14 +269,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
             StiReport report = new StiReport();
             string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
-            var item = _iletter.Vw_ReportMenholViewModel(IDMenholDayView);
-            var Check = _db.Tbl_MenholDayViewReferal.Where(l => l.RecieveReferUserID == GetUserID && l.IDMenholDayView == IDMenholDayView);
-            var s = Check.FirstOrDefault();
-            if (Check.Count() > 0)
+            var menholReport = _iletter.Vw_ReportMenholViewModel(IDMenholDayView);
+            var recivedReferals = _db.Tbl_MenholDayViewReferal.Where(l => l.RecieveReferUserID == GetUserID && l.IDMenholDayView == IDMenholDayView);
+            var recivedReferal = recivedReferals.FirstOrDefault();
+            if (recivedReferals.Count() > 0)
             {
-                s.ReadTypeRecive = 1;
-                _db.Tbl_MenholDayViewReferal.Attach(s);
-                _db.Entry(s).State = EntityState.Modified;
+                recivedReferal.ReadTypeRecive = 1;
+                _db.Tbl_MenholDayViewReferal.Attach(recivedReferal);
+                _db.Entry(recivedReferal).State = EntityState.Modified;
                 _db.SaveChanges();
             }
             report["year"] = Year;
@@ -285,15 +285,15 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             report["TaheeReport"] = _iletter.GetuserIdInfo(GetUserID);
 
             var signatureCreator = new StiImage();
-            signatureCreator.Image = System.Drawing.Image.FromFile(("wwwroot/Upload/SignatureImage/" + item.SignatureCreator));
+            signatureCreator.Image = System.Drawing.Image.FromFile(("wwwroot/Upload/SignatureImage/" + menholReport.SignatureCreator));
             report["signatureCreator"] = signatureCreator.Image;
 
             StiFontCollection.AddFontFile(@"wwwroot/fonts/bmitra/B_Mitra.ttf");
             StiFontCollection.AddFontFile(@"wwwroot/fonts/IRANSansWeb.ttf");
             StiFontCollection.AddFontFile(@"wwwroot/fonts/IRANSansWeb.ttf");
             report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportMenholDayViewRozaneh.mrt"));
-            var querystr = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-            ((StiSqlDatabase)report.Dictionary.Databases["ReportMenholDayViewRozaneh"]).ConnectionString = querystr;
+            var connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            ((StiSqlDatabase)report.Dictionary.Databases["ReportMenholDayViewRozaneh"]).ConnectionString = connectionString;
             return StiNetCoreReportResponse.ResponseAsHtml(report);
         }
         #endregion
