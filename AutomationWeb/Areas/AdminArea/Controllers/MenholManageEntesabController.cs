@@ -36,40 +36,40 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         public IActionResult Index(string inputsearch = "", int page = 1)
         {
             //*************************** پیدا کردن کاربران با شرط جستجو *********************
-            var Resualt = _Ileeters.UserManagerSearchAsli(inputsearch);
+            var users = _Ileeters.UserManagerSearchAsli(inputsearch);
             List<SelectListItem> pages = new List<SelectListItem>();
 
             // ایجاد تعداد دکمه های صفحه بندی به اندازه کاربران
-            foreach (int p in Enumerable.Range(1, Resualt.Count() / 1000 + ((Resualt.Count() % 1000 != 0) ? 1 : 0)))
+            foreach (int p in Enumerable.Range(1, users.Count() / 1000 + ((users.Count() % 1000 != 0) ? 1 : 0)))
             {
                 pages.Add(new SelectListItem(string.Format("صفحه {0}", p), p.ToString(), p == page));
             }
 
-            Resualt = Resualt.Skip(1000 * (page - 1)).Take(1000).ToList();
+            users = users.Skip(1000 * (page - 1)).Take(1000).ToList();
 
             ViewBag.Pages = pages;
             ViewBag.StartIndex = ((page - 1) * 1000) + 1;
 
-            return View(Resualt);
+            return View(users);
         }
         public IActionResult MenholHistoriList(int page = 1)
         {
-            var resaul = _contecxt.MenholManageEntesabUW.Get(null, null, "");
+            var entesabList = _contecxt.MenholManageEntesabUW.Get(null, null, "");
 
             List<SelectListItem> pages = new List<SelectListItem>();
 
             // ایجاد تعداد دکمه های صفحه بندی به اندازه رکوردها
-            foreach (int p in Enumerable.Range(1, (resaul.Count() / 1000) + ((resaul.Count() % 1000 == 1) ? 0 : 1)))
+            foreach (int p in Enumerable.Range(1, (entesabList.Count() / 1000) + ((entesabList.Count() % 1000 == 1) ? 0 : 1)))
             {
                 pages.Add(new SelectListItem(string.Format("صفحه {0}", p), p.ToString(), p == page));
             }
 
-            resaul = resaul.Skip(1000 * (page - 1)).Take(1000);
+            entesabList = entesabList.Skip(1000 * (page - 1)).Take(1000);
 
             ViewBag.Pages = pages;
             ViewBag.StartIndex = ((page - 1) * 1000) + 1;
 
-            return View(resaul);
+            return View(entesabList);
         }
 
         [HttpGet]
@@ -77,17 +77,17 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             //*************************** فراخوانی لیست منهول ها *********************
 
-            var Resualt = _imazraee.MenholManageEntesabInfoSearch(inputsearch).ToList();
+            var menholList = _imazraee.MenholManageEntesabInfoSearch(inputsearch).ToList();
 
             List<SelectListItem> pages = new List<SelectListItem>();
 
             // ایجاد تعداد دکمه های صفحه بندی
-            foreach (int p in Enumerable.Range(1, (Resualt.Count() / 1000) + ((Resualt.Count() % 1000 != 0) ? 1 : 0)))
+            foreach (int p in Enumerable.Range(1, (menholList.Count() / 1000) + ((menholList.Count() % 1000 != 0) ? 1 : 0)))
             {
                 pages.Add(new SelectListItem(string.Format("صفحه {0}", p), p.ToString(), p == page));
             }
 
-            Resualt = Resualt.Skip(1000 * (page - 1)).Take(1000).ToList();
+            menholList = menholList.Skip(1000 * (page - 1)).Take(1000).ToList();
 
             ViewBag.Pages = pages;
             ViewBag.StartIndex = ((page - 1) * 1000) + 1;
@@ -100,7 +100,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             // برای سرج در ویو
             ViewBag.inputsearch = inputsearch;
             ViewBag.IDSelectUser = IDSelectUser;
-            return View(Resualt);
+            return View(menholList);
         }
 
         public IActionResult AddMenholEntesabToUser(string IDSelectUser, string YearZeraee, string userId, string UserFirstName, string UserFamily, string inputsearch = "", int page = 1)
@@ -140,23 +140,23 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     for (int i = 0; i < IDMenholSelect.Length; i++)
                     {
-                        var lstiduser = IDSelectUser?.Split(',') ?? Array.Empty<string>();
-                        for (int j = 0; j < lstiduser.Length; j++)
+                        var userIds = IDSelectUser?.Split(',') ?? Array.Empty<string>();
+                        for (int j = 0; j < userIds.Length; j++)
                         {
-                            var iduser = lstiduser[j].ToString();
-                            var map = _mapper.Map<MenholManageEntesab>(model);
-                            int idp = Convert.ToInt32(IDMenholSelect[i]);
-                            var resaul = _contecxt.MenholManageEntesabUW.Get(x => x.IDMenholManage == idp 
-                            && x.UserID == iduser.ToString() && x.StstusEntesabMenholManage, null, "");
+                            var iduser = userIds[j];
+                            var menholEntesab = _mapper.Map<MenholManageEntesab>(model);
+                            int idMenhol = Convert.ToInt32(IDMenholSelect[i]);
+                            var existingEntesab = _contecxt.MenholManageEntesabUW.Get(x => x.IDMenholManage == idMenhol 
+                            && x.UserID == iduser && x.StstusEntesabMenholManage, null, "");
 
-                            if (resaul == null || resaul.Count() <= 0)
+                            if (existingEntesab == null || existingEntesab.Count() <= 0)
                             {
-                                _contecxt.MenholManageEntesabUW.Create(map);
-                                map.StstusEntesabMenholManage = true;
-                                map.UserEntesabMenholID = 0;
-                                map.StartEntesabMenholManageDate = DateTime.Now;
-                                map.UserID = iduser.ToString();
-                                map.IDMenholManage =idp;
+                                _contecxt.MenholManageEntesabUW.Create(menholEntesab);
+                                menholEntesab.StstusEntesabMenholManage = true;
+                                menholEntesab.UserEntesabMenholID = 0;
+                                menholEntesab.StartEntesabMenholManageDate = DateTime.Now;
+                                menholEntesab.UserID = iduser;
+                                menholEntesab.IDMenholManage =idMenhol;
                                 _contecxt.save();
                             }
                         }
@@ -178,9 +178,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 return RedirectToAction("ErrorView", "Home");
 
             //*************************** لیست منهول های انتخابی کاربر*********************            
-            var Resualt = _contecxt.MenholManageEntesabUW.Get(uj => uj.UserID  == userId, null, "MenholManage_FK");
+            var entesabList = _contecxt.MenholManageEntesabUW.Get(uj => uj.UserID  == userId, null, "MenholManage_FK");
             ViewBag.userId = userId;
-            return View(Resualt);
+            return View(entesabList);
         }
 
         [HttpGet]
