@@ -71,8 +71,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 return RedirectToAction("ErrorView", "Home");
             }
-            var Office = _context.officeUW.GetById(id);
-            var model = _mapper.Map<OfficeChartViewModel>(Office);
+            var office = _context.officeUW.GetById(id);
+            var model = _mapper.Map<OfficeChartViewModel>(office);
             if (model != null)
             {
                 return View(model);
