@@ -33,12 +33,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
         public IActionResult Index(string inputsearch="",int page=1)
         {
-            List<PeymankarUserViewModel> tbl_PeymankarUser = _Ileeters.UserPeymankarSearchAsli(inputsearch);
+            List<PeymankarUserViewModel> peymankarUsers = _Ileeters.UserPeymankarSearchAsli(inputsearch);
             List<SelectListItem> items = new List<SelectListItem>();
             int from = 1;
             int selectedPage = page;
      
-            int to = (tbl_PeymankarUser.Count() / 10) +(tbl_PeymankarUser.Count() % 10 == 0 ? 0 : 1);
+            int to = (peymankarUsers.Count() / 10) +(peymankarUsers.Count() % 10 == 0 ? 0 : 1);
            
             
             foreach (int i in Enumerable.Range(from, to))
@@ -46,10 +46,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 items.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), selectedPage == i));
             }
            
-                tbl_PeymankarUser = tbl_PeymankarUser.Skip((page - 1) * 10).Take(10).ToList();
+                peymankarUsers = peymankarUsers.Skip((page - 1) * 10).Take(10).ToList();
             ViewBag.Pages = items;
             ViewBag.StartIndex = (page - 1) * 10 + 1;
-            return View(tbl_PeymankarUser);
+            return View(peymankarUsers);
         }
 
 
@@ -99,16 +99,16 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                 if (ModelState.IsValid)
                 {
-                  var  itemexist =     _db.Tbl_PeymankarUser.Where(c => c.NumberGharadad == model.NumberGharadad).FirstOrDefault();
-                    if (itemexist != null)
+                  var  existingPeymankar =     _db.Tbl_PeymankarUser.Where(c => c.NumberGharadad == model.NumberGharadad).FirstOrDefault();
+                    if (existingPeymankar != null)
                     {
                         return RedirectToAction("AddPeymankar", "Peymankar", new { msgError = "کاربر گرامی شماره قرارداد تکراری و قبلا در سامانه ثبت شده است !" });
                     }
-                    PeymankarUser peymankars = _mapper.Map<PeymankarUser>(model);
-                    _context.peymankaruserUW.Create(peymankars);
-                    peymankars.Activity = 1;
-                    peymankars.SignatursePeymankarPath = newSignaturepathname;
-                    peymankars.SabtDate = System.DateTime.Now.ToString();
+                    PeymankarUser peymankar = _mapper.Map<PeymankarUser>(model);
+                    _context.peymankaruserUW.Create(peymankar);
+                    peymankar.Activity = 1;
+                    peymankar.SignatursePeymankarPath = newSignaturepathname;
+                    peymankar.SabtDate = System.DateTime.Now.ToString();
                     _context.save();
                     return RedirectToAction("AddPeymankar", "Peymankar", new { msg = "پیمانکار با موفقیت ثبت گردید !" });
                 }
@@ -139,10 +139,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
 
             PeymankarUser model = _context.peymankaruserUW.GetById(IDPeymankar);
-            var model1 = _mapper.Map<PeymankarUserViewModel>(model);
-            if (model1 != null)
+            var viewModel = _mapper.Map<PeymankarUserViewModel>(model);
+            if (viewModel != null)
             {
-                return View(model1);
+                return View(viewModel);
             }
             return View();
 
@@ -155,10 +155,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             model.SignatursePeymankarPath = newSignaturepathname;
             if (ModelState.IsValid)
             {
-                PeymankarUser peymankars = _mapper.Map<PeymankarUser>(model);
-                peymankars.Activity = 1;
+                PeymankarUser peymankar = _mapper.Map<PeymankarUser>(model);
+                peymankar.Activity = 1;
 
-                _context.peymankaruserUW.Update(peymankars);
+                _context.peymankaruserUW.Update(peymankar);
                 _context.save();
                 return RedirectToAction("Index");
             }
@@ -198,16 +198,16 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 if (Activity == 1)
                 {
-                    PeymankarUser peymankars = _context.peymankaruserUW.GetById(IDPeymankar);
-                    peymankars.Activity = 0;
-                    _context.peymankaruserUW.Update(peymankars);
+                    PeymankarUser peymankar = _context.peymankaruserUW.GetById(IDPeymankar);
+                    peymankar.Activity = 0;
+                    _context.peymankaruserUW.Update(peymankar);
                     _context.save();
                 }
                 else
                 {
-                    PeymankarUser peymankars = _context.peymankaruserUW.GetById(IDPeymankar);
-                    peymankars.Activity = 1;
-                    _context.peymankaruserUW.Update(peymankars);
+                    PeymankarUser peymankar = _context.peymankaruserUW.GetById(IDPeymankar);
+                    peymankar.Activity = 1;
+                    _context.peymankaruserUW.Update(peymankar);
                     _context.save();
                 }
                 return RedirectToAction("Index");
