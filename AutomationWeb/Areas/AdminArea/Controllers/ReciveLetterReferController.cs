@@ -113,13 +113,13 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 fromdate = "1300/01/01";
             if (todate == "" || todate == null)
                 todate = "1500/01/01";
-            var Result = _iletter.RecievedReferLetter(_usermanager.GetUserId(HttpContext.User),
+            var referLetters = _iletter.RecievedReferLetter(_usermanager.GetUserId(HttpContext.User),
                                                                         ConvertDateTime.ConvertShamsiToMiladi(fromdate),
                                                                         ConvertDateTime.ConvertShamsiToMiladi(todate),
                                                                         classificationradio, attachmentradio, readradio,
                                                                         searchTypeselected, immediatelytype, inputsearch);
 
-            return View(Result);
+            return View(referLetters);
         }
 
         [HttpGet]
@@ -149,11 +149,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         public void TreeViewCreator()
         {
             //نمودار شماتیک
-            var Model = new List<TreeViewModel>();
-            Model.Add(new TreeViewModel() { id = "1", text = "مدیرعامل", parent = "#" });
+            var treeNodes = new List<TreeViewModel>();
+            treeNodes.Add(new TreeViewModel() { id = "1", text = "مدیرعامل", parent = "#" });
             foreach (var item in _iletter.JobsChartWithUserInfo().GroupBy(j => j.JobsChartID).Select(g => g.First()))
             {
-                Model.Add(new TreeViewModel()
+                treeNodes.Add(new TreeViewModel()
                 {
                     id = item.JobsChartID.ToString(),
                     parent = item.JobsChartLevel.ToString(),
@@ -162,7 +162,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
             ViewBag.ReservedJobList = JsonConvert.SerializeObject(
                                     (_context.userjobUW.Get(uj => uj.StstusEntesabJob == true)).Select(uj => uj.jobsChartID).ToList());
-            ViewBag.JobJson = JsonConvert.SerializeObject(Model);
+            ViewBag.JobJson = JsonConvert.SerializeObject(treeNodes);
         }
 
         [HttpPost]
@@ -188,10 +188,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     var recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(SelectedUserToReferList[i].id));
                     //تکراری بودن ارجاع
-                    var isRepeat = _context.LetterReferealUW.Get(Rl => Rl.LetterID == LetterID &&
+                    var existingReferals = _context.LetterReferealUW.Get(Rl => Rl.LetterID == LetterID &&
                         Rl.RecieveReferUserID == recivedUserID &&
                         Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User));
-                    if (isRepeat.Count() == 0)
+                    if (existingReferals.Count() == 0)
                     {
                         var referLetter = new LetterRefereal()
                         {
@@ -250,9 +250,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             StiImage image = new StiImage();
             image.Image = Image.FromFile(string.Format("wwwroot/Upload/SignatureImage/{0}", _iletter.GetUserSignature(letter.UserID_Sender)));
             report["signature"] = image.Image;
-            StiFontCollection.AddFontFile(string.Format("wwwroot/fonts/bmitra/B_Mitra.ttf"));
-            StiFontCollection.AddFontFile(string.Format("wwwroot/fonts/IRANSansWeb.ttf"));
-            StiFontCollection.AddFontFile(string.Format("wwwroot/fonts/IRANSansWeb.ttf"));
+            StiFontCollection.AddFontFile("wwwroot/fonts/bmitra/B_Mitra.ttf");
+            StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
+            StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
 
             report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportLetters.mrt"));
             return StiNetCoreReportResponse.PrintAsPdf(report);
