@@ -78,11 +78,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             Stimulsoft.Base.StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportAbyariRozanehAllView.mrt"));
 
-            var dataPath = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-            ((Stimulsoft.Report.Dictionary.StiSqlDatabase)report.Dictionary.Databases["ConAbyariAllReport"]).ConnectionString = dataPath;
+            var connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            ((Stimulsoft.Report.Dictionary.StiSqlDatabase)report.Dictionary.Databases["ConAbyariAllReport"]).ConnectionString = connectionString;
 
-            var x = StiNetCoreReportResponse.ResponseAsHtml(report);
-            return x;
+            return StiNetCoreReportResponse.ResponseAsHtml(report);
 
         }
 

@@ -72,8 +72,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             var patternlistOperationDasteh = _context.opertionUW.Get(p => p.OpertionChartID == 12 || p.OpertionChartID == 13 || p.OpertionChartID == 14
             || p.OpertionChartID == 39 || p.OpertionChartID == 40 || p.OpertionChartID == 41 || p.OpertionChartID == 43 || p.OpertionChartID == 63 || p.OpertionChartID == 64 || p.OpertionChartID == 84
             || p.OpertionChartID == 36 || p.OpertionChartID == 42 || p.OpertionChartID == 46 || p.OpertionChartID == 65).ToList();
-            var ottt = new Operation { OpertionChartID = -1, OpertionChartName = "کاربر گرامی لطفاً عملیات مورد نظر را انتخاب نمایید" };
-            patternlistOperationDasteh.Insert(0, ottt);
+            var operationPrompt = new Operation { OpertionChartID = -1, OpertionChartName = "کاربر گرامی لطفاً عملیات مورد نظر را انتخاب نمایید" };
+            patternlistOperationDasteh.Insert(0, operationPrompt);
             ViewBag.patternlistOperationDasteh = patternlistOperationDasteh;
         }
 
@@ -93,11 +93,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportAbyariRand.mrt"));
 
 
-                var dataPath = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-                ((Stimulsoft.Report.Dictionary.StiSqlDatabase)report.Dictionary.Databases["ConAbyariAllReport"]).ConnectionString = dataPath;
+                var connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+                ((Stimulsoft.Report.Dictionary.StiSqlDatabase)report.Dictionary.Databases["ConAbyariAllReport"]).ConnectionString = connectionString;
 
-                var x = StiNetCoreReportResponse.ResponseAsHtml(report);
-                return x;
+                return StiNetCoreReportResponse.ResponseAsHtml(report);
           
 
         }

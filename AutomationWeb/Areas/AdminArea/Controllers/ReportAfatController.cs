@@ -72,7 +72,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                  string UserId = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
                 ViewBag.getUserID = UserId;
-                    var mouredi = _IPeymankar.GetForSerchInAutoCompeletPeymankarReport(term, UserId).Select(p => new
+                    var peymankarItems = _IPeymankar.GetForSerchInAutoCompeletPeymankarReport(term, UserId).Select(p => new
                         {
                        title = p.FullNamePeymankar,
                        value = p.IDPeymankar,
@@ -80,7 +80,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                      GroupBY = p.OpertionChartID
                 });
                 ViewBag.OpertionChartID = OpertionChartID;
-                return Ok(mouredi);
+                return Ok(peymankarItems);
             }
             catch (Exception ex)
             {
@@ -106,12 +106,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                 report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportAfatNabatatRozanehAllJadidMenu.mrt"));
 
-            var dataPath = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-            ((Stimulsoft.Report.Dictionary.StiSqlDatabase)report.Dictionary.Databases["ConnectionAfat"]).ConnectionString = dataPath;
-            var x = StiNetCoreReportResponse.ResponseAsHtml(report);
-
-
-                return x;
+            var connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            ((Stimulsoft.Report.Dictionary.StiSqlDatabase)report.Dictionary.Databases["ConnectionAfat"]).ConnectionString = connectionString;
+            return StiNetCoreReportResponse.ResponseAsHtml(report);
            
         }
 
