@@ -45,8 +45,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             if (ModelState.IsValid)
             {
-                var cintack = _mapper.Map<DataModelLayer.Entities.Report>(model);
-                _context.reportUW.Create(cintack);
+                var report = _mapper.Map<DataModelLayer.Entities.Report>(model);
+                _context.reportUW.Create(report);
                 _context.save();
                 return RedirectToAction("Index");
             }
@@ -72,8 +72,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             if (ModelState.IsValid)
             {
-                var cintack = _mapper.Map<DataModelLayer.Entities.Report>(model);
-                _context.reportUW.Update(cintack);
+                var report = _mapper.Map<DataModelLayer.Entities.Report>(model);
+                _context.reportUW.Update(report);
                 _context.save();
                 return RedirectToAction("Index");
             }
