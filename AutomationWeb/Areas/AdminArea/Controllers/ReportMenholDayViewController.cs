@@ -87,7 +87,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             StiReport report = new StiReport();
             // This resolves the signed-in Identity user id to the id the letter repository uses.
             // That id then looks up the preparer's details.
-            string TaheeGhalameh = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
+            string userId = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
 
             List<MenholDayViewModel> listdata =_Ileeters.Vw_ReportAllMenholViewModel();
             report["year"] = Year;
@@ -95,7 +95,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             report["OfficeNameGet"] = GetOffice;
             // The print date is today's server date in the solar calendar, formatted yyyy/MM/dd.
             report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
-            report["TaheeReport"] = _Ileeters.GetuserIdInfo(TaheeGhalameh);
+            report["TaheeReport"] = _Ileeters.GetuserIdInfo(userId);
             StiImage Stimage = new StiImage();
             // Fonts are registered from paths relative to the working directory, so the Persian
             // text renders with these faces.
@@ -109,8 +109,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             // The database named in the template must exist under this exact name. Otherwise the
             // indexer or the StiSqlDatabase cast fails. Its stored connection string is replaced
             // with the configured one.
-            var connecion = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-            ((StiSqlDatabase)report.Dictionary.Databases["ReportMenholDayViewRozaneh"]).ConnectionString = connecion;
+            var connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            ((StiSqlDatabase)report.Dictionary.Databases["ReportMenholDayViewRozaneh"]).ConnectionString = connectionString;
 
             return StiNetCoreReportResponse.ResponseAsHtml(report);
         }

@@ -93,8 +93,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
             // The preparer shown on the report is always the signed-in user, never a request
             // parameter.
-            string TaheeGhalameh = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
-            report["TaheeReport"] = _Ileeters.GetuserIdInfo(TaheeGhalameh);
+            string userId = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
+            report["TaheeReport"] = _Ileeters.GetuserIdInfo(userId);
 
             // Font registration runs on every request before the template loads.
             StiFontCollection.AddFontFile("wwwroot/fonts/bmitra/B_Mitra.ttf");
@@ -106,8 +106,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             // The connection string comes from configuration, so each environment points the
             // template at its own database. The dictionary key must match the name inside
             // ReportTaheeGhalamehRozaneh.mrt.
-            var connecion = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-            ((StiSqlDatabase)report.Dictionary.Databases["ReportTaheeGhalameh"]).ConnectionString = connecion;
+            var connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            ((StiSqlDatabase)report.Dictionary.Databases["ReportTaheeGhalameh"]).ConnectionString = connectionString;
             // The response is an HTML rendering of the report, not a file download.
             return StiNetCoreReportResponse.ResponseAsHtml(report);
         }

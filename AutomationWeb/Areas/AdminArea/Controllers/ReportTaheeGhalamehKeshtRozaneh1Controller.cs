@@ -87,8 +87,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
             // The signed-in user id is mapped through the letter repository to find the preparer
             // named on the report.
-            string TaheeGhalameh = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
-            report["TaheeReport"] = _Ileeters.GetuserIdInfo(TaheeGhalameh);
+            string userId = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
+            report["TaheeReport"] = _Ileeters.GetuserIdInfo(userId);
             StiFontCollection.AddFontFile("wwwroot/fonts/bmitra/B_Mitra.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
@@ -98,8 +98,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             "wwwroot/Reports/ReportKeshtRozanehAmarKoli.mrt"));
             // This overrides the template's stored connection. The database must be named
             // ReportKeshtRozaneh in the template, or the lookup or cast fails.
-            var connecion = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-            ((StiSqlDatabase)report.Dictionary.Databases["ReportKeshtRozaneh"]).ConnectionString = connecion;
+            var connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            ((StiSqlDatabase)report.Dictionary.Databases["ReportKeshtRozaneh"]).ConnectionString = connectionString;
 
             return StiNetCoreReportResponse.ResponseAsHtml(report);
         }
