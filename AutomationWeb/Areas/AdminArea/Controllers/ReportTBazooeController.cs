@@ -133,11 +133,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportTaheeZaminRozanehMenu.mrt"));
-            string con = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            string connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
             // This dictionary name differs from the template file name. It must match the SQL
             // database defined inside the .mrt, or the cast or the assignment throws.
-            var db = (StiSqlDatabase)report.Dictionary.Databases["ReportTaheeZaminKesht"];
-            db.ConnectionString = con;
+            var sqlDatabase = (StiSqlDatabase)report.Dictionary.Databases["ReportTaheeZaminKesht"];
+            sqlDatabase.ConnectionString = connectionString;
             return StiNetCoreReportResponse.ResponseAsHtml(report);
 
         }

@@ -118,12 +118,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportKeshtRozaneh.mrt"));
-            string con = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            string connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
             // The template must define an SQL database under exactly this name, otherwise the cast
             // or the assignment throws. Its stored connection is replaced so the report queries
             // the configured database.
-            var db = (StiSqlDatabase)report.Dictionary.Databases["ReportKeshtRozaneh"];
-            db.ConnectionString = con;
+            var sqlDatabase = (StiSqlDatabase)report.Dictionary.Databases["ReportKeshtRozaneh"];
+            sqlDatabase.ConnectionString = connectionString;
 
             // Format names match exactly and are case-sensitive; "PowePoint" must be sent as
             // spelled.
