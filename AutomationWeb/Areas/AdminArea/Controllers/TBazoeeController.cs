@@ -71,10 +71,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             var userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) &&
                                 u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
             ViewBag.userJobId = userJobId;
-            var getjonID = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) &&
+            var getJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) &&
                                 u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
-            ViewBag.getjonID = getjonID;
-            if (getjonID == 51)
+            ViewBag.getjonID = getJobId;
+            if (getJobId == 51)
             {
                 var model = _Ileeters.Vw_TBazooeeViewModelAll();
                 ViewBag.year = _year;
@@ -108,7 +108,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     model = model.Where(r => r.YearZeraee == _year).ToList();
                 }
                 List<SelectListItem> pageSelectListItems = new List<SelectListItem>();
-                int pageCount = (int)(model.Count() / 10);
+                int pageCount = model.Count() / 10;
                 if (model.Count() % 10 == 0)
                     pageCount += 0;
                 else
@@ -258,8 +258,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     model.KarkardTaEmrooz = sumCountKarkardTaEmrooz;
                     model.Baghemandeh = sumbaghemandehhektar;
                     model.YearZeraee = _year;
-                    model.UserID = getUserID.ToString();
-                    model.DraftType = (byte)1;
+                    model.UserID = getUserID;
+                    model.DraftType = 1;
                     _context.save();
                     return RedirectToAction("TBazoeeSabt", "TBazoee", new
                     {
@@ -296,34 +296,34 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 cname4 = c.MazraeeAsli_FK.Office_FK.OfficeChartName,
                 cname5 = c.SystemKesht,
             }).ToList();
-            var ml = _db.Tbl_MazareeBankDashtAndAyesh.Where(n => n.IDMazareeKshtShodeh == id).SingleOrDefault();
-            if (ml != null)
+            var mazraee = _db.Tbl_MazareeBankDashtAndAyesh.Where(n => n.IDMazareeKshtShodeh == id).SingleOrDefault();
+            if (mazraee != null)
             {
-                getHektar = Convert.ToDouble(Math.Round(ml.HektarKeshtShodeh, 3));
+                getHektar = Math.Round(mazraee.HektarKeshtShodeh, 3);
 
             }
             double sumHektar = 0;
-            double sumhektar = 0;
+            double remainingHektar = 0;
             var tbazooee = _db.Tbl_TBazooee.Where(n => n.OperitionID == idgetidOpration && n.IDMazraee == id && n.MonthBazoee == getManth && n.YearBazoee == getYear).ToList();
             if (tbazooee.Count != 0)
             {
-                var _sumHist = _db.Tbl_TBazooee.Where(n => n.OperitionID == idgetidOpration && n.IDMazraee == id && n.MonthBazoee == getManth && n.YearBazoee == getYear);
-                foreach (var item in _sumHist)
+                var tbazooeeHistory = _db.Tbl_TBazooee.Where(n => n.OperitionID == idgetidOpration && n.IDMazraee == id && n.MonthBazoee == getManth && n.YearBazoee == getYear);
+                foreach (var item in tbazooeeHistory)
                 {
                     sumHektar += item.KarkardEmroz;
                 }
-                double currentUsePercent = Convert.ToDouble(getKarkardEmroz - getjarimeh);
+                double currentKarkard = getKarkardEmroz - getjarimeh;
 
-                var sumKarkardHektarMojod = sumHektar + currentUsePercent;
-                sumhektar = getHektar - sumKarkardHektarMojod;
-                var hektarbaghimandegan = Convert.ToDouble(Math.Round(sumhektar, 3));
-                var hektarcomplet = Convert.ToDouble(Math.Round(sumKarkardHektarMojod, 3));
+                var sumKarkardHektarMojod = sumHektar + currentKarkard;
+                remainingHektar = getHektar - sumKarkardHektarMojod;
+                var hektarbaghimandegan = Math.Round(remainingHektar, 3);
+                var hektarcomplet = Math.Round(sumKarkardHektarMojod, 3);
                 return Json(new
                 {
                     status = "success",
                     recieverMazaree = detail,
                     hektarcomplete = hektarcomplet,
-                    hektarbaghimandegan = Convert.ToDouble(Math.Round(sumhektar, 3)),
+                    hektarbaghimandegan = Math.Round(remainingHektar, 3),
 
 
                 });
@@ -337,7 +337,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     status = "success",
                     recieverMazaree = detail,
                     hektarcomplete = getKarkardEmroz - getjarimeh,
-                    hektarbaghimandegan = Convert.ToDouble(Math.Round(hektarbaqimandeh, 3)),
+                    hektarbaghimandegan = Math.Round(hektarbaqimandeh, 3),
 
                 });
 
@@ -350,8 +350,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 return RedirectToAction("ErrorView", "Home");
             }
             var report = new StiReport();
-            var getidOpration = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
-            var listarshivPrintforPass = _Ileeters.Vw_ReportTBazooeeViewModel(TBazoeeID);
+            var userId = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
+            var tbazooeeReport = _Ileeters.Vw_ReportTBazooeeViewModel(TBazoeeID);
 
             report["year"] = YearBazoee;
             report["month"] = MonthBazoee;
@@ -359,11 +359,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
 
-            report["TaheeReport"] = _Ileeters.GetuserIdInfo(getidOpration);
+            report["TaheeReport"] = _Ileeters.GetuserIdInfo(userId);
 
 
             Stimulsoft.Report.Components.StiImage image = new Stimulsoft.Report.Components.StiImage();
-            image.Image = System.Drawing.Image.FromFile("wwwroot/Upload/SignatureImage/" + listarshivPrintforPass.SignatureCreator);
+            image.Image = System.Drawing.Image.FromFile("wwwroot/Upload/SignatureImage/" + tbazooeeReport.SignatureCreator);
             report["signatureCreator"] = image.Image;
 
 
@@ -371,8 +371,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             Stimulsoft.Base.StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             Stimulsoft.Base.StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportTaheeZaminRozaneh.mrt"));
-            var path = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-            ((Stimulsoft.Report.Dictionary.StiSqlDatabase)report.Dictionary.Databases["ReportTaheeZaminKesht"]).ConnectionString = path;
+            var connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            ((Stimulsoft.Report.Dictionary.StiSqlDatabase)report.Dictionary.Databases["ReportTaheeZaminKesht"]).ConnectionString = connectionString;
             return StiNetCoreReportResponse.ResponseAsHtml(report);
 
         }
@@ -428,12 +428,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             var jobsChartWithUserInfo = _Ileeters.JobsChartWithUserInfo();
             foreach (var item in jobsChartWithUserInfo)
             {
-                var id2 = item.JobsChartID;
-                while (treeview.Count(r => r.id == id2.ToString()) > 0)
-                    id2 = id2 + (treeview.Count(r => r.id == id2.ToString()) > 0 ? 200 : 0);
+                var nodeId = item.JobsChartID;
+                while (treeview.Count(r => r.id == nodeId.ToString()) > 0)
+                    nodeId = nodeId + (treeview.Count(r => r.id == nodeId.ToString()) > 0 ? 200 : 0);
                 treeview.Add(new TreeViewModel()
                 {
-                    id = id2.ToString(),
+                    id = nodeId.ToString(),
                     parent = item.JobsChartLevel.ToString(),
                     text = item.JobsChartName + "(" + item.FirstName + " " + item.Family + ")"
                 });
@@ -485,7 +485,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     });
                 for (int i = 0; i < selectedUserToSent.Count; i++)
                 {
-                    var tbazoee = new TBazooeeSend()
+                    var tbazooeeSend = new TBazooeeSend()
                     {
                         TBazoeeID = getTBazoeeID,
                         ReadType = false,
@@ -495,53 +495,53 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         userId_reciver = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), selectedUserToSent[i].id)
 
                     };
-                    _context.TBazooeeSendUW.Create(tbazoee);
+                    _context.TBazooeeSendUW.Create(tbazooeeSend);
                 }
 
-                var tbazoeol = _db.Tbl_TBazooee.Where(l => l.TBazoeeID == getTBazoeeID);
-                var _tbazoee = tbazoeol.SingleOrDefault();
-                if (tbazoeol.Count() > 0)
+                var sentTBazooees = _db.Tbl_TBazooee.Where(l => l.TBazoeeID == getTBazoeeID);
+                var sentTBazooee = sentTBazooees.SingleOrDefault();
+                if (sentTBazooees.Count() > 0)
                 {
-                    _tbazoee.DraftType = (byte)2;
-                    _db.Tbl_TBazooee.Attach(_tbazoee);
-                    _db.Entry(_tbazoee).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                    sentTBazooee.DraftType = 2;
+                    _db.Tbl_TBazooee.Attach(sentTBazooee);
+                    _db.Entry(sentTBazooee).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                     _db.SaveChanges();
                 }
                 var userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) &&
                                 u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
                 if (userJobId == 8)
                 {
-                    var tbazoeai = _db.Tbl_TBazooee.Where(l => l.TBazoeeID == getTBazoeeID);
-                    var _tbazoeai = tbazoeai.FirstOrDefault();
-                    if (tbazoeai.Count() > 0)
+                    var modiriatTBazooees = _db.Tbl_TBazooee.Where(l => l.TBazoeeID == getTBazoeeID);
+                    var modiriatTBazooee = modiriatTBazooees.FirstOrDefault();
+                    if (modiriatTBazooees.Count() > 0)
                     {
-                        _tbazoeai.SendModiriat = 1;
-                        _db.Tbl_TBazooee.Attach(_tbazoeai);
-                        _db.Entry(_tbazoeai).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                        modiriatTBazooee.SendModiriat = 1;
+                        _db.Tbl_TBazooee.Attach(modiriatTBazooee);
+                        _db.Entry(modiriatTBazooee).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                         _db.SaveChanges();
                     }
                 }
                 if (userJobId == 10)
                 {
-                    var tbazoeai = _db.Tbl_TBazooee.Where(l => l.TBazoeeID == getTBazoeeID);
-                    var _tbazoeai = tbazoeai.FirstOrDefault();
-                    if (tbazoeai.Count() > 0)
+                    var modiriatTBazooees = _db.Tbl_TBazooee.Where(l => l.TBazoeeID == getTBazoeeID);
+                    var modiriatTBazooee = modiriatTBazooees.FirstOrDefault();
+                    if (modiriatTBazooees.Count() > 0)
                     {
-                        _tbazoeai.SendModiriat = 1;
-                        _db.Tbl_TBazooee.Attach(_tbazoeai);
-                        _db.Entry(_tbazoeai).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                        modiriatTBazooee.SendModiriat = 1;
+                        _db.Tbl_TBazooee.Attach(modiriatTBazooee);
+                        _db.Entry(modiriatTBazooee).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                         _db.SaveChanges();
                     }
                 }
                 if (userJobId == 11)
                 {
-                    var tbazoeai = _db.Tbl_TBazooee.Where(l => l.TBazoeeID == getTBazoeeID);
-                    var _tbazoeai = tbazoeai.FirstOrDefault();
-                    if (tbazoeai.Count() > 0)
+                    var modiriatTBazooees = _db.Tbl_TBazooee.Where(l => l.TBazoeeID == getTBazoeeID);
+                    var modiriatTBazooee = modiriatTBazooees.FirstOrDefault();
+                    if (modiriatTBazooees.Count() > 0)
                     {
-                        _tbazoeai.SendModiriat = 1;
-                        _db.Tbl_TBazooee.Attach(_tbazoeai);
-                        _db.Entry(_tbazoeai).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                        modiriatTBazooee.SendModiriat = 1;
+                        _db.Tbl_TBazooee.Attach(modiriatTBazooee);
+                        _db.Entry(modiriatTBazooee).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                         _db.SaveChanges();
                     }
                 }
