@@ -62,8 +62,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         #region TreeViewCreator
         public void TreeViewCreator()
         {
-            List<TreeViewModel> AllJob = new List<TreeViewModel>();
-            AllJob.Add(new TreeViewModel()
+            List<TreeViewModel> treeNodes = new List<TreeViewModel>();
+            treeNodes.Add(new TreeViewModel()
             {
                 id = "1",
                 text = "مدیرعامل",
@@ -71,19 +71,19 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             });
 
-            List<JobsChartWithUserInfoViewModel> temp = (_iletter.JobsChartWithUserInfo());
-            foreach (var item in temp)
+            List<JobsChartWithUserInfoViewModel> jobsWithUsers = (_iletter.JobsChartWithUserInfo());
+            foreach (var item in jobsWithUsers)
             {
-                int jobid = item.JobsChartID;
-                while (AllJob.Where(r => r.id == jobid.ToString()).Count() > 0)
+                int nodeId = item.JobsChartID;
+                while (treeNodes.Where(r => r.id == nodeId.ToString()).Count() > 0)
                 {
-                    jobid = jobid + 200;
+                    nodeId = nodeId + 200;
                 }
 
 
-                AllJob.Add(new TreeViewModel()
+                treeNodes.Add(new TreeViewModel()
                 {
-                    id = jobid.ToString(),
+                    id = nodeId.ToString(),
                     parent = item.JobsChartLevel.ToString(),
                     text = (item.JobsChartName + "(" + item.FirstName + " " + item.Family + ")")
 
@@ -91,7 +91,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
             ViewBag.ReservedJobList = JsonConvert.SerializeObject(_context.userjobUW.Get(uj => uj.StstusEntesabJob == true).Select(uj => uj.jobsChartID).ToList());
 
-            ViewBag.JobJson = JsonConvert.SerializeObject(AllJob);
+            ViewBag.JobJson = JsonConvert.SerializeObject(treeNodes);
 
 
         }
@@ -124,18 +124,18 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             if (jobid == 51)//نگارش مدیریت ارجاعات     
             {
-                List<TBazooeeViewModel> res = _iletter.MyTBazoeeAll(ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate),
+                List<TBazooeeViewModel> tbazooeeList = _iletter.MyTBazoeeAll(ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate),
                searchTypeselected, inputsearch);
 
                 ViewBag.year = _year;
                 if (!string.IsNullOrEmpty(_year)) //agar estefade shodeh bashad, data mored entezar ra gerefteh va bargardunideh mishavad
                 {
-                    res = res.Where(r => r.YearZeraee == _year).ToList();
+                    tbazooeeList = tbazooeeList.Where(r => r.YearZeraee == _year).ToList();
                 }
 
                 List<SelectListItem> Pages = new List<SelectListItem>();
-                int StartIndex = 1, EndIndex = (res.Count() / 10), SetLastPage;
-                if (res.Count() % 10 == 0)
+                int StartIndex = 1, EndIndex = (tbazooeeList.Count() / 10), SetLastPage;
+                if (tbazooeeList.Count() % 10 == 0)
                     SetLastPage = 0;
                 else SetLastPage = 1;
                 IEnumerable<int> PageList = Enumerable.Range(StartIndex, (EndIndex + SetLastPage));
@@ -145,26 +145,26 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
                 }
 
-                res = res.OrderByDescending(l => l.TBazoeeID).Skip((page - 1) * 10).Take(10).ToList();
+                tbazooeeList = tbazooeeList.OrderByDescending(l => l.TBazoeeID).Skip((page - 1) * 10).Take(10).ToList();
                 ViewBag.Pages = Pages;
                 ViewBag.StartIndex = (page - 1) * 10 + 1;
-                return View(res.OrderByDescending(l => l.TBazoeeID));
+                return View(tbazooeeList.OrderByDescending(l => l.TBazoeeID));
             }
             else
             {
-                List<TBazooeeViewModel> res = _iletter.MyTBazoee(_usermanager.GetUserId(HttpContext.User), ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate),
+                List<TBazooeeViewModel> tbazooeeList = _iletter.MyTBazoee(_usermanager.GetUserId(HttpContext.User), ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate),
                     searchTypeselected, inputsearch);
 
                 ViewBag.year = _year;
                 if (!string.IsNullOrEmpty(_year)) //agar estefade shodeh bashad, data mored entezar ra gerefteh va bargardunideh mishavad
                 {
-                    res = res.Where(r => r.YearZeraee == _year).ToList();
+                    tbazooeeList = tbazooeeList.Where(r => r.YearZeraee == _year).ToList();
                 }
 
 
                 List<SelectListItem> Pages = new List<SelectListItem>();
-                int StartIndex = 1, EndIndex = (res.Count() / 10), SetLastPage;
-                if (res.Count() % 10 == 0)
+                int StartIndex = 1, EndIndex = (tbazooeeList.Count() / 10), SetLastPage;
+                if (tbazooeeList.Count() % 10 == 0)
                     SetLastPage = 0;
                 else SetLastPage = 1;
                 IEnumerable<int> PageList = Enumerable.Range(StartIndex, (EndIndex + SetLastPage));
@@ -174,10 +174,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
                 }
 
-                res = res.OrderByDescending(l => l.TBazoeeID).Skip((page - 1) * 10).Take(10).ToList();
+                tbazooeeList = tbazooeeList.OrderByDescending(l => l.TBazoeeID).Skip((page - 1) * 10).Take(10).ToList();
                 ViewBag.Pages = Pages;
                 ViewBag.StartIndex = (page - 1) * 10 + 1;
-                return View(res.OrderByDescending(l => l.TBazoeeID));
+                return View(tbazooeeList.OrderByDescending(l => l.TBazoeeID));
             }
         }
 
@@ -230,7 +230,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         //agar závabeth qabaelan vojoud nadasteh bashand
                         if (_context.TBazooeeReferalUW.Get(Rl => Rl.TBazoeeID == TBazoeeID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() == 0)
                         {
-                            TBazooeeReferal TBazoeeList = new TBazooeeReferal()
+                            TBazooeeReferal tbazooeeReferal = new TBazooeeReferal()
                             {
                                 TBazoeeID = TBazoeeID,
                                 mainUserID = mainUserId,
@@ -242,51 +242,51 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                                 Description = Description
                             };
 
-                            var res = _db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).SingleOrDefault();
+                            var tbazooeeSend = _db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).SingleOrDefault();
                             if (_db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).Count()>0)//statusErsal
                             {
-                                res.statusErsal = true;
-                                _db.Tbl_TBazooeeSend.Attach(res); // now it's tracked
-                                _db.Entry(res).State = EntityState.Modified;
+                                tbazooeeSend.statusErsal = true;
+                                _db.Tbl_TBazooeeSend.Attach(tbazooeeSend); // now it's tracked
+                                _db.Entry(tbazooeeSend).State = EntityState.Modified;
                                 _db.SaveChanges();
                             }
                                 
                             if (jobid_recive == 8)
                             {
-                                var resultJobId8 = _db.Tbl_TBazooee.Where(l => l.TBazoeeID == TBazoeeID).FirstOrDefault();
+                                var tbazooee = _db.Tbl_TBazooee.Where(l => l.TBazoeeID == TBazoeeID).FirstOrDefault();
                                 if (_db.Tbl_TBazooee.Where(l => l.TBazoeeID == TBazoeeID).Count() > 0)
                                 {
-                                    resultJobId8.SendModiriat = 1;
-                                    _db.Tbl_TBazooee.Attach(resultJobId8); // now it's tracked
-                                    _db.Entry(resultJobId8).State = EntityState.Modified;
+                                    tbazooee.SendModiriat = 1;
+                                    _db.Tbl_TBazooee.Attach(tbazooee); // now it's tracked
+                                    _db.Entry(tbazooee).State = EntityState.Modified;
                                     _db.SaveChanges();
                                 }
                             }
                             if (jobid_recive == 10)
                             {
-                                var resultJobId10 = _db.Tbl_TBazooee.Where(l => l.TBazoeeID == TBazoeeID).FirstOrDefault();
+                                var tbazooee = _db.Tbl_TBazooee.Where(l => l.TBazoeeID == TBazoeeID).FirstOrDefault();
                                 if (_db.Tbl_TBazooee.Where(l => l.TBazoeeID == TBazoeeID).Count() > 0)
                                 {
-                                    resultJobId10.SendModiriat = 1;
-                                    _db.Tbl_TBazooee.Attach(resultJobId10); // now it's tracked
-                                    _db.Entry(resultJobId10).State = EntityState.Modified;
+                                    tbazooee.SendModiriat = 1;
+                                    _db.Tbl_TBazooee.Attach(tbazooee); // now it's tracked
+                                    _db.Entry(tbazooee).State = EntityState.Modified;
                                     _db.SaveChanges();
                                 }
                             }
                             if (jobid_recive == 11)
                             {
-                                var resultJobId11 = _db.Tbl_TBazooee.Where(l => l.TBazoeeID == TBazoeeID).FirstOrDefault();
+                                var tbazooee = _db.Tbl_TBazooee.Where(l => l.TBazoeeID == TBazoeeID).FirstOrDefault();
                                 if (_db.Tbl_TBazooee.Where(l => l.TBazoeeID == TBazoeeID).Count() > 0)
                                 {
-                                    resultJobId11.SendModiriat = 1;
-                                    _db.Tbl_TBazooee.Attach(resultJobId11); // now it's tracked
-                                    _db.Entry(resultJobId11).State = EntityState.Modified;
+                                    tbazooee.SendModiriat = 1;
+                                    _db.Tbl_TBazooee.Attach(tbazooee); // now it's tracked
+                                    _db.Entry(tbazooee).State = EntityState.Modified;
                                     _db.SaveChanges();
                                 }
                             }
 
 
-                            _context.TBazooeeReferalUW.Create(TBazoeeList);
+                            _context.TBazooeeReferalUW.Create(tbazooeeReferal);
                             _context.save();
                         }
                         else
@@ -309,21 +309,21 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         [ValidateAntiForgeryToken]
         public IActionResult TaeedTBazoee(int TBazoeeID, string mainUserId, string loginjobId)
         {
-            var ReferResult = _db.Tbl_TBazooeeReferal.Where(l => l.TBazoeeID == TBazoeeID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User)).FirstOrDefault();
-            var SendResult = _db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).SingleOrDefault();
+            var tbazooeeReferal = _db.Tbl_TBazooeeReferal.Where(l => l.TBazoeeID == TBazoeeID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User)).FirstOrDefault();
+            var tbazooeeSend = _db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).SingleOrDefault();
             if (_db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
             {
-                SendResult.statusTaeed = true;
-                _db.Tbl_TBazooeeSend.Attach(SendResult); // now it's tracked
-                _db.Entry(SendResult).State = EntityState.Modified;
+                tbazooeeSend.statusTaeed = true;
+                _db.Tbl_TBazooeeSend.Attach(tbazooeeSend); // now it's tracked
+                _db.Entry(tbazooeeSend).State = EntityState.Modified;
                 _db.SaveChanges();
             }
 
             if (_db.Tbl_TBazooeeReferal.Where(l => l.TBazoeeID == TBazoeeID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
             {
-                ReferResult.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
-                _db.Tbl_TBazooeeReferal.Attach(ReferResult); // now it's tracked
-                _db.Entry(ReferResult).State = EntityState.Modified;
+                tbazooeeReferal.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
+                _db.Tbl_TBazooeeReferal.Attach(tbazooeeReferal); // now it's tracked
+                _db.Entry(tbazooeeReferal).State = EntityState.Modified;
                 _db.SaveChanges();
             }
           
@@ -338,15 +338,15 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
 
             StiReport report = new StiReport();
-            var UserInfo = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
-            var Result = _iletter.Vw_ReportTBazooeeViewModel(TBazoeeID);
+            var userId = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
+            var tbazooeeReport = _iletter.Vw_ReportTBazooeeViewModel(TBazoeeID);
 
-            var res = _db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).SingleOrDefault();
+            var tbazooeeSend = _db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).SingleOrDefault();
             if (_db.Tbl_TBazooeeSend.Where(l => l.TBazoeeID == TBazoeeID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
             {
-                res.ReadType = true;
-                _db.Tbl_TBazooeeSend.Attach(res); // now it's tracked
-                _db.Entry(res).State = EntityState.Modified;
+                tbazooeeSend.ReadType = true;
+                _db.Tbl_TBazooeeSend.Attach(tbazooeeSend); // now it's tracked
+                _db.Entry(tbazooeeSend).State = EntityState.Modified;
                 _db.SaveChanges();
             }
             #region Set Field
@@ -355,10 +355,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             report["FullNamePeymankar"] = FullNamePey;
             report["DateReport"] =ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
-            report["TaheeReport"] = _iletter.GetuserIdInfo(UserInfo);
+            report["TaheeReport"] = _iletter.GetuserIdInfo(userId);
             //امضای ثبت کننده نامه در فرمت تصویر
             StiImage image = new StiImage();
-            image.Image = System.Drawing.Image.FromFile("wwwroot/Upload/SignatureImage/" + Result.SignatureCreator);
+            image.Image = System.Drawing.Image.FromFile("wwwroot/Upload/SignatureImage/" + tbazooeeReport.SignatureCreator);
             report["signatureCreator"] = image.Image;
 
             #endregion
