@@ -62,8 +62,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             ViewBag.userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User)
                                     && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
 
-            int key = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
-            ViewBag.getjonID = key;
+            int jobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
+            ViewBag.getjonID = jobId;
 
             ViewBag.searchTypeselected = searchTypeselected;
             ViewBag.inputsearch = inputsearch;
@@ -80,78 +80,78 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
 
 
-            if (key == 51)
+            if (jobId == 51)
             {
-                List<TBazooeeViewModel> fileres = _iletter.MyTBazoeeReferallAll(ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate), searchTypeselected, inputsearch).OrderByDescending(l => l.TBazoeeID).ToList();
+                List<TBazooeeViewModel> tbazooeeList = _iletter.MyTBazoeeReferallAll(ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate), searchTypeselected, inputsearch).OrderByDescending(l => l.TBazoeeID).ToList();
 
 
                 ViewBag.year = _year;
                 if (!string.IsNullOrEmpty(_year))
                 {
-                    fileres = fileres.Where(r => r.YearZeraee == _year).ToList();
+                    tbazooeeList = tbazooeeList.Where(r => r.YearZeraee == _year).ToList();
                 }
 
                 List<SelectListItem> items = new List<SelectListItem>();
                 var startIndex = 1;
-                var endIndex = (fileres.Count() / 10);
-                int newInt;
-                if (fileres.Count() % 10 == 0)
+                var endIndex = (tbazooeeList.Count() / 10);
+                int extraPage;
+                if (tbazooeeList.Count() % 10 == 0)
                 {
-                    newInt = 0;
+                    extraPage = 0;
                 }
                 else
                 {
-                    newInt = 1;
+                    extraPage = 1;
                 }
-                var pageNumbers = Enumerable.Range(startIndex, endIndex + newInt);
+                var pageNumbers = Enumerable.Range(startIndex, endIndex + extraPage);
                 foreach (int i in pageNumbers)
                 {
                     items.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
                 }
 
 
-                fileres = fileres.Skip(10 * (page - 1)).Take(10).ToList();
+                tbazooeeList = tbazooeeList.Skip(10 * (page - 1)).Take(10).ToList();
                 ViewBag.Pages = items;
                 ViewBag.StartIndex = ((page - 1) * 10) + 1;
-                return View(fileres.OrderByDescending(l => l.TBazoeeID));
+                return View(tbazooeeList.OrderByDescending(l => l.TBazoeeID));
               
             }
 
             else
             {
 
-                List<TBazooeeViewModel> fileres = _iletter.MyTBazoeeReferall(_usermanager.GetUserId(HttpContext.User),
+                List<TBazooeeViewModel> tbazooeeList = _iletter.MyTBazoeeReferall(_usermanager.GetUserId(HttpContext.User),
                     ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate), searchTypeselected, inputsearch).OrderByDescending(l => l.TBazoeeID).ToList();
 
                 ViewBag.year = _year;
                 if (!string.IsNullOrEmpty(_year))
                 {
-                    fileres = fileres.Where(r => r.YearZeraee == _year).ToList();
+                    tbazooeeList = tbazooeeList.Where(r => r.YearZeraee == _year).ToList();
                 }
 
                 List<SelectListItem> items = new List<SelectListItem>();
                 var startIndex = 1;
-                var endIndex = (fileres.Count() / 10);
-                int newInt;
-                if (fileres.Count() % 10 == 0)
+                var endIndex = (tbazooeeList.Count() / 10);
+                int extraPage;
+                if (tbazooeeList.Count() % 10 == 0)
                 {
-                    newInt = 0;
+                    extraPage = 0;
                 }
                 else
                 {
-                    newInt = 1;
+                    extraPage = 1;
                 }
-                var pageNumbers = Enumerable.Range(startIndex, endIndex + newInt);
+                var pageNumbers = Enumerable.Range(startIndex, endIndex + extraPage);
                 foreach (int i in pageNumbers)
                 {
                     items.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
                 }
 
 
-                fileres = fileres.Skip(10 * (page - 1)).Take(10).ToList();
+                tbazooeeList = tbazooeeList.Skip(10 * (page - 1)).Take(10).ToList();
                 ViewBag.Pages = items;
                 ViewBag.StartIndex = ((page - 1) * 10) + 1;
-                return View(fileres.OrderByDescending(l => l.TBazoeeID));
+                return View(tbazooeeList.OrderByDescending(l => l.TBazoeeID));
 
             }
           
@@ -169,7 +169,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             //اطلاعات تولید کنند گزارش
             var userId = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
-            var InfoModel = _iletter.Vw_ReportTBazooeeViewModel(TBazoeeID);
+            var tbazooeeInfo = _iletter.Vw_ReportTBazooeeViewModel(TBazoeeID);
             taheeReport["year"] = YearBazoee;
             taheeReport["month"] = MonthBazoee;
             taheeReport["FullNamePeymankar"] = FullNamePey;
@@ -177,7 +177,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             taheeReport["TaheeReport"] = _iletter.GetuserIdInfo(userId);
             // جهت اضافه کردن عکس
             StiImage imgUser = new StiImage();
-            imgUser.Image = System.Drawing.Image.FromFile("wwwroot/Upload/SignatureImage/" + InfoModel.SignatureCreator);
+            imgUser.Image = System.Drawing.Image.FromFile("wwwroot/Upload/SignatureImage/" + tbazooeeInfo.SignatureCreator);
             taheeReport["signatureCreator"] = imgUser.Image;
 
             //جهت ایجاد برای چاپ فارسی   
