@@ -70,26 +70,26 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
     
         public void TreeViewCreator()
         {
-            List<TreeViewModel> TreeView = new List<TreeViewModel>() {
+            List<TreeViewModel> treeNodes = new List<TreeViewModel>() {
             new TreeViewModel {
                 id="1",parent="#",text=$"مدیرعامل",
 
             }
             };
-            var query = _iletter.JobsChartWithUserInfo();
-            foreach (var item in query)
+            var jobsWithUsers = _iletter.JobsChartWithUserInfo();
+            foreach (var item in jobsWithUsers)
             {
-                int UniqueID = item.JobsChartID;
+                int nodeId = item.JobsChartID;
 
                 do
                 {
-                    UniqueID += TreeView.Where(r => r.id == UniqueID.ToString()).Count() > 0 ? 200 : 0;
+                    nodeId += treeNodes.Where(r => r.id == nodeId.ToString()).Count() > 0 ? 200 : 0;
 
-                } while (TreeView.Where(r => r.id == UniqueID.ToString()).Count() > 0);
+                } while (treeNodes.Where(r => r.id == nodeId.ToString()).Count() > 0);
 
-                TreeView.Add(new TreeViewModel()
+                treeNodes.Add(new TreeViewModel()
                 {
-                    id = UniqueID.ToString(),
+                    id = nodeId.ToString(),
                     parent = item.JobsChartLevel.ToString(),
                     text = $"{item.JobsChartName}({item.FirstName} {item.Family})",
 
@@ -98,22 +98,22 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             }
             ViewBag.ReservedJobList = JsonConvert.SerializeObject(_context.userjobUW.Get(uj => uj.StstusEntesabJob == true, null, "").Select(uj => uj.jobsChartID).ToList());
-            ViewBag.JobJson = JsonConvert.SerializeObject(TreeView);
+            ViewBag.JobJson = JsonConvert.SerializeObject(treeNodes);
         }
 
 
         
         public IActionResult Index(byte searchTypeselected = 0, string inputsearch = "",string fromdate="",string todate="", int page = 1, string msg = null, string msgError = null)
         {
-            int ChengeToLetterJobID = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) &&
+            int userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) &&
             u.StstusEntesabJob == true, null, "").Select(s => s.jobsChartID).Single();
 
             ViewBag.JobIdList = JsonConvert.SerializeObject(_context.jobsChartUW.Get(null, null, "").Select(j => j.jobsChartID).ToList());
             TreeViewCreator();
             ViewBag.userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) &&
             u.StstusEntesabJob == true, null, "").Select(s => s.jobsChartID).Single();
-            ViewBag.getjonID = ChengeToLetterJobID;
-            ViewBag.getjonID = ChengeToLetterJobID;
+            ViewBag.getjonID = userJobId;
+            ViewBag.getjonID = userJobId;
             if (msg != null)
             {
                 ViewBag.Message = msg;
@@ -136,7 +136,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 todate = "1500/01/01";
             }
 
-            if (ChengeToLetterJobID == 51)
+            if (userJobId == 51)
             {
                 var TBazooeeRecivesAll = _iletter.MyTBazoeeReciveAll(ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate), searchTypeselected, inputsearch);
                 ViewBag.year = _year;
@@ -147,7 +147,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 List<SelectListItem> Pages = new List<SelectListItem>();
                 for (int i = 1; i <= (TBazooeeRecivesAll.Count() / 10) + (TBazooeeRecivesAll.Count() % 10 == 0 ? 0 : 1); i++)
                 {
-                    Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), (i == page) ? true : false));
+                    Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
                 }
                 TBazooeeRecivesAll = TBazooeeRecivesAll.OrderByDescending(l => l.TBazoeeID).Skip(10 * (page - 1)).Take(10).ToList();
                 ViewBag.Pages = Pages;
@@ -166,7 +166,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 List<SelectListItem> Pages = new List<SelectListItem>();
                 for (int i = 1; i <= (TBazooeeRecives.Count() / 10) + (TBazooeeRecives.Count() % 10 == 0 ? 0 : 1); i++)
                 {
-                    Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), (i == page) ? true : false));
+                    Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
                 }
                 TBazooeeRecives = TBazooeeRecives.OrderByDescending(l => l.TBazoeeID).Skip(10 * (page - 1)).Take(10).ToList();
                 ViewBag.Pages = Pages;
@@ -201,8 +201,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             try
             {
-                var Referrs = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
-                if (Referrs.Count == 0)
+                var selectedUsers = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
+                if (selectedUsers.Count == 0)
                 {
                     return Json(new
                     {
@@ -210,9 +210,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                     });
                 }
-                for (int i = 0; i < Referrs.Count; i++)
+                for (int i = 0; i < selectedUsers.Count; i++)
                 {
-                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), Referrs[i].id);
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUsers[i].id);
                     if (_context.TBazooeeReferalUW.Get(Rl => Rl.TBazoeeID == TBazoeeID && Rl.RecieveReferUserID == recivedUserID
                     && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User), null, "").Count() > 0)
                     {
@@ -223,27 +223,27 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         });
                     }
                 }
-                for (int i = 0; i < Referrs.Count; i++)
+                for (int i = 0; i < selectedUsers.Count; i++)
                 {
-                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), Referrs[i].id);
-                    var getrefer = _context.TBazooeeReferalUW.Get(Rl => Rl.TBazoeeID == TBazoeeID && Rl.RecieveReferUserID == recivedUserID
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUsers[i].id);
+                    var existingReferals = _context.TBazooeeReferalUW.Get(Rl => Rl.TBazoeeID == TBazoeeID && Rl.RecieveReferUserID == recivedUserID
                     && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User), null, "");
                     string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
-                    var GetIsExsistMessage = from l in _db.Tbl_TBazooeeReferal
+                    var recivedReferals = from l in _db.Tbl_TBazooeeReferal
                                              where l.RecieveReferUserID == GetUserID &&
                                             l.TBazoeeID == TBazoeeID
                                              select l;
-                    TBazooeeReferal tBazooeeReferal = GetIsExsistMessage.FirstOrDefault();
-                    if (GetIsExsistMessage.Count() > 0)
+                    TBazooeeReferal recivedReferal = recivedReferals.FirstOrDefault();
+                    if (recivedReferals.Count() > 0)
                     {
-                        tBazooeeReferal.statusErja = true;
-                        _db.Tbl_TBazooeeReferal.Attach(tBazooeeReferal);
-                        _db.Entry(tBazooeeReferal).State = EntityState.Modified;
+                        recivedReferal.statusErja = true;
+                        _db.Tbl_TBazooeeReferal.Attach(recivedReferal);
+                        _db.Entry(recivedReferal).State = EntityState.Modified;
                         _db.SaveChanges();
                     }
-                    if (getrefer.Count() == 0)
+                    if (existingReferals.Count() == 0)
                     {
-                        TBazooeeReferal TBazooeeReferal = new TBazooeeReferal()
+                        TBazooeeReferal newReferal = new TBazooeeReferal()
                         {
 
                             TBazoeeID = TBazoeeID,
@@ -256,7 +256,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             Description = Description,
 
                         };
-                        _context.TBazooeeReferalUW.Create(TBazooeeReferal);
+                        _context.TBazooeeReferalUW.Create(newReferal);
 
                         _context.save();
                     }
@@ -295,29 +295,29 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
             ViewBag.getUserID= GetUserID;
-            int ChengeToLetterJobID = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) &&
+            int userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) &&
             u.StstusEntesabJob == true, null, "").Select(s => s.jobsChartID).Single();
-            var GetIsExsistMessage = _db.Tbl_TBazooeeReferal.Where(l => l.TBazoeeID == TBazoeeID && l.RecieveReferUserID == GetUserID);
-          var TBazooeeReferal= GetIsExsistMessage.FirstOrDefault();
-            if (GetIsExsistMessage.Count() > 0)
+            var recivedReferals = _db.Tbl_TBazooeeReferal.Where(l => l.TBazoeeID == TBazoeeID && l.RecieveReferUserID == GetUserID);
+          var recivedReferal= recivedReferals.FirstOrDefault();
+            if (recivedReferals.Count() > 0)
             {
-                TBazooeeReferal.ReciveJobID= ChengeToLetterJobID.ToString();
-                TBazooeeReferal.UserReciveSignaturID = _usermanager.GetUserId(HttpContext.User);
-                TBazooeeReferal.statusTaeedRecive = true;
-                _db.Tbl_TBazooeeReferal.Attach(TBazooeeReferal);
-                _db.Entry(TBazooeeReferal).State = EntityState.Modified;
+                recivedReferal.ReciveJobID= userJobId.ToString();
+                recivedReferal.UserReciveSignaturID = _usermanager.GetUserId(HttpContext.User);
+                recivedReferal.statusTaeedRecive = true;
+                _db.Tbl_TBazooeeReferal.Attach(recivedReferal);
+                _db.Entry(recivedReferal).State = EntityState.Modified;
                 _db.SaveChanges();
             }
 
-            var GetIsExsistMessageSender = _db.Tbl_TBazooeeReferal.Where(l => l.TBazoeeID == TBazoeeID && l.ReferUserID == GetUserID);
-            var TBazooeeReferalSender = GetIsExsistMessageSender.FirstOrDefault();
-            if (GetIsExsistMessageSender.Count() > 0)
+            var sentReferals = _db.Tbl_TBazooeeReferal.Where(l => l.TBazoeeID == TBazoeeID && l.ReferUserID == GetUserID);
+            var sentReferal = sentReferals.FirstOrDefault();
+            if (sentReferals.Count() > 0)
             {
-                TBazooeeReferalSender.SenderJobID = ChengeToLetterJobID.ToString();
-                TBazooeeReferalSender.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
-                TBazooeeReferalSender.statusTaeedRecive = true;
-                _db.Tbl_TBazooeeReferal.Attach(TBazooeeReferalSender);
-                _db.Entry(TBazooeeReferalSender).State = EntityState.Modified;
+                sentReferal.SenderJobID = userJobId.ToString();
+                sentReferal.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
+                sentReferal.statusTaeedRecive = true;
+                _db.Tbl_TBazooeeReferal.Attach(sentReferal);
+                _db.Entry(sentReferal).State = EntityState.Modified;
                 _db.SaveChanges();
             }
 
@@ -338,15 +338,15 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
             StiReport report = new StiReport();
             string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
-            var query = _iletter.Vw_ReportTBazooeeViewModel(TBazoeeID);
+            var tbazooeeReport = _iletter.Vw_ReportTBazooeeViewModel(TBazoeeID);
 
-            var getrefer = _db.Tbl_TBazooeeReferal.Where(Rl => Rl.RecieveReferUserID == GetUserID && Rl.TBazoeeID == TBazoeeID);
-            TBazooeeReferal  tBazooeeReferal = getrefer.FirstOrDefault();
-            if (getrefer.Count() > 0)
+            var recivedReferals = _db.Tbl_TBazooeeReferal.Where(Rl => Rl.RecieveReferUserID == GetUserID && Rl.TBazoeeID == TBazoeeID);
+            TBazooeeReferal  recivedReferal = recivedReferals.FirstOrDefault();
+            if (recivedReferals.Count() > 0)
             {
-                tBazooeeReferal.ReadTypeRecive = 1;
-                _db.Tbl_TBazooeeReferal.Attach(tBazooeeReferal);
-                _db.Entry(tBazooeeReferal).State = EntityState.Modified;
+                recivedReferal.ReadTypeRecive = 1;
+                _db.Tbl_TBazooeeReferal.Attach(recivedReferal);
+                _db.Entry(recivedReferal).State = EntityState.Modified;
                 _db.SaveChanges();
             }
 
@@ -356,7 +356,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now,"yyyy/MM/dd");
             report["TaheeReport"] = _iletter.GetuserIdInfo(GetUserID);
             StiImage stiImage = new StiImage();
-            stiImage.Image = Image.FromFile("wwwroot/Upload/SignatureImage/"+query.SignatureCreator);
+            stiImage.Image = Image.FromFile("wwwroot/Upload/SignatureImage/"+tbazooeeReport.SignatureCreator);
             report["signatureCreator"] = stiImage.Image;
             StiFontCollection.AddFontFile("wwwroot/fonts/bmitra/B_Mitra.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
