@@ -69,11 +69,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         #region نمایش رکورد های صادره
         public IActionResult Index(int page = 1)
         {
-            var result = _Ileeters.Vw_TahieeGhalamehView(_usermanager.GetUserId(HttpContext.User));
+            var ghalamehList = _Ileeters.Vw_TahieeGhalamehView(_usermanager.GetUserId(HttpContext.User));
             ViewBag.year = _year;
             if (!string.IsNullOrEmpty(_year))
             {
-                result = result.Where(r => r.YearZeraee == _year).ToList();
+                ghalamehList = ghalamehList.Where(r => r.YearZeraee == _year).ToList();
             }
             ViewBag.JobIdList = JsonConvert.SerializeObject(_context.jobsChartUW.Get().Select(j => j.jobsChartID).ToList());
             ViewBag.userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
@@ -81,20 +81,20 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             //استفاده از صفحه بندی در جستوجوی اکتیو رکورد در دیتابیس برنامه
             List<SelectListItem> pages = new List<SelectListItem>();
-            var firspage = 1;
-            var lastPage = result.Count() / 10;
-            var PageLenght = result.Count() % 10 == 0 ? 0 : 1;
-            var ItemsPages = Enumerable.Range(firspage, lastPage + PageLenght);
-            foreach (var item in ItemsPages)
+            var firstPage = 1;
+            var lastPage = ghalamehList.Count() / 10;
+            var extraPage = ghalamehList.Count() % 10 == 0 ? 0 : 1;
+            var pageNumbers = Enumerable.Range(firstPage, lastPage + extraPage);
+            foreach (var item in pageNumbers)
             {
                 pages.Add(new SelectListItem(string.Format($"صفحه {item}"), item.ToString(), item == page));
             }
 
-            result = result.OrderByDescending(l => l.GalamehID).Skip(10 * (page - 1)).Take(10).ToList();
+            ghalamehList = ghalamehList.OrderByDescending(l => l.GalamehID).Skip(10 * (page - 1)).Take(10).ToList();
 
             ViewBag.Pages = pages;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
-            return View(result.OrderByDescending(l => l.GalamehID));
+            return View(ghalamehList.OrderByDescending(l => l.GalamehID));
         }
         #endregion
 
@@ -156,7 +156,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         model.JobID = userJobId;
                         model.IDMonyGharadad = IDMonyGharadad;
                         model.OperitionID = OpertionChartID;
-                        model.UserID = getUserID.ToString();
+                        model.UserID = getUserID;
                         model.HektarGhalamehTaEmroz = sumHektarGhalamehTaEmroz;
                         model.CountBandelBorideTaEmroz = sumBandelBoridehTaEmroz;
                         model.TaeedBandelBorideEmroz = sumTaiidBandelBoridehEmroz;
@@ -173,8 +173,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
 
                         model.DraftType = 1;
-                        var obj = _mapper.Map<TahieeGhalameh>(model);
-                        _context.TahieeGhalamehUW.Create(obj);
+                        var tahieeGhalameh = _mapper.Map<TahieeGhalameh>(model);
+                        _context.TahieeGhalamehUW.Create(tahieeGhalameh);
                         _context.save();
                         return RedirectToAction("TahieeGhalamehSabt", "TahieeGhalameh", new { msg = "سند با موفقیت ثبت گردید !" });
                     }
@@ -201,9 +201,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
         {
 
-            var resultmazraee = _db.Tbl_MazareeBankDashtAndAyesh.Where(c => c.IDMazareeKshtShodeh == id);
+            var mazraeeRows = _db.Tbl_MazareeBankDashtAndAyesh.Where(c => c.IDMazareeKshtShodeh == id);
 
-            var TotalCreator = resultmazraee.Select(c => new
+            var TotalCreator = mazraeeRows.Select(c => new
             {
                 id = c.IDMazareeKshtShodeh,
                 cname = c.HektarKeshtShodeh,
@@ -223,24 +223,24 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             int resultsumCountTreily5TonEmroz = 0;
             int resultsumCountTreily10TonmashiniTaEmroz = 0;
             int resultsumCountTreily5TonmashiniTaEmroz = 0;
-            int result = 0;
+            int lastTaeedBandel = 0;
             int getrealHetKareAhedTaemroz = 0;
-            string getCreateDate2 = "";
+            string lastCreateDate = "";
             string result1 = "";
             double getTotal2 = 0;
             double getTotal3 = 0;
 
 
-            var resulttwd = _db.Tbl_TahieeGhalameh.Where(n => n.IDMazraee == id && n.Month == getMonth && n.Year == getYear).ToList();
+            var sameMonthGhalameh = _db.Tbl_TahieeGhalameh.Where(n => n.IDMazraee == id && n.Month == getMonth && n.Year == getYear).ToList();
 
-            if (resulttwd.Count != 0)
+            if (sameMonthGhalameh.Count != 0)
             {
 
-                var resultgettwd = _db.Tbl_TahieeGhalameh.Where(p => p.IDMazraee == id && p.Month == getMonth && p.Year == getYear).ToList();
-                foreach (var item in resultgettwd)
+                var sameMonthGhalamehList = _db.Tbl_TahieeGhalameh.Where(p => p.IDMazraee == id && p.Month == getMonth && p.Year == getYear).ToList();
+                foreach (var item in sameMonthGhalamehList)
                 {
 
-                    getCreateDate2 = item.CreateDate;
+                    lastCreateDate = item.CreateDate;
                     resultsumHektarGhalamehTaEmroz += (item.HektarGhalamehEmroz);
                     resultsumHektarGhalamehTaEmrozMashini += (item.HektarGhalamehEmrozMashini);
                     resultsumBandelBoridehTaEmroz += (item.CountBandelBorideEmroz);
@@ -250,11 +250,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     resultsumCountTreily5TonEmroz += (item.CountTreily5TonEmroz);
                     resultsumCountTreily10TonmashiniTaEmroz += (item.CountTreily10TonMashiniEmroz);
                     resultsumCountTreily5TonmashiniTaEmroz += (item.CountTreily5TonMashiniEmroz);
-                    result = item.TaeedBandelBorideEmroz;
+                    lastTaeedBandel = item.TaeedBandelBorideEmroz;
                 }
 
-                getTotal2 = getHektarGhalamehDastiEmroz + Convert.ToDouble(resultsumHektarGhalamehTaEmroz);
-                getTotal3 = Convert.ToDouble(resultsumHektarGhalamehTaEmrozMashini) + Convert.ToDouble(getHektarGhalamehEmrozMashini);
+                getTotal2 = getHektarGhalamehDastiEmroz + resultsumHektarGhalamehTaEmroz;
+                getTotal3 = resultsumHektarGhalamehTaEmrozMashini + getHektarGhalamehEmrozMashini;
                 getrealHetKareAhedTaemroz = resultsumBandelBoridehTaEmroz + getCountBandelBorideEmroz;
                 getsumTaeedBandelBoridehTaEmroz = (resultsumTaiidBandelBoridehEmroz + (getCountBandelBorideEmroz - getCountJarimehBandelBorideh));
                 getsumCountBandelBargiriTaEmroz = resultsumCountBandelBargiriTaEmroz + (getCountBandelBargiri - getCountJarimehBandelBargiri);
@@ -263,11 +263,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 getsumCountTreily5TonTaEmroz = resultsumCountTreily5TonEmroz + getCountTreily5TonEmroz;
                 getsumCountTreily10TonMashiniTaEmroz = resultsumCountTreily10TonmashiniTaEmroz + getCountTreily10TonMashiniEmroz;
                 getsumCountTreily5TonmashiniTaEmroz = resultsumCountTreily5TonmashiniTaEmroz + getCountTreily5TonMashiniEmroz;
-                getsumDarsadOft = result - getCountBandelBorideEmroz;
-                var GetToaTal1 = Convert.ToInt32(getsumDarsadOft);
-                var GetToaTal2 = Convert.ToInt32(result);
+                getsumDarsadOft = lastTaeedBandel - getCountBandelBorideEmroz;
+                var darsadOftCount = getsumDarsadOft;
+                var lastTaeedCount = lastTaeedBandel;
 
-                if (getCountBandelBorideEmroz > GetToaTal2 || GetToaTal2 == 0)
+                if (getCountBandelBorideEmroz > lastTaeedCount || lastTaeedCount == 0)
                 {
                     getsumDarsadOft = 0;
                     result1 = "0";
@@ -275,7 +275,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                 else
                 {
-                    result1 = (Convert.ToInt32((GetToaTal1 * 100) / GetToaTal2)).ToString() + "%".ToString();
+                    result1 = ((darsadOftCount * 100) / lastTaeedCount).ToString() + "%";
                 }
 
 
@@ -296,7 +296,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     getsumCountTreily5TonTaEmroz,
                     getsumCountTreily10TonMashiniTaEmroz,
                     getsumCountTreily5TonmashiniTaEmroz,
-                    getopCreateDate = getCreateDate2,
+                    getopCreateDate = lastCreateDate,
                     getsumTaiidBandelBoridehEmroz,
                     getsumDarsadOft,
                     result1
@@ -332,11 +332,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         [HttpPost]
         public JsonResult getMazareeghalameh(int getid, int idGhalameh)
         {
-            var resultmazraee = _db.Tbl_MazareeBankDashtAndAyesh.Where(c => c.IDMazareeKshtShodeh == idGhalameh);
+            var mazraeeRows = _db.Tbl_MazareeBankDashtAndAyesh.Where(c => c.IDMazareeKshtShodeh == idGhalameh);
 
 
 
-            var TotalCreator = resultmazraee.Select(c => new
+            var TotalCreator = mazraeeRows.Select(c => new
             {
                 id = c.IDMazareeKshtShodeh,
                 cname = c.HektarKeshtShodeh,
@@ -360,12 +360,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             var VahedList = _context.VahedUW.Get().ToList();
 
-            Vahed _Vahed = new Vahed()
+            Vahed vahedPrompt = new Vahed()
             {
                 IDVahed = -1,
                 NameVahed = "کاربر گرامی لطفاً واحد محاسباتی عملیات را انتخاب نمایید",
             };
-            VahedList.Insert(0, _Vahed);
+            VahedList.Insert(0, vahedPrompt);
 
             ViewBag.patternlistVahed = VahedList;
 
@@ -377,12 +377,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             var DastgahList = _context.DastgahUW.Get().ToList();
 
-            Dastgah _Dastgah = new Dastgah()
+            Dastgah dastgahPrompt = new Dastgah()
             {
                 IDNameDastgah = -1,
                 NameDastgah = "کاربر گرامی لطفاً ادوات مورد نظر را وارد نمایید",
             };
-            DastgahList.Insert(0, _Dastgah);
+            DastgahList.Insert(0, dastgahPrompt);
 
             ViewBag.patternlistDastgah = DastgahList;
         }
@@ -393,40 +393,40 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             var getUserID = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
             ViewBag.getUserID = getUserID;
-            var MazrraeeList = _imazraee.EntesabMazareeBankDashtInfo(getUserID).ToList();
+            var mazraeeList = _imazraee.EntesabMazareeBankDashtInfo(getUserID).ToList();
             if (!string.IsNullOrEmpty(_year))
             {
-                MazrraeeList = MazrraeeList.Where(r => r.YearZeraee == _year).ToList();
+                mazraeeList = mazraeeList.Where(r => r.YearZeraee == _year).ToList();
             }
 
-            Vm_TblMazareeBankDashtAndAyeshViewModel _Mazraee = new Vm_TblMazareeBankDashtAndAyeshViewModel()
+            Vm_TblMazareeBankDashtAndAyeshViewModel mazraeePrompt = new Vm_TblMazareeBankDashtAndAyeshViewModel()
             {
                 IDMazareeKshtShodeh = -1,
                 NumberMazraee = "کاربر گرامی لطفاً مزرعه را انتخاب نمایید"
             };
 
-            MazrraeeList.Insert(0, _Mazraee);
-            ViewBag.patternlistMazraee = MazrraeeList;
+            mazraeeList.Insert(0, mazraeePrompt);
+            ViewBag.patternlistMazraee = mazraeeList;
 
         }
         public void FillComboMazraeeMahalErsal()
         {
             var getUserID = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
             ViewBag.getUserID = getUserID;
-            var MazrraeeList = _imazraee.EntesabMazareeBankDashtAndAyeshOnKeshtInfo(getUserID).ToList();
+            var mazraeeList = _imazraee.EntesabMazareeBankDashtAndAyeshOnKeshtInfo(getUserID).ToList();
             if (!string.IsNullOrEmpty(_year))
             {
-                MazrraeeList = MazrraeeList.Where(r => r.YearZeraee == _year).ToList();
+                mazraeeList = mazraeeList.Where(r => r.YearZeraee == _year).ToList();
             }
 
-            Vm_TblMazareeBankDashtAndAyeshOnKeshtViewModel _Mazraee = new Vm_TblMazareeBankDashtAndAyeshOnKeshtViewModel()
+            Vm_TblMazareeBankDashtAndAyeshOnKeshtViewModel mazraeePrompt = new Vm_TblMazareeBankDashtAndAyeshOnKeshtViewModel()
             {
                 IDMazareeKshtShodeh = -1,
                 NumberMazraee = "کاربر گرامی مزرعه محل ارسال جهت کشت راانتخاب نمایید"
             };
 
-            MazrraeeList.Insert(0, _Mazraee);
-            ViewBag.patternlistMazraeeMahalErsal = MazrraeeList;
+            mazraeeList.Insert(0, mazraeePrompt);
+            ViewBag.patternlistMazraeeMahalErsal = mazraeeList;
 
         }
         #endregion
@@ -436,9 +436,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         [HttpGet]
         public IActionResult AddPeymankar(int idoperation)
         {
-            var date = _context.peymankaruserGheymatUW.Get();
+            var peymankarGheymatList = _context.peymankaruserGheymatUW.Get();
             ViewBag.idoperation = idoperation;
-            return View(date);
+            return View(peymankarGheymatList);
         }
 
         [HttpGet]
@@ -455,9 +455,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             if (ModelState.IsValid)
             {
-                var obj = _mapper.Map<PersonelPerymankarGhalameh>(model);
-                _context.PersonelPerymankarGhalamehUW.Create(obj);
-                obj.GalamehID = GalamehID;
+                var personelPeymankar = _mapper.Map<PersonelPerymankarGhalameh>(model);
+                _context.PersonelPerymankarGhalamehUW.Create(personelPeymankar);
+                personelPeymankar.GalamehID = GalamehID;
                 _context.save();
             }
             return RedirectToAction("Index");
@@ -473,7 +473,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 ViewBag.getUserID = getUserID;
 
 
-                var result = _IPeymankar.GetForSerchInAutoCompeletPeymankar(term, getUserID).Select(p => new {
+                var peymankarItems = _IPeymankar.GetForSerchInAutoCompeletPeymankar(term, getUserID).Select(p => new {
                     fullName = p.FullNamePeymankar,
                     id = p.IDPeymankar,
                     IDMonyGha = p.IDMonyGharadad,
@@ -482,7 +482,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
 
                 ViewBag.OpertionChartID = OpertionChartID;
-                return Ok(result);
+                return Ok(peymankarItems);
             }
             catch
             {
@@ -503,16 +503,16 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                 return RedirectToAction("ErrorView", "Home");
             }
-            TahieeGhalameh obj1 = _context.TahieeGhalamehUW.GetById(GalamehID);
+            TahieeGhalameh tahieeGhalameh = _context.TahieeGhalamehUW.GetById(GalamehID);
 
 
-            TahieeGhalamehViewModel obj = _mapper.Map<TahieeGhalamehViewModel>(obj1);
+            TahieeGhalamehViewModel viewModel = _mapper.Map<TahieeGhalamehViewModel>(tahieeGhalameh);
             
 
 
-            if (obj != null)
+            if (viewModel != null)
             {
-                return View(obj);
+                return View(viewModel);
 
             }
             return View();
@@ -524,8 +524,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             if (ModelState.IsValid)
             {
-                var obj = _mapper.Map<TahieeGhalameh>(model);
-                _context.TahieeGhalamehUW.Update(obj);
+                var tahieeGhalameh = _mapper.Map<TahieeGhalameh>(model);
+                _context.TahieeGhalamehUW.Update(tahieeGhalameh);
                 _context.save();
             }
             return RedirectToAction("Index");
@@ -591,22 +591,22 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
             StiReport report = new StiReport();
             var getUserID = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
-            var resultdataville = _Ileeters.Vw_ReportTahieeGhalamehView(GalamehID);
+            var ghalamehReport = _Ileeters.Vw_ReportTahieeGhalamehView(GalamehID);
             report["yearTahee"] = Year;
             report["monthTahee"] = Month;
             report["FullNamePeymankar"] = FullNamePeymankar;
             report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
             report["TaheeReport"] = _Ileeters.GetuserIdInfo(getUserID);
             var img = new StiImage();
-            img.Image = Image.FromFile("wwwroot/Upload/SignatureImage/" + resultdataville.SignatureCreator);
+            img.Image = Image.FromFile("wwwroot/Upload/SignatureImage/" + ghalamehReport.SignatureCreator);
             report["signatureCreator"] = img.Image;
             StiFontCollection.AddFontFile("wwwroot/fonts/bmitra/B_Mitra.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportRozanehTaheeGhalameh.mrt"));
 
-            var conname = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-            (report.Dictionary.Databases["ReportTaheeGhalameh"] as Stimulsoft.Report.Dictionary.StiSqlDatabase).ConnectionString = conname;
+            var connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            (report.Dictionary.Databases["ReportTaheeGhalameh"] as Stimulsoft.Report.Dictionary.StiSqlDatabase).ConnectionString = connectionString;
             return StiNetCoreReportResponse.ResponseAsHtml(report);
         }
         #endregion
@@ -614,27 +614,27 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         #region Method Ajax View
         public void TreeViewCreator()
         {
-            var TreeViewList = new List<TreeViewModel>();
+            var treeNodes = new List<TreeViewModel>();
 
-            TreeViewList.Add(new TreeViewModel()
+            treeNodes.Add(new TreeViewModel()
             {
                 id = "1",
                 parent = "#",
                 text = "مدیرعامل",
             });
 
-            var result = _Ileeters.JobsChartWithUserInfo();
+            var jobsWithUsers = _Ileeters.JobsChartWithUserInfo();
 
-            foreach (var item in result)
+            foreach (var item in jobsWithUsers)
             {
                 var id = item.JobsChartID;
 
-                while (TreeViewList.Count(r => r.id == id.ToString()) > 0)
+                while (treeNodes.Count(r => r.id == id.ToString()) > 0)
                 {
                     id += 200;
                 }
 
-                TreeViewList.Add(new TreeViewModel()
+                treeNodes.Add(new TreeViewModel()
                 {
                     id = id.ToString(),
                     parent = item.JobsChartLevel.ToString(),
@@ -643,7 +643,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
 
             ViewBag.ReservedJobList = JsonConvert.SerializeObject(_context.userjobUW.Get(uj => uj.StstusEntesabJob == true).Select(uj => uj.jobsChartID).ToList());
-            ViewBag.JobJson = JsonConvert.SerializeObject(TreeViewList);
+            ViewBag.JobJson = JsonConvert.SerializeObject(treeNodes);
         }
         [HttpGet]
         public IActionResult TaheeGhlamehSend(int GalamehID,string mainUserId)
@@ -676,79 +676,79 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                 }
 
-                var seltctedUserToSent = JsonConvert.DeserializeObject<List<TreeViewModel>>(getSelectedUserToSent);
+                var selectedUserToSent = JsonConvert.DeserializeObject<List<TreeViewModel>>(getSelectedUserToSent);
 
-                if (seltctedUserToSent.Count == 0)
+                if (selectedUserToSent.Count == 0)
                 {
                     return Json(new { message = "nouserselected" });
 
 
                 }
 
-                for (int i = 0; i < seltctedUserToSent.Count; i++)
+                for (int i = 0; i < selectedUserToSent.Count; i++)
                 {
-                    var TahieeGhalameSend = new TahieeGhalamehSend()
+                    var ghalamehSend = new TahieeGhalamehSend()
                     {
                         GalamehID = getIDGhlameh,
                         ReadType = false,
                         Description = gettxtdescription,
                         SentGalamehDate = DateTime.Now,
                         userId_sender  = _usermanager.GetUserId(HttpContext.User),
-                        userId_reciver = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), seltctedUserToSent[i].id),
+                        userId_reciver = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), selectedUserToSent[i].id),
 
                     };
-                    _context.TahieeGhalamehSendUW.Create(TahieeGhalameSend);
+                    _context.TahieeGhalamehSendUW.Create(ghalamehSend);
 
                 }
 
-                var botton = _db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == getIDGhlameh);
-                var botton1 = botton.SingleOrDefault();
-                if (botton.Count() > 0)
+                var sentGhalamehRows = _db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == getIDGhlameh);
+                var sentGhalameh = sentGhalamehRows.SingleOrDefault();
+                if (sentGhalamehRows.Count() > 0)
                 {
-                    botton1.DraftType = 2;
-                    _db.Tbl_TahieeGhalameh.Attach(botton1);
-                    _db.Entry(botton1).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                    sentGhalameh.DraftType = 2;
+                    _db.Tbl_TahieeGhalameh.Attach(sentGhalameh);
+                    _db.Entry(sentGhalameh).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                     _db.SaveChanges();
 
                 }
 
-                var oplevel = _context.userjobUW.Get(s => s.UserID == _usermanager.GetUserId(HttpContext.User) && s.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
-                if (oplevel == 8)
+                var userJobId = _context.userjobUW.Get(s => s.UserID == _usermanager.GetUserId(HttpContext.User) && s.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
+                if (userJobId == 8)
                 {
-                    var balanarpersin = _db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == getIDGhlameh);
-                    var obalanarpersin = balanarpersin.FirstOrDefault();
-                    if (balanarpersin.Count() > 0)
+                    var modiriatGhalamehRows = _db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == getIDGhlameh);
+                    var modiriatGhalameh = modiriatGhalamehRows.FirstOrDefault();
+                    if (modiriatGhalamehRows.Count() > 0)
                     {
-                        obalanarpersin.SendModiriyat = 1;
-                        _db.Tbl_TahieeGhalameh.Attach(obalanarpersin);
-                        _db.Entry(obalanarpersin).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                        modiriatGhalameh.SendModiriyat = 1;
+                        _db.Tbl_TahieeGhalameh.Attach(modiriatGhalameh);
+                        _db.Entry(modiriatGhalameh).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                         _db.SaveChanges();
 
                     }
                 }
 
-                if (oplevel == 10)
+                if (userJobId == 10)
                 {
-                    var balanarpersin = _db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == getIDGhlameh);
-                    var obalanarpersin = balanarpersin.FirstOrDefault();
-                    if (balanarpersin.Count() > 0)
+                    var modiriatGhalamehRows = _db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == getIDGhlameh);
+                    var modiriatGhalameh = modiriatGhalamehRows.FirstOrDefault();
+                    if (modiriatGhalamehRows.Count() > 0)
                     {
-                        obalanarpersin.SendModiriyat = 1;
-                        _db.Tbl_TahieeGhalameh.Attach(obalanarpersin);
-                        _db.Entry(obalanarpersin).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                        modiriatGhalameh.SendModiriyat = 1;
+                        _db.Tbl_TahieeGhalameh.Attach(modiriatGhalameh);
+                        _db.Entry(modiriatGhalameh).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                         _db.SaveChanges();
 
                     }
                 }
-                if (oplevel == 11)
+                if (userJobId == 11)
                 {
-                    var balanarpersin = _db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == getIDGhlameh);
-                    var obalanarpersin = balanarpersin.FirstOrDefault();
-                    if (balanarpersin.Count() > 0)
+                    var modiriatGhalamehRows = _db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == getIDGhlameh);
+                    var modiriatGhalameh = modiriatGhalamehRows.FirstOrDefault();
+                    if (modiriatGhalamehRows.Count() > 0)
                     {
-                        obalanarpersin.SendModiriyat = 1;
-                        _db.Tbl_TahieeGhalameh.Attach(obalanarpersin);
-                        _db.Entry(obalanarpersin).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                        modiriatGhalameh.SendModiriyat = 1;
+                        _db.Tbl_TahieeGhalameh.Attach(modiriatGhalameh);
+                        _db.Entry(modiriatGhalameh).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                         _db.SaveChanges();
 
                     }
