@@ -63,26 +63,26 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
 
 
-            List<TreeViewModel> tree = new List<TreeViewModel>();
-            tree.Add(new TreeViewModel() { id = "1", text = "مدیرعامل", parent = "#" });
-            var lst = _iletter.JobsChartWithUserInfo();
-            foreach (var item in lst)
+            List<TreeViewModel> treeNodes = new List<TreeViewModel>();
+            treeNodes.Add(new TreeViewModel() { id = "1", text = "مدیرعامل", parent = "#" });
+            var jobsWithUsers = _iletter.JobsChartWithUserInfo();
+            foreach (var item in jobsWithUsers)
             {
-                int p = item.JobsChartID;
-                while (tree.Count(r => r.id == p.ToString()) > 0)
+                int nodeId = item.JobsChartID;
+                while (treeNodes.Count(r => r.id == nodeId.ToString()) > 0)
                 {
-                    p = p + 200;
+                    nodeId = nodeId + 200;
                 }
-                tree.Add(new TreeViewModel()
+                treeNodes.Add(new TreeViewModel()
                 {
-                    id = p.ToString(),
+                    id = nodeId.ToString(),
                     parent = item.JobsChartLevel.ToString(),
                     text = item.JobsChartName + "(" + item.FirstName + " " + item.Family + ")"
                 });
 
             }
             ViewBag.ReservedJobList = JsonConvert.SerializeObject(_context.userjobUW.Get(uj => uj.StstusEntesabJob == true).Select(uj => uj.jobsChartID).ToList());
-            ViewBag.JobJson = JsonConvert.SerializeObject(tree);
+            ViewBag.JobJson = JsonConvert.SerializeObject(treeNodes);
         }
 
         #region Index
@@ -118,7 +118,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 todate = "1500/01/01";
             }
 
-            var DbList = _iletter.MyTaheeGhalameh(_usermanager.GetUserId(HttpContext.User),
+            var ghalamehList = _iletter.MyTaheeGhalameh(_usermanager.GetUserId(HttpContext.User),
                 ConvertDateTime.ConvertShamsiToMiladi(fromdate)//تاریخ شروع لیست نامه ها
                 , ConvertDateTime.ConvertShamsiToMiladi(todate),//تاریخ پایان لیست نامه ها
                 searchTypeselected,//دسته جستجو
@@ -127,19 +127,19 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             ViewBag.year = _year;
             if (!string.IsNullOrEmpty(_year))
             {
-                DbList = DbList.Where(r=>r.YearZeraee==_year).ToList();
+                ghalamehList = ghalamehList.Where(r=>r.YearZeraee==_year).ToList();
             }
             ViewBag.JobIdList = JsonConvert.SerializeObject(_context.jobsChartUW.Get().Select(j => j.jobsChartID).ToList());
             TreeViewCreator();
             ViewBag.userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s=>s.jobsChartID).Single();
             List<SelectListItem> pages = new List<SelectListItem>();
-            for (int i = 1; i <= (DbList.Count() / 10 + (DbList.Count() % 10 == 0 ? 0 : 1)); i++)
+            for (int i = 1; i <= (ghalamehList.Count() / 10 + (ghalamehList.Count() % 10 == 0 ? 0 : 1)); i++)
                 pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
-            DbList = DbList.OrderByDescending(l => l.GalamehID).Skip(10 * (page - 1)).Take(10).ToList();
+            ghalamehList = ghalamehList.OrderByDescending(l => l.GalamehID).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = pages;
             ViewBag.StartIndex = (page - 1) * 10 + 1;
 
-            return View(DbList.OrderByDescending(l => l.GalamehID));
+            return View(ghalamehList.OrderByDescending(l => l.GalamehID));
         }
         #endregion
 
@@ -168,28 +168,28 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             try
             {
-                var tt = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
-                if (tt.Count == 0)
+                var selectedUsers = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
+                if (selectedUsers.Count == 0)
                 {
                     return Json(new { data = "nouserselected" });
                 }
-                for (int i = 0; i < tt.Count; i++)
+                for (int i = 0; i < selectedUsers.Count; i++)
                 {
-                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), tt[i].id);
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUsers[i].id);
                     if (_context.TahieeGhalamehReferalUW.Get(Rl => Rl.GalamehID == GalamehID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
                     {
                         return Json(new { data = "repeat" });
                     }
                 }
-                for (int i = 0; i < tt.Count; i++)
+                for (int i = 0; i < selectedUsers.Count; i++)
                 {
-                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), tt[i].id);
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUsers[i].id);
                     var existingRefers = _context.TahieeGhalamehReferalUW.Get(Rl => Rl.GalamehID == GalamehID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User));
                     var senderJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
                     if (existingRefers.Count() == 0)
                     {
                         //ارجاع نامه در جدول تات ارجاع
-                        TahieeGhalamehReferal letterRefer = new TahieeGhalamehReferal
+                        TahieeGhalamehReferal ghalamehReferal = new TahieeGhalamehReferal
                         {
                             GalamehID = GalamehID,
                             mainUserID = mainUserId,
@@ -199,22 +199,22 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             ReferDate = System.DateTime.Now,
                             Description = Description
                         };
-                        var tahiee = _db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).FirstOrDefault();
-                        if (tahiee != null)
+                        var ghalamehSend = _db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User)).FirstOrDefault();
+                        if (ghalamehSend != null)
                         {
-                            tahiee.statusErsal = true;
-                            _db.Tbl_TahieeGhalamehSend.Attach(tahiee);
-                            _db.Entry(tahiee).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                            ghalamehSend.statusErsal = true;
+                            _db.Tbl_TahieeGhalamehSend.Attach(ghalamehSend);
+                            _db.Entry(ghalamehSend).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                             _db.SaveChanges();
                         }
                         if (senderJobId == 8)
                         {
-                            var letterSend = _db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == GalamehID).FirstOrDefault();
+                            var ghalameh = _db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == GalamehID).FirstOrDefault();
                             if (_db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == GalamehID).Count() > 0)
                             {
-                                letterSend.SendModiriyat = 1;
-                                _db.Tbl_TahieeGhalameh.Attach(letterSend);
-                                _db.Entry(letterSend).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                                ghalameh.SendModiriyat = 1;
+                                _db.Tbl_TahieeGhalameh.Attach(ghalameh);
+                                _db.Entry(ghalameh).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                                 _db.SaveChanges();
                             }
 
@@ -222,12 +222,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         if (senderJobId == 10)
                         {
                             
-                            var letterSend = _db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == GalamehID).FirstOrDefault();
+                            var ghalameh = _db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == GalamehID).FirstOrDefault();
                             if (_db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == GalamehID).Count() > 0)
                             {
-                                letterSend.SendModiriyat = 1;
-                                _db.Tbl_TahieeGhalameh.Attach(letterSend);
-                                _db.Entry(letterSend).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                                ghalameh.SendModiriyat = 1;
+                                _db.Tbl_TahieeGhalameh.Attach(ghalameh);
+                                _db.Entry(ghalameh).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                                 _db.SaveChanges();
                             }
 
@@ -236,17 +236,17 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         if (senderJobId == 11)
                         {
 
-                            var letterSend = _db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == GalamehID).FirstOrDefault();
+                            var ghalameh = _db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == GalamehID).FirstOrDefault();
                             if (_db.Tbl_TahieeGhalameh.Where(l => l.GalamehID == GalamehID).Count() > 0)
                             {
-                                letterSend.SendModiriyat = 1;
-                                _db.Tbl_TahieeGhalameh.Attach(letterSend);
-                                _db.Entry(letterSend).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                                ghalameh.SendModiriyat = 1;
+                                _db.Tbl_TahieeGhalameh.Attach(ghalameh);
+                                _db.Entry(ghalameh).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                                 _db.SaveChanges();
                             }
 
                         }
-                        _context.TahieeGhalamehReferalUW.Create(letterRefer);
+                        _context.TahieeGhalamehReferalUW.Create(ghalamehReferal);
 
                         _context.save();
                     }
@@ -273,24 +273,24 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         [ValidateAntiForgeryToken]
         public IActionResult TaeedGalameh(int GalamehID, string mainUserId, string loginjobId)
         {
-            var Rl = _db.Tbl_TahieeGhalamehReferal.Where(l => l.GalamehID == GalamehID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User));
-            var tahiee = Rl.FirstOrDefault();
-            var tahiee2 = _db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
-            var letter = tahiee2.FirstOrDefault();
-            if (letter != null)
+            var sentReferals = _db.Tbl_TahieeGhalamehReferal.Where(l => l.GalamehID == GalamehID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User));
+            var sentReferal = sentReferals.FirstOrDefault();
+            var ghalamehSends = _db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
+            var ghalamehSend = ghalamehSends.FirstOrDefault();
+            if (ghalamehSend != null)
             {
-                letter.statusTaeed = true;
-                _db.Tbl_TahieeGhalamehSend.Attach(letter);
-                _db.Entry(letter).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                ghalamehSend.statusTaeed = true;
+                _db.Tbl_TahieeGhalamehSend.Attach(ghalamehSend);
+                _db.Entry(ghalamehSend).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
             //تغییر در جدول تات ارجاع
-            if (Rl.Count() > 0)
+            if (sentReferals.Count() > 0)
             {
-                tahiee.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
+                sentReferal.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
 
-                _db.Tbl_TahieeGhalamehReferal.Attach(tahiee);
-                _db.Entry(tahiee).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                _db.Tbl_TahieeGhalamehReferal.Attach(sentReferal);
+                _db.Entry(sentReferal).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
 
@@ -308,34 +308,34 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 return RedirectToAction("ErrorView", "Home");
             }
-            var tahiee = _db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
-            var letter = tahiee.FirstOrDefault();
-            if (letter != null)
+            var ghalamehSends = _db.Tbl_TahieeGhalamehSend.Where(l => l.GalamehID == GalamehID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
+            var ghalamehSend = ghalamehSends.FirstOrDefault();
+            if (ghalamehSend != null)
             {
-                letter.ReadType = true;
-                _db.Tbl_TahieeGhalamehSend.Attach(letter);
-                _db.Entry(letter).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                ghalamehSend.ReadType = true;
+                _db.Tbl_TahieeGhalamehSend.Attach(ghalamehSend);
+                _db.Entry(ghalamehSend).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
             StiReport report = new StiReport();
-            var fname = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
-            var l = _iletter.Vw_ReportTahieeGhalamehView(GalamehID);
+            var userId = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
+            var ghalamehReport = _iletter.Vw_ReportTahieeGhalamehView(GalamehID);
             report["yearTahee"] = Year;
             report["monthTahee"] = Month;
             report["FullNamePeymankar"] = FullNamePeymankar;
             report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now,"yyyy/MM/dd");
-            report["TaheeReport"] = _iletter.GetuserIdInfo(fname);
+            report["TaheeReport"] = _iletter.GetuserIdInfo(userId);
             StiImage image = new StiImage();
-            image.Image = Image.FromFile("wwwroot/Upload/SignatureImage/" + l.SignatureCreator);
+            image.Image = Image.FromFile("wwwroot/Upload/SignatureImage/" + ghalamehReport.SignatureCreator);
             report["signatureCreator"] = image.Image;
             StiFontCollection.AddFontFile("wwwroot/fonts/bmitra/B_Mitra.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportRozanehTaheeGhalameh.mrt"));
 
-            string consolePath = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-            var sqlDatabase1 = (StiSqlDatabase)report.Dictionary.Databases["ReportTaheeGhalameh"];
-            sqlDatabase1.ConnectionString = consolePath;
+            string connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            var sqlDatabase = (StiSqlDatabase)report.Dictionary.Databases["ReportTaheeGhalameh"];
+            sqlDatabase.ConnectionString = connectionString;
 
             return StiNetCoreReportResponse.ResponseAsHtml(report);
         }
