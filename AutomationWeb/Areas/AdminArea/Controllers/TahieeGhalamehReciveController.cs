@@ -72,8 +72,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
         public void TreeViewCreator()
         {
-            List<TreeViewModel> items = new();
-            items.Add(new TreeViewModel()
+            List<TreeViewModel> treeNodes = new();
+            treeNodes.Add(new TreeViewModel()
             {
                 id = "1",
                 text = "مدیرعامل",
@@ -81,18 +81,18 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             });
 
 
-            var jobs = _iletter.JobsChartWithUserInfo();
+            var jobsWithUsers = _iletter.JobsChartWithUserInfo();
 
-            foreach (var item in jobs)
+            foreach (var item in jobsWithUsers)
             {
-                int parentid = item.JobsChartID;
-                while ((items.Count(r => r.id == parentid.ToString())) > 0)
+                int nodeId = item.JobsChartID;
+                while ((treeNodes.Count(r => r.id == nodeId.ToString())) > 0)
                 {
-                    parentid += 200;
+                    nodeId += 200;
                 }
-                items.Add(new TreeViewModel()
+                treeNodes.Add(new TreeViewModel()
                 {
-                    id = parentid.ToString(),
+                    id = nodeId.ToString(),
                     parent = item.JobsChartLevel.ToString(),
                     text = item.JobsChartName + "(" + item.FirstName + " " + item.Family + ")"
                 });
@@ -102,7 +102,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 = JsonConvert.SerializeObject(_context.userjobUW.Get(uj => uj.StstusEntesabJob == true).Select(uj => uj.jobsChartID).ToList());
 
 
-            ViewBag.JobJson = JsonConvert.SerializeObject(items);
+            ViewBag.JobJson = JsonConvert.SerializeObject(treeNodes);
         }
         public IActionResult Index(byte searchTypeselected = 0, string inputsearch = "", string fromdate = "", string todate = "", int page = 1, string msg = null, string msgError = null)
         {
@@ -128,11 +128,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 todate = "1500/01/01";
             }
 
-            List<TahieeGhalamehViewModel> getMyTaheeGhalameh = _iletter.MyTaheeGhalamehRecive(_usermanager.GetUserId(HttpContext.User), ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate), searchTypeselected, inputsearch);
+            List<TahieeGhalamehViewModel> ghalamehList = _iletter.MyTaheeGhalamehRecive(_usermanager.GetUserId(HttpContext.User), ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate), searchTypeselected, inputsearch);
             ViewBag.year = _year;
             if (!string.IsNullOrEmpty(_year))
             {
-                getMyTaheeGhalameh = getMyTaheeGhalameh.Where(r => r.YearZeraee == _year).ToList();
+                ghalamehList = ghalamehList.Where(r => r.YearZeraee == _year).ToList();
             }
 
 
@@ -142,15 +142,15 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             ViewBag.userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
             List<SelectListItem> Pages = new();
-            for (int i = 1; i <= (getMyTaheeGhalameh.Count() / 10) + ((getMyTaheeGhalameh.Count() % 10) == 0 ? 0 : 1); i++)
+            for (int i = 1; i <= (ghalamehList.Count() / 10) + ((ghalamehList.Count() % 10) == 0 ? 0 : 1); i++)
             {
                 Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
             }
 
-            getMyTaheeGhalameh = getMyTaheeGhalameh.OrderByDescending(l => l.GalamehID).Skip(10 * (page - 1)).Take(10).ToList();
+            ghalamehList = ghalamehList.OrderByDescending(l => l.GalamehID).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = Pages;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
-            return View(getMyTaheeGhalameh.OrderByDescending(l => l.GalamehID));
+            return View(ghalamehList.OrderByDescending(l => l.GalamehID));
         }
 
         [HttpGet]
@@ -181,40 +181,40 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             try
             {
-                var zarfSelected = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
-                if (zarfSelected.Count == 0)
+                var selectedUsers = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
+                if (selectedUsers.Count == 0)
                 {
                     return Json(new { status = "nouserselected" });
 
                 }
-                for (int i = 0; i < zarfSelected.Count; i++)
+                for (int i = 0; i < selectedUsers.Count; i++)
                 {
-                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), zarfSelected[i].id);
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUsers[i].id);
                     if (_context.TahieeGhalamehReferalUW.Get(Rl => Rl.GalamehID == GalamehID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
                     {
                         return Json(new { status = "repeat" });
                     }
                 }
-                for (int i = 0; i < zarfSelected.Count; i++)
+                for (int i = 0; i < selectedUsers.Count; i++)
                 {
-                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), zarfSelected[i].id);
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUsers[i].id);
 
-                    var isTaeedRecive = _context.TahieeGhalamehReferalUW.Get(Rl => Rl.GalamehID == GalamehID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User));
+                    var existingReferals = _context.TahieeGhalamehReferalUW.Get(Rl => Rl.GalamehID == GalamehID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User));
                     string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
-                    var updateStatusErja = _db.Tbl_TahieeGhalamehReferal.Where(l => l.RecieveReferUserID == GetUserID && l.GalamehID == GalamehID);
-                    var getRow = updateStatusErja.FirstOrDefault();
-                    if (updateStatusErja.Count() > 0)
+                    var recivedReferals = _db.Tbl_TahieeGhalamehReferal.Where(l => l.RecieveReferUserID == GetUserID && l.GalamehID == GalamehID);
+                    var recivedReferal = recivedReferals.FirstOrDefault();
+                    if (recivedReferals.Count() > 0)
                     {
-                        getRow.statusErja = true;
-                        _db.Tbl_TahieeGhalamehReferal.Attach(getRow);
+                        recivedReferal.statusErja = true;
+                        _db.Tbl_TahieeGhalamehReferal.Attach(recivedReferal);
 
-                        _db.Entry(getRow).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                        _db.Entry(recivedReferal).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
 
                         _db.SaveChanges();
                     }
-                    if (isTaeedRecive.Count() == 0)
+                    if (existingReferals.Count() == 0)
                     {
-                        TahieeGhalamehReferal RowTahieeGhalamehRefer = new TahieeGhalamehReferal()
+                        TahieeGhalamehReferal newReferal = new TahieeGhalamehReferal()
                         {
 
                             GalamehID = GalamehID,
@@ -227,7 +227,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             ReferDate = DateTime.Now,
                             Description = Description
                         };
-                        _context.TahieeGhalamehReferalUW.Create(RowTahieeGhalamehRefer);
+                        _context.TahieeGhalamehReferalUW.Create(newReferal);
                         _context.save();
                     }
                     else
@@ -254,27 +254,27 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
             ViewBag.getUserID = GetUserID;
             int currentJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
-            var getyaranTaheeGhalameh = _db.Tbl_TahieeGhalamehReferal.Where(l => l.GalamehID == GalamehID && l.RecieveReferUserID == GetUserID);
-            var getRow = getyaranTaheeGhalameh.FirstOrDefault();
-            if (getyaranTaheeGhalameh.Count() > 0)
+            var recivedReferals = _db.Tbl_TahieeGhalamehReferal.Where(l => l.GalamehID == GalamehID && l.RecieveReferUserID == GetUserID);
+            var recivedReferal = recivedReferals.FirstOrDefault();
+            if (recivedReferals.Count() > 0)
             {
-                getRow.ReciveJobID = currentJobId.ToString();
-                getRow.UserReciveSignaturID = _usermanager.GetUserId(HttpContext.User);
-                getRow.statusTaeedRecive = true;
-                _db.Tbl_TahieeGhalamehReferal.Attach(getRow);
-                _db.Entry(getRow).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                recivedReferal.ReciveJobID = currentJobId.ToString();
+                recivedReferal.UserReciveSignaturID = _usermanager.GetUserId(HttpContext.User);
+                recivedReferal.statusTaeedRecive = true;
+                _db.Tbl_TahieeGhalamehReferal.Attach(recivedReferal);
+                _db.Entry(recivedReferal).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 
                 _db.SaveChanges();
             }
-            var getyaranTaheeGhalameh2 = _db.Tbl_TahieeGhalamehReferal.Where(l => l.GalamehID == GalamehID && l.ReferUserID == GetUserID);
-            var getRow2 = getyaranTaheeGhalameh2.FirstOrDefault();
-            if (getyaranTaheeGhalameh2.Count() > 0)
+            var sentReferals = _db.Tbl_TahieeGhalamehReferal.Where(l => l.GalamehID == GalamehID && l.ReferUserID == GetUserID);
+            var sentReferal = sentReferals.FirstOrDefault();
+            if (sentReferals.Count() > 0)
             {
-                getRow2.SenderJobID = currentJobId.ToString();
-                getRow2.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
-                getRow2.statusTaeedRecive = true;
-                _db.Tbl_TahieeGhalamehReferal.Attach(getRow2);
-                _db.Entry(getRow2).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                sentReferal.SenderJobID = currentJobId.ToString();
+                sentReferal.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
+                sentReferal.statusTaeedRecive = true;
+                _db.Tbl_TahieeGhalamehReferal.Attach(sentReferal);
+                _db.Entry(sentReferal).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                
                 _db.SaveChanges();
             }
@@ -295,15 +295,15 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
 
-            var GetTaheeGhalameh = _iletter.Vw_ReportTahieeGhalamehView(GalamehID);
+            var ghalamehReport = _iletter.Vw_ReportTahieeGhalamehView(GalamehID);
             
-            var updateReadStatus = _db.Tbl_TahieeGhalamehReferal.Where(l => l.RecieveReferUserID == GetUserID && l.GalamehID == GalamehID);
-            var getRow = updateReadStatus.FirstOrDefault();
-            if (updateReadStatus.Count() > 0)
+            var recivedReferals = _db.Tbl_TahieeGhalamehReferal.Where(l => l.RecieveReferUserID == GetUserID && l.GalamehID == GalamehID);
+            var recivedReferal = recivedReferals.FirstOrDefault();
+            if (recivedReferals.Count() > 0)
             {
-                getRow.ReadTypeRecive = 1;
-                _db.Tbl_TahieeGhalamehReferal.Attach(getRow);
-                _db.Entry(getRow).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                recivedReferal.ReadTypeRecive = 1;
+                _db.Tbl_TahieeGhalamehReferal.Attach(recivedReferal);
+                _db.Entry(recivedReferal).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
 
                 _db.SaveChanges();
             }
@@ -316,7 +316,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             report["TaheeReport"] = _iletter.GetuserIdInfo(GetUserID);
             
             StiImage signatureImage = new StiImage();
-            signatureImage.Image = System.Drawing.Image.FromFile(String.Format("wwwroot/Upload/SignatureImage/{0}", GetTaheeGhalameh.SignatureCreator));
+            signatureImage.Image = System.Drawing.Image.FromFile(String.Format("wwwroot/Upload/SignatureImage/{0}", ghalamehReport.SignatureCreator));
             report["signatureCreator"] = signatureImage.Image;
 
             StiFontCollection.AddFontFile(@$"wwwroot/fonts/bmitra/B_Mitra.ttf");
