@@ -88,8 +88,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             //...................Create DropDownPagination>>
 
             List<SelectListItem> Pages = new List<SelectListItem>();
-            var q = Enumerable.Range(1, records.Count() / 10 + ((records.Count() % 10) == 0 ? 0 : 1));
-            foreach (var i in q)
+            var pageNumbers = Enumerable.Range(1, records.Count() / 10 + ((records.Count() % 10) == 0 ? 0 : 1));
+            foreach (var i in pageNumbers)
             {
                 Pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
             }
@@ -119,26 +119,21 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             //----------new stimulsoft-----------------------------------------
             StiReport report = new StiReport();
 
-            var TaheeId = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
+            var userId = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
 
             //----------------------info letter--------------------------------------
-            var Letter = _iletter.Vw_ReportTahieeGhalamehView(GalamehID);
+            var ghalamehReport = _iletter.Vw_ReportTahieeGhalamehView(GalamehID);
             //-----------------------end info letter-----------------------------------
 
-            var yearTahee = Year;
-
-            var monthTahee = Month;
-
-            var fullname = FullNamePeymankar;
-            report["yearTahee"] = yearTahee;
-            report["monthTahee"] = monthTahee;
-            report["FullNamePeymankar"] = fullname;
+            report["yearTahee"] = Year;
+            report["monthTahee"] = Month;
+            report["FullNamePeymankar"] = FullNamePeymankar;
             report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
-            report["TaheeReport"] = _iletter.GetuserIdInfo(TaheeId);
+            report["TaheeReport"] = _iletter.GetuserIdInfo(userId);
 
 
             StiImage image = new StiImage();
-            image.Image = Image.FromFile("wwwroot/Upload/SignatureImage/" + Letter.SignatureCreator);
+            image.Image = Image.FromFile("wwwroot/Upload/SignatureImage/" + ghalamehReport.SignatureCreator);
             report["signatureCreator"] = image.Image;
 
 
