@@ -18,7 +18,7 @@ namespace AutomationWeb.DataModelLayer.Repository
         {
             // Each row is one referral joined to its letter, so a letter referred to this user
             // more than once appears once per referral.
-            var query = from sl in _context.Tbl_LetterRefereal join l in _context.Tbl_Letter on sl.LetterID equals l.LetterID where sl.RecieveReferUserID == userId
+            var referLetterQuery = from sl in _context.Tbl_LetterRefereal join l in _context.Tbl_Letter on sl.LetterID equals l.LetterID where sl.RecieveReferUserID == userId
                         select new RecievedReferLetterViewModel
                         {
                             LetterID = l.LetterID,
@@ -48,19 +48,19 @@ namespace AutomationWeb.DataModelLayer.Repository
 
             // Everything from here on filters in memory: AsEnumerable runs the joined query for
             // all letters referred to userId, and the filters below only narrow the loaded list.
-            IEnumerable<RecievedReferLetterViewModel> query2 = query.AsEnumerable();
+            IEnumerable<RecievedReferLetterViewModel> referLetters = referLetterQuery.AsEnumerable();
             // Any value other than 1 to 3 applies no confidentiality filter, so the default 0
             // returns every classification.
             switch (classificationradio)
             {
                 case 1:
-                    query2 = query2.Where(l => l.ClassiffaicationStatus == 1);
+                    referLetters = referLetters.Where(l => l.ClassiffaicationStatus == 1);
                     break;
                 case 2:
-                    query2 = query2.Where(l => l.ClassiffaicationStatus == 2);
+                    referLetters = referLetters.Where(l => l.ClassiffaicationStatus == 2);
                     break;
                 case 3:
-                    query2 = query2.Where(l => l.ClassiffaicationStatus == 3);
+                    referLetters = referLetters.Where(l => l.ClassiffaicationStatus == 3);
                     break;
 
             }
@@ -70,10 +70,10 @@ namespace AutomationWeb.DataModelLayer.Repository
             switch (attachmentradio)
             {
                 case 0:
-                    query2 = query2.Where(l => l.AttachmentStatus == false);
+                    referLetters = referLetters.Where(l => l.AttachmentStatus == false);
                     break;
                 case 1:
-                    query2 = query2.Where(l => l.AttachmentStatus == true);
+                    referLetters = referLetters.Where(l => l.AttachmentStatus == true);
                     break;
             }
 
@@ -81,13 +81,13 @@ namespace AutomationWeb.DataModelLayer.Repository
             switch (immediatelytype)
             {
                 case 1:
-                    query2 = query2.Where(l => l.ImmediatallyStatus == 1);
+                    referLetters = referLetters.Where(l => l.ImmediatallyStatus == 1);
                     break;
                 case 2:
-                    query2 = query2.Where(l => l.ImmediatallyStatus == 2);
+                    referLetters = referLetters.Where(l => l.ImmediatallyStatus == 2);
                     break;
                 case 3:
-                    query2 = query2.Where(l => l.ImmediatallyStatus == 3);
+                    referLetters = referLetters.Where(l => l.ImmediatallyStatus == 3);
                     break;
             }
 
@@ -95,31 +95,31 @@ namespace AutomationWeb.DataModelLayer.Repository
             // case-sensitive because it runs in memory.
             if (searchTypeselected== 1 && inputsearch != null)
             {
-                query2 = query2.Where(l => l.LetterSubject.Contains(inputsearch));
+                referLetters = referLetters.Where(l => l.LetterSubject.Contains(inputsearch));
             }
             if (searchTypeselected == 2 && inputsearch != null)
             {
-                query2 = query2.Where(l => l.UserInfo_CreatorLetter.FullName.Contains(inputsearch));
+                referLetters = referLetters.Where(l => l.UserInfo_CreatorLetter.FullName.Contains(inputsearch));
             }
             if (searchTypeselected == 3 && inputsearch != null)
             {
-                query2 = query2.Where(l => l.UserInfo_ReferLetter.FullName.Contains(inputsearch));
+                referLetters = referLetters.Where(l => l.UserInfo_ReferLetter.FullName.Contains(inputsearch));
             }
             // The date range is inclusive of both days because only the date part of the referral
             // is compared; a todate carrying a time of day still keeps its whole day's entries.
             // inputsearch must be non-null here too, though it is not used.
             if (searchTypeselected == 4 && inputsearch != null)
             {
-                query2 = query2.Where(l => l.LetterRecivedDateRefer.Date >= fromdate);
-                query2 = query2.Where(l => l.LetterRecivedDateRefer.Date <= todate);
+                referLetters = referLetters.Where(l => l.LetterRecivedDateRefer.Date >= fromdate);
+                referLetters = referLetters.Where(l => l.LetterRecivedDateRefer.Date <= todate);
             }
             if (searchTypeselected == 5 && inputsearch != null)
             {
-                query2 = query2.Where(l => l.LetterNumber.Contains(inputsearch));
+                referLetters = referLetters.Where(l => l.LetterNumber.Contains(inputsearch));
             }
 
 
-            return query2.ToList();
+            return referLetters.ToList();
 
         }
     }

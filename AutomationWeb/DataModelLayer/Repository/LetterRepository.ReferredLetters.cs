@@ -17,11 +17,11 @@ namespace AutomationWeb.DataModelLayer.Repository
         {
             // Only referrals sent to userId are listed, with one row per referral, so a letter
             // referred twice to the same user appears twice.
-            var q1 = _context.Tbl_LetterRefereal.Join(_context.Tbl_Letter,
+            var referralsWithLetters = _context.Tbl_LetterRefereal.Join(_context.Tbl_Letter,
                 sl => sl.LetterID, l => l.LetterID, (sl, l) => new { sl, l })
                 .Where(w => w.sl.ReferUserID == userId);
 
-            var q1Select = q1.Select(s => new ReferLetterViewModel
+            var referLetterQuery = referralsWithLetters.Select(s => new ReferLetterViewModel
             {
                 LetterID = s.l.LetterID,
                 LetterSubject = s.l.LetterSubject,
@@ -52,27 +52,27 @@ namespace AutomationWeb.DataModelLayer.Repository
             // From here on every filter runs in memory, so all referrals for userId are loaded
             // first. Contains is then ordinal and case-sensitive, and a null LetterSubject or
             // LetterNumber throws.
-            IEnumerable<ReferLetterViewModel> q2 = q1Select.AsEnumerable();
+            IEnumerable<ReferLetterViewModel> referLetters = referLetterQuery.AsEnumerable();
 
             switch (classificationradio)
             {
-                case 1: q2 = q2.Where(l => l.ClassiffaicationStatus == 1); break;
-                case 2: q2 = q2.Where(l => l.ClassiffaicationStatus == 2); break;
-                case 3: q2 = q2.Where(l => l.ClassiffaicationStatus == 3); break;
+                case 1: referLetters = referLetters.Where(l => l.ClassiffaicationStatus == 1); break;
+                case 2: referLetters = referLetters.Where(l => l.ClassiffaicationStatus == 2); break;
+                case 3: referLetters = referLetters.Where(l => l.ClassiffaicationStatus == 3); break;
             }
 
 
             switch (attachmentradio)
             {
-                case 0: q2 = q2.Where(l => l.AttachmentStatus == false); break;
-                case 1: q2 = q2.Where(l => l.AttachmentStatus == true); break;
+                case 0: referLetters = referLetters.Where(l => l.AttachmentStatus == false); break;
+                case 1: referLetters = referLetters.Where(l => l.AttachmentStatus == true); break;
             }
 
             switch (immediatelytype)
             {
-                case 1: q2 = q2.Where(l => l.ImmediatallyStatus == 1); break;
-                case 2: q2 = q2.Where(l => l.ImmediatallyStatus == 2); break;
-                case 3: q2 = q2.Where(l => l.ImmediatallyStatus == 3); break;
+                case 1: referLetters = referLetters.Where(l => l.ImmediatallyStatus == 1); break;
+                case 2: referLetters = referLetters.Where(l => l.ImmediatallyStatus == 2); break;
+                case 3: referLetters = referLetters.Where(l => l.ImmediatallyStatus == 3); break;
             }
 
 
@@ -80,17 +80,17 @@ namespace AutomationWeb.DataModelLayer.Repository
             // therefore matches every row.
             if (searchTypeselected == 1 && inputsearch != null)
             {
-                q2 = q2.Where(l => l.LetterSubject.Contains(inputsearch));
+                referLetters = referLetters.Where(l => l.LetterSubject.Contains(inputsearch));
             }
 
             if (searchTypeselected == 2 && inputsearch != null)
             {
-                q2 = q2.Where(l => l.UserInfo_CreatorLetter.FullName.Contains(inputsearch));
+                referLetters = referLetters.Where(l => l.UserInfo_CreatorLetter.FullName.Contains(inputsearch));
             }
 
             if (searchTypeselected == 3 && inputsearch != null)
             {
-                q2 = q2.Where(l => l.UserInfo_ReceiveReferLetter.FullName.Contains(inputsearch));
+                referLetters = referLetters.Where(l => l.UserInfo_ReceiveReferLetter.FullName.Contains(inputsearch));
             }
 
             if (searchTypeselected == 4 && inputsearch != null)
@@ -99,18 +99,18 @@ namespace AutomationWeb.DataModelLayer.Repository
                 // The date range applies only when searchTypeselected is 4 and inputsearch is
                 // non-null. Only the date part of ReferDate is compared, so a todate of 2021-03-05
                 // 00:00 still includes the whole of that day.
-                q2 = q2.Where(l => l.LetterDateRefer.Date >= fromdate);
-                q2 = q2.Where(l => l.LetterDateRefer.Date <= todate);
+                referLetters = referLetters.Where(l => l.LetterDateRefer.Date >= fromdate);
+                referLetters = referLetters.Where(l => l.LetterDateRefer.Date <= todate);
 
             }
 
             if (searchTypeselected == 5 && inputsearch != null)
             {
-                q2 = q2.Where(l => l.LetterNumber.Contains(inputsearch));
+                referLetters = referLetters.Where(l => l.LetterNumber.Contains(inputsearch));
             }
 
 
-            return q2.ToList();
+            return referLetters.ToList();
         }
     }
 }
