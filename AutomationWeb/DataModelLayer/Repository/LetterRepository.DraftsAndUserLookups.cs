@@ -24,10 +24,10 @@ namespace AutomationWeb.DataModelLayer.Repository
             {
                 // Single throws unless the user has exactly one active job post, so a user with
                 // none or with two active posts makes this method fail before anything is saved.
-                int useridjob= _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob==true).Select(uj => uj.jobsChartID).Single();
+                int userJobId= _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob==true).Select(uj => uj.jobsChartID).Single();
                 // The number is the active job chart ID, a slash, then the letter ID; job 12 and
                 // letter 345 give "12/345", which stays unique per letter.
-                letter.LetterNumber= useridjob.ToString()+"/"+LetterID.ToString();
+                letter.LetterNumber= userJobId.ToString()+"/"+LetterID.ToString();
                 // IsInDraft is set to true here when the letter leaves draft, so code reading this
                 // flag must follow that meaning.
                 letter.IsInDraft = true;
@@ -41,16 +41,16 @@ namespace AutomationWeb.DataModelLayer.Repository
 
         public void ExitAbyariFromJob(int AbyariID, string userid)
         {
-            var letters = _context.Tbl_AbyariReferal.Where(l => l.AbyariID == AbyariID);
-            AbyariReferal letter = letters.FirstOrDefault();
-            if (letters.Count() > 0)
+            var abyariReferals = _context.Tbl_AbyariReferal.Where(l => l.AbyariID == AbyariID);
+            AbyariReferal abyariReferal = abyariReferals.FirstOrDefault();
+            if (abyariReferals.Count() > 0)
             {
-                int useridjob = _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob == true).Select(uj => uj.jobsChartID).Single();
+                int userJobId = _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob == true).Select(uj => uj.jobsChartID).Single();
                 // ReciveJobID is stored as text, so the active job ID is written as its decimal
                 // string.
-                letter.ReciveJobID = useridjob.ToString();
-                _context.Tbl_AbyariReferal.Attach(letter);
-                _context.Entry(letter).State = EntityState.Modified;
+                abyariReferal.ReciveJobID = userJobId.ToString();
+                _context.Tbl_AbyariReferal.Attach(abyariReferal);
+                _context.Entry(abyariReferal).State = EntityState.Modified;
                 _context.SaveChanges();
             }
         }
@@ -58,18 +58,18 @@ namespace AutomationWeb.DataModelLayer.Repository
         public void ExitGalamehFromDraft(int GalamehID, string userid)
         {
             var galamehs = _context.Tbl_TahieeGhalameh.Where(l => l.GalamehID == GalamehID);
-            TahieeGhalameh Galameh = galamehs.FirstOrDefault();
+            TahieeGhalameh galameh = galamehs.FirstOrDefault();
             if (galamehs.Count() > 0)
             {
                 // The job ID is not used below, but the lookup still throws unless the user has
                 // exactly one active post, which blocks the save.
-                int useridjob = _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob == true).Select(uj => uj.jobsChartID).Single();
+                int userJobId = _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob == true).Select(uj => uj.jobsChartID).Single();
                 // DraftType 2 is the state these report types take once sent; the send date uses
                 // local server time.
-                Galameh.DraftType = 2;
-                Galameh.SendSanadDate = DateTime.Now;
-                _context.Tbl_TahieeGhalameh.Attach(Galameh);
-                _context.Entry(Galameh).State = EntityState.Modified;
+                galameh.DraftType = 2;
+                galameh.SendSanadDate = DateTime.Now;
+                _context.Tbl_TahieeGhalameh.Attach(galameh);
+                _context.Entry(galameh).State = EntityState.Modified;
                 _context.SaveChanges();
             }
         }
@@ -80,7 +80,7 @@ namespace AutomationWeb.DataModelLayer.Repository
             Afat afat = afats.FirstOrDefault();
             if (afats.Count() > 0)
             {
-                int useridjob = _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob == true).Select(uj => uj.jobsChartID).Single();
+                int userJobId = _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob == true).Select(uj => uj.jobsChartID).Single();
                 afat.DraftType = 2;
                 afat.SendSanadDate = DateTime.Now;
                 _context.Tbl_Afat.Attach(afat);
@@ -91,15 +91,15 @@ namespace AutomationWeb.DataModelLayer.Repository
 
         public void ExitTBazoeeFromDraft(int TBazoeeID, string userid)
         {
-            var TBazoees = _context.Tbl_TBazooee.Where(l => l.TBazoeeID == TBazoeeID);
-            TBazooee TBazoee = TBazoees.FirstOrDefault();
-            if (TBazoees.Count() > 0)
+            var tbazooees = _context.Tbl_TBazooee.Where(l => l.TBazoeeID == TBazoeeID);
+            TBazooee tbazooee = tbazooees.FirstOrDefault();
+            if (tbazooees.Count() > 0)
             {
-                int useridjob = _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob == true).Select(uj => uj.jobsChartID).Single();
-                TBazoee.DraftType = 2;
-                TBazoee.SendSanadDate= DateTime.Now;
-                _context.Tbl_TBazooee.Attach(TBazoee);
-                _context.Entry(TBazoee).State = EntityState.Modified;
+                int userJobId = _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob == true).Select(uj => uj.jobsChartID).Single();
+                tbazooee.DraftType = 2;
+                tbazooee.SendSanadDate= DateTime.Now;
+                _context.Tbl_TBazooee.Attach(tbazooee);
+                _context.Entry(tbazooee).State = EntityState.Modified;
                 _context.SaveChanges();
             }
         }
@@ -110,7 +110,7 @@ namespace AutomationWeb.DataModelLayer.Repository
             Kesht kesht = keshts.FirstOrDefault();
             if (keshts.Count() > 0)
             {
-                int useridjob = _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob == true).Select(uj => uj.jobsChartID).Single();
+                int userJobId = _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob == true).Select(uj => uj.jobsChartID).Single();
                 kesht.DraftType = 2;
                 kesht.SendSanadDate = DateTime.Now;
                 _context.Tbl_Kesht.Attach(kesht);
@@ -122,31 +122,31 @@ namespace AutomationWeb.DataModelLayer.Repository
 
         public void ExitAbyarFromDraft(int AbyariID, string userid)
         {
-            var abyars = _context.Tbl_Abyari.Where(l => l.AbyariID == AbyariID);
-            Abyari Abyar = abyars.FirstOrDefault();
-            if (abyars.Count() > 0)
+            var abyaris = _context.Tbl_Abyari.Where(l => l.AbyariID == AbyariID);
+            Abyari abyari = abyaris.FirstOrDefault();
+            if (abyaris.Count() > 0)
             {
-                int useridjob = _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob == true).Select(uj => uj.jobsChartID).Single();
-                Abyar.DraftType = 2;
-                Abyar.SendSanadDate = DateTime.Now;
-                _context.Tbl_Abyari.Attach(Abyar);
-                _context.Entry(Abyar).State = EntityState.Modified;
+                int userJobId = _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob == true).Select(uj => uj.jobsChartID).Single();
+                abyari.DraftType = 2;
+                abyari.SendSanadDate = DateTime.Now;
+                _context.Tbl_Abyari.Attach(abyari);
+                _context.Entry(abyari).State = EntityState.Modified;
                 _context.SaveChanges();
             }
         }
 
         public void ExitAbyariStatusFromDraft(int AbyariStatusID, string userid)
         {
-            var abyarsta = _context.Tbl_AbyariStatus.Where(l => l.IDStatusAbyari == AbyariStatusID);
-            AbyariStatus Abyar = abyarsta.FirstOrDefault();
-            if (abyarsta.Count() > 0)
+            var abyariStatuses = _context.Tbl_AbyariStatus.Where(l => l.IDStatusAbyari == AbyariStatusID);
+            AbyariStatus abyariStatus = abyariStatuses.FirstOrDefault();
+            if (abyariStatuses.Count() > 0)
             {
-                int useridjob = _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob == true).Select(uj => uj.jobsChartID).Single();
+                int userJobId = _context.Tbl_EntesabJobs.Where(u => u.UserID == userid && u.StstusEntesabJob == true).Select(uj => uj.jobsChartID).Single();
                 // Same "job/ID" pattern as letter numbers; job 7 and status 40 give "7/40".
-                Abyar.NumberDoc = useridjob.ToString() + "/" + AbyariStatusID.ToString();
-                Abyar.IsInDraft = true;
-                _context.Tbl_AbyariStatus.Attach(Abyar);
-                _context.Entry(Abyar).State = EntityState.Modified;
+                abyariStatus.NumberDoc = userJobId.ToString() + "/" + AbyariStatusID.ToString();
+                abyariStatus.IsInDraft = true;
+                _context.Tbl_AbyariStatus.Attach(abyariStatus);
+                _context.Entry(abyariStatus).State = EntityState.Modified;
                 _context.SaveChanges();
             }
         }
@@ -154,7 +154,7 @@ namespace AutomationWeb.DataModelLayer.Repository
 
         public string GetUserJob(string UserID)
         {
-            var q = (from uj in _context.Tbl_EntesabJobs
+            var jobNames = (from uj in _context.Tbl_EntesabJobs
                                  join jc in _context.Tbl_Jobs
                                  on uj.jobsChartID equals jc.jobsChartID
                                  where ((uj.UserID == UserID) && (uj.StstusEntesabJob == true))
@@ -162,11 +162,11 @@ namespace AutomationWeb.DataModelLayer.Repository
 
             // "0" stands for "no active job" so callers get a string instead of an exception; two
             // active posts still make Single throw.
-            if (q.Count()==0)
+            if (jobNames.Count()==0)
             {
                 return "0";
             }
-            return q.Single();
+            return jobNames.Single();
             
         }
 
