@@ -19,10 +19,9 @@ namespace AutomationWeb.DataModelLayer.Repository
 		/// </summary>
 		public string GetuserId(string Getuserid)
         {
-            var query = (from u in _context.Users
+            return (from u in _context.Users
                          where u.Id == Getuserid
                          select u.Id).Single();
-            return query;
         }
 
 		public List<PeymankarUserViewModel> UserPeymankarSearchAsli(string inputsearch = "")
@@ -59,7 +58,7 @@ namespace AutomationWeb.DataModelLayer.Repository
         }
         public List<PeymankarUserViewModel> UserPeymankar()
         {
-			var query2 = (from pey in _context.Tbl_PeymankarUser
+			var peymankarUsers = (from pey in _context.Tbl_PeymankarUser
                           select new PeymankarUserViewModel
                           {
                               IDPeymankar = pey.IDPeymankar,
@@ -74,7 +73,7 @@ namespace AutomationWeb.DataModelLayer.Repository
                               ComponyName = pey.ComponyName,
                               CodeMeli = pey.CodeMeli
                           }).AsEnumerable();
-            return query2.ToList();
+            return peymankarUsers.ToList();
         }
         public List<UserViewModel> UserManagerSearchAsli(string inputsearch = "")
                 {
@@ -143,20 +142,20 @@ namespace AutomationWeb.DataModelLayer.Repository
             Func<int, List<int>> func = null;
             func = new Func<int, List<int>>(i =>
              {
-                 List<int> tmpList = new List<int>();
-                 var List = (from q in _context.Tbl_Jobs
+                 List<int> jobIds = new List<int>();
+                 var childJobIds = (from q in _context.Tbl_Jobs
                              where q.JobsChartLevel == i
                              select q.jobsChartID).ToList();
 
-                 tmpList.AddRange(List);
+                 jobIds.AddRange(childJobIds);
                  // Recursion stops only when a level returns no jobs; a cycle in JobsChartLevel
                  // values would recurse until the stack overflows.
-                 if (List != null && List.Count > 0)
+                 if (childJobIds != null && childJobIds.Count > 0)
                  {
-                     foreach (var ii in List)
-                         tmpList.AddRange(func(ii));
+                     foreach (var childJobId in childJobIds)
+                         jobIds.AddRange(func(childJobId));
                  }
-                 return tmpList;
+                 return jobIds;
              }
             );
 
@@ -187,36 +186,36 @@ namespace AutomationWeb.DataModelLayer.Repository
 		 public void UpdateLetterListStatus(int LetterID)
             {
                 //Update Status
-                var StatusTable = _context.Tbl_LetterSend
+                var letterSends = _context.Tbl_LetterSend
                     .Where(l => l.LetterID == LetterID);
                 // FirstOrDefault marks only the first send row for this letter; other recipients
                 // of the same letter keep their read flag.
-                var Updata = StatusTable.FirstOrDefault();
-                // Count runs a second query; when it is zero, Updata is null and nothing is saved.
-                if (StatusTable.Count() > 0)
+                var letterSend = letterSends.FirstOrDefault();
+                // Count runs a second query; when it is zero, letterSend is null and nothing is saved.
+                if (letterSends.Count() > 0)
                 {
-                    Updata.ReadType = true;
+                    letterSend.ReadType = true;
                     // The row is already tracked from the query, so Attach and the Modified state
                     // make every column be written, not just ReadType.
-                    _context.Tbl_LetterSend.Attach(Updata);
-                    _context.Entry(Updata).State = EntityState.Modified;
+                    _context.Tbl_LetterSend.Attach(letterSend);
+                    _context.Entry(letterSend).State = EntityState.Modified;
                     _context.SaveChanges();
                 }
             }
             public void GetRecordWithUpdateEndDateAbyari(int GetIDAbyari)
                 {
                     //Update Status
-                    var StatusTable = _context.Tbl_Abyari
+                    var abyaris = _context.Tbl_Abyari
                         .Where(l => l.AbyariID == GetIDAbyari);
                     // SingleOrDefault throws if more than one irrigation row shares this id, so
                     // AbyariID is expected to be unique.
-                    var Updata = StatusTable.SingleOrDefault();
-                    if (StatusTable.Count() > 0)
+                    var abyari = abyaris.SingleOrDefault();
+                    if (abyaris.Count() > 0)
                     {
                         // DateTime.Now stores server local time, not UTC.
-                        Updata.EndDateAmaliyat = DateTime.Now;
-                        _context.Tbl_Abyari.Attach(Updata);
-                        _context.Entry(Updata).State = EntityState.Modified;
+                        abyari.EndDateAmaliyat = DateTime.Now;
+                        _context.Tbl_Abyari.Attach(abyari);
+                        _context.Entry(abyari).State = EntityState.Modified;
                         _context.SaveChanges();
                     }
                 }
@@ -227,28 +226,28 @@ namespace AutomationWeb.DataModelLayer.Repository
                 public void UpdateAbyariListStatus(int AbyariID)
                 {
                     //Update Status
-                    var StatusTable = _context.Tbl_AbyariSend
+                    var abyariSends = _context.Tbl_AbyariSend
                         .Where(l => l.AbyariID == AbyariID);
-                    var Updata = StatusTable.FirstOrDefault();
-                    if (StatusTable.Count() > 0)
+                    var abyariSend = abyariSends.FirstOrDefault();
+                    if (abyariSends.Count() > 0)
                     {
-                        Updata.ReadType = true;
-                        _context.Tbl_AbyariSend.Attach(Updata);
-                        _context.Entry(Updata).State = EntityState.Modified;
+                        abyariSend.ReadType = true;
+                        _context.Tbl_AbyariSend.Attach(abyariSend);
+                        _context.Entry(abyariSend).State = EntityState.Modified;
                         _context.SaveChanges();
                     }
                 }
                 public void UpdateAbyariListStatusReciveRead(int AbyariID)
                 {
-                    var StatusTable = _context.Tbl_AbyariReferal
+                    var abyariReferals = _context.Tbl_AbyariReferal
                         .Where(l => l.AbyariID == AbyariID);
-                    var Updata = StatusTable.FirstOrDefault();
-                    if (StatusTable.Count() > 0)
+                    var abyariReferal = abyariReferals.FirstOrDefault();
+                    if (abyariReferals.Count() > 0)
                     {
                         // Nothing is changed before saving, so this only rewrites the first
                         // referral row's current values.
-                        _context.Tbl_AbyariReferal.Attach(Updata);
-                        _context.Entry(Updata).State = EntityState.Modified;
+                        _context.Tbl_AbyariReferal.Attach(abyariReferal);
+                        _context.Entry(abyariReferal).State = EntityState.Modified;
                         _context.SaveChanges();
                     }
                 }
@@ -260,7 +259,7 @@ namespace AutomationWeb.DataModelLayer.Repository
 
         public List<MarkazHazinehViewModel> GetForSerchMarkazHazinehViewModel(string term)
         {
-            var model2 = (from m in _context.Tbl_HazineFarayand
+            return (from m in _context.Tbl_HazineFarayand
                     join of in _context.Tbl_Office on m.OfficeID equals of.OfficeChartID
                     select new MarkazHazinehViewModel
                     {
@@ -275,7 +274,6 @@ namespace AutomationWeb.DataModelLayer.Repository
                         OfficeID = of.OfficeChartID,
                         IDCodeHazine = m.IDCodeHazine
                     }).Where(p=>p.fullobject.Contains(term)).ToList();
-            return model2;
         }
 
 
