@@ -183,29 +183,29 @@ namespace AutomationWeb.DataModelLayer.Repository
         /// </summary>
         public List<MyLetterViewModel> MyLetterViewModels_RecivesearchInput(string userId_Recive, string fromdate, string todate, string inputsearch)
         {
-            DateTime _fromdate = !string.IsNullOrWhiteSpace(fromdate) ? fromdate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
-            DateTime _todate = !string.IsNullOrWhiteSpace(todate) ? todate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
+            DateTime fromMiladi = !string.IsNullOrWhiteSpace(fromdate) ? fromdate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
+            DateTime toMiladi = !string.IsNullOrWhiteSpace(todate) ? todate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
             return MyLetterViewModel_ReciveLetter(userId_Recive).Where(l =>
            l.LetterSubject.Contains(inputsearch)
            || l.FullName_sender.Contains(inputsearch)
-            || l.LetterDateSend.Date >= _fromdate
-            && l.LetterDateSend.Date <= _todate
-            || l.ReplyDate.HasValue && l.ReplyDate.Value.Date >= _fromdate
-            && l.ReplyDate.Value.Date <= _todate
+            || l.LetterDateSend.Date >= fromMiladi
+            && l.LetterDateSend.Date <= toMiladi
+            || l.ReplyDate.HasValue && l.ReplyDate.Value.Date >= fromMiladi
+            && l.ReplyDate.Value.Date <= toMiladi
            || l.LetterNumbaer.Contains(inputsearch)).ToList();
         }
 
         public List<MyLetterViewModel> MyLetterViewModels_SentsearchInput(string userId_Recive, string fromdate, string todate, string inputsearch)
         {
-            DateTime _fromdate = !string.IsNullOrWhiteSpace(fromdate) ? fromdate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
-            DateTime _todate = !string.IsNullOrWhiteSpace(todate) ? todate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
+            DateTime fromMiladi = !string.IsNullOrWhiteSpace(fromdate) ? fromdate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
+            DateTime toMiladi = !string.IsNullOrWhiteSpace(todate) ? todate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
             return MyLetterViewModel_SentLetter(userId_Recive).Where(l =>
            l.LetterSubject.Contains(inputsearch)
            || l.FullName_sender.Contains(inputsearch)
-            || l.LetterDateSend.Date >= _fromdate
-            && l.LetterDateSend.Date <= _todate
-            || l.ReplyDate.HasValue && l.ReplyDate.Value.Date >= _fromdate
-            && l.ReplyDate.Value.Date <= _todate
+            || l.LetterDateSend.Date >= fromMiladi
+            && l.LetterDateSend.Date <= toMiladi
+            || l.ReplyDate.HasValue && l.ReplyDate.Value.Date >= fromMiladi
+            && l.ReplyDate.Value.Date <= toMiladi
            || l.LetterNumbaer.Contains(inputsearch)).ToList();
         }
 
@@ -215,29 +215,29 @@ namespace AutomationWeb.DataModelLayer.Repository
         /// </summary>
         public List<MyLetterViewModel> MyRecivedLetterViewModels_RecivesearchInput(string userId_Recive, string fromdate, string todate, string inputsearch)
         {
-            DateTime _fromdate = !string.IsNullOrWhiteSpace(fromdate) ? fromdate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
-            DateTime _todate = !string.IsNullOrWhiteSpace(todate) ? todate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
+            DateTime fromMiladi = !string.IsNullOrWhiteSpace(fromdate) ? fromdate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
+            DateTime toMiladi = !string.IsNullOrWhiteSpace(todate) ? todate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
             return MyLetterViewModel_ReciveLetter(userId_Recive).Where(l =>
           l.LetterSubject.Contains(inputsearch)
           || l.FullName_sender.Contains(inputsearch)
-           || l.LetterDateSend.Date >= _fromdate
-           && l.LetterDateSend.Date <= _todate
-           || l.ReplyDate.HasValue && l.ReplyDate.Value.Date >= _fromdate
-           && l.ReplyDate.Value.Date <= _todate
+           || l.LetterDateSend.Date >= fromMiladi
+           && l.LetterDateSend.Date <= toMiladi
+           || l.ReplyDate.HasValue && l.ReplyDate.Value.Date >= fromMiladi
+           && l.ReplyDate.Value.Date <= toMiladi
           || l.LetterNumbaer.Contains(inputsearch)).ToList();
         }
 
         public List<MyLetterViewModel> MySentedLetterViewModels_SentsearchInput(string userId_Recive, string fromdate, string todate, string inputsearch)
         {
-            DateTime _fromdate = !string.IsNullOrWhiteSpace(fromdate) ? fromdate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
-            DateTime _todate = !string.IsNullOrWhiteSpace(todate) ? todate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
+            DateTime fromMiladi = !string.IsNullOrWhiteSpace(fromdate) ? fromdate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
+            DateTime toMiladi = !string.IsNullOrWhiteSpace(todate) ? todate.ToMiladiDateTime() : DateTime.Now.ToMiladiDateTimeNow();
             return MyLetterViewModel_SentLetter(userId_Recive).Where(l =>
           l.LetterSubject.Contains(inputsearch)
           || l.FullName_sender.Contains(inputsearch)
-           || l.LetterDateSend.Date >= _fromdate
-           && l.LetterDateSend.Date <= _todate
-           || l.ReplyDate.HasValue && l.ReplyDate.Value.Date >= _fromdate
-           && l.ReplyDate.Value.Date <= _todate
+           || l.LetterDateSend.Date >= fromMiladi
+           && l.LetterDateSend.Date <= toMiladi
+           || l.ReplyDate.HasValue && l.ReplyDate.Value.Date >= fromMiladi
+           && l.ReplyDate.Value.Date <= toMiladi
           || l.LetterNumbaer.Contains(inputsearch)).ToList();
         }
 
@@ -251,13 +251,13 @@ namespace AutomationWeb.DataModelLayer.Repository
         internal List<int> Performance_Users(int chartId)
         {
             List<int> allIds = new List<int>();
-            var l = _context.Tbl_Jobs.Where(q => q.jobsChartID == chartId).Select(q => q.LetterControlPerformance).ToList();
-            allIds.AddRange(l);
+            var performanceIds = _context.Tbl_Jobs.Where(q => q.jobsChartID == chartId).Select(q => q.LetterControlPerformance).ToList();
+            allIds.AddRange(performanceIds);
             // ToList never returns null, so only the Count test has any effect.
-            if (l != null && l.Count > 0)
+            if (performanceIds != null && performanceIds.Count > 0)
             {
 
-                foreach (var n in l)
+                foreach (var n in performanceIds)
                 {
                     allIds.AddRange(Performance_Users_Children(n));
                 }
@@ -273,12 +273,12 @@ namespace AutomationWeb.DataModelLayer.Repository
         internal List< int> Performance_Users_Children(int i)
         {
          List<int> allIds = new List<int>();
-            var l = _context.Tbl_Jobs.Where(q => q.JobsChartLevel == i).Select(q => q.jobsChartID).ToList();
-            allIds.AddRange(l);
-            if (l != null && l.Count > 0)
+            var childJobIds = _context.Tbl_Jobs.Where(q => q.JobsChartLevel == i).Select(q => q.jobsChartID).ToList();
+            allIds.AddRange(childJobIds);
+            if (childJobIds != null && childJobIds.Count > 0)
             {
 
-                foreach (var n in l)
+                foreach (var n in childJobIds)
                 {
                     allIds.AddRange(Performance_Users_Children(n));
                 }
