@@ -12,39 +12,39 @@ namespace AutomationWeb.DataModelLayer.Repository
     /// </summary>
     public class UserJobRepository : IUserJobRepository
     {
-        private readonly ApplicationDbContex _conrext;
+        private readonly ApplicationDbContex _context;
         public UserJobRepository(ApplicationDbContex db)
         {
-            _conrext = db;
+            _context = db;
         }
         public void DeleteOprationFromUser(int UserEntesabUserToPeymankarID)
         {
             // The query runs twice, once for FirstOrDefault and once for Count; an unknown ID
             // matches nothing, so no row is touched and nothing is thrown.
-            var entesabPeymankar = _conrext.Tbl_EntesabPeymankarToUser.Where(uj => uj.UserEntesabUserToPeymankarID == UserEntesabUserToPeymankarID);
-            var de = entesabPeymankar.FirstOrDefault();
+            var entesabPeymankar = _context.Tbl_EntesabPeymankarToUser.Where(uj => uj.UserEntesabUserToPeymankarID == UserEntesabUserToPeymankarID);
+            var entesab = entesabPeymankar.FirstOrDefault();
             if (entesabPeymankar.Count() > 0)
             {
-                de.EndEntesabDate = DateTime.Now;
-                de.StstusEntesab = false;
+                entesab.EndEntesabDate = DateTime.Now;
+                entesab.StstusEntesab = false;
                 // The row was loaded through this context and is already tracked, so Attach and
                 // the Modified state make every column save, not just the two changed.
-                _conrext.Tbl_EntesabPeymankarToUser.Attach(de);
-                _conrext.Entry(de).State = EntityState.Modified;
-                _conrext.SaveChanges();
+                _context.Tbl_EntesabPeymankarToUser.Attach(entesab);
+                _context.Entry(entesab).State = EntityState.Modified;
+                _context.SaveChanges();
             }
         }
         public void DeleteJobFromUser(int UserEntesabJobID)
         {
-            var EntesabJobUser = _conrext.Tbl_EntesabJobs.Where(uj => uj.UserEntesabJobID == UserEntesabJobID);
-            var de = EntesabJobUser.FirstOrDefault();
-            if (EntesabJobUser.Count() > 0)
+            var entesabJobs = _context.Tbl_EntesabJobs.Where(uj => uj.UserEntesabJobID == UserEntesabJobID);
+            var entesabJob = entesabJobs.FirstOrDefault();
+            if (entesabJobs.Count() > 0)
             {
-                de.EndEntesabJobDate = DateTime.Now;
-                de.StstusEntesabJob = false;
-                _conrext.Tbl_EntesabJobs.Attach(de);
-                _conrext.Entry(de).State = EntityState.Modified;
-                _conrext.SaveChanges();            
+                entesabJob.EndEntesabJobDate = DateTime.Now;
+                entesabJob.StstusEntesabJob = false;
+                _context.Tbl_EntesabJobs.Attach(entesabJob);
+                _context.Entry(entesabJob).State = EntityState.Modified;
+                _context.SaveChanges();            
             }
         }
         /// <summary>
@@ -52,15 +52,15 @@ namespace AutomationWeb.DataModelLayer.Repository
         /// </summary>
         public void DeleteJobFromPeymankar(int EntesabPeymanKarID)
         {
-            var EntesabJobUser = _conrext.Tbl_EntesabPeymankar.Where(uj => uj.EntesabPeymanKarID == EntesabPeymanKarID);
-            var de = EntesabJobUser.FirstOrDefault();
-            if (EntesabJobUser.Count() > 0)
+            var entesabPeymankars = _context.Tbl_EntesabPeymankar.Where(uj => uj.EntesabPeymanKarID == EntesabPeymanKarID);
+            var entesabPeymankar = entesabPeymankars.FirstOrDefault();
+            if (entesabPeymankars.Count() > 0)
             {
-                de.PeymankarStartEnd = DateTime.Now;
-                de.StstusEntesabPeymankar = false;
-                _conrext.Tbl_EntesabPeymankar.Attach(de);
-                _conrext.Entry(de).State = EntityState.Modified;
-                _conrext.SaveChanges();
+                entesabPeymankar.PeymankarStartEnd = DateTime.Now;
+                entesabPeymankar.StstusEntesabPeymankar = false;
+                _context.Tbl_EntesabPeymankar.Attach(entesabPeymankar);
+                _context.Entry(entesabPeymankar).State = EntityState.Modified;
+                _context.SaveChanges();
             }
         }
 
@@ -71,15 +71,15 @@ namespace AutomationWeb.DataModelLayer.Repository
         /// </summary>
         public void DeleteMazraeeFromUser(int UserEntesabEntaesabID)
         {
-            var EntesabJobUser = _conrext.Tbl_MazraeeManageEntesab.Where(uj => uj.UserEntesabMazraeeID == UserEntesabEntaesabID);
-            var de = EntesabJobUser.FirstOrDefault();
-            if (EntesabJobUser.Count() > 0)
+            var mazraeeEntesabs = _context.Tbl_MazraeeManageEntesab.Where(uj => uj.UserEntesabMazraeeID == UserEntesabEntaesabID);
+            var mazraeeEntesab = mazraeeEntesabs.FirstOrDefault();
+            if (mazraeeEntesabs.Count() > 0)
             {
-                de.EndEntesabMazareeManageDate = DateTime.Now;
-                de.StstusEntesabMazareeManage = false;
-                _conrext.Tbl_MazraeeManageEntesab.Attach(de);
-                _conrext.Entry(de).State = EntityState.Modified;
-                _conrext.SaveChanges();
+                mazraeeEntesab.EndEntesabMazareeManageDate = DateTime.Now;
+                mazraeeEntesab.StstusEntesabMazareeManage = false;
+                _context.Tbl_MazraeeManageEntesab.Attach(mazraeeEntesab);
+                _context.Entry(mazraeeEntesab).State = EntityState.Modified;
+                _context.SaveChanges();
             }
         }
 
@@ -90,15 +90,15 @@ namespace AutomationWeb.DataModelLayer.Repository
         /// </summary>
         public void DeleteMenholFromUser(int UserEntesabMenholID)
         {
-            var EntesabJobUser = _conrext.Tbl_MenholManageEntesab.Where(uj => uj.UserEntesabMenholID == UserEntesabMenholID);
-            var de = EntesabJobUser.FirstOrDefault();
-            if (EntesabJobUser.Count() > 0)
+            var menholEntesabs = _context.Tbl_MenholManageEntesab.Where(uj => uj.UserEntesabMenholID == UserEntesabMenholID);
+            var menholEntesab = menholEntesabs.FirstOrDefault();
+            if (menholEntesabs.Count() > 0)
             {
-                de.EndEntesabMenholManageDate = DateTime.Now;
-                de.StstusEntesabMenholManage = false;
-                _conrext.Tbl_MenholManageEntesab.Attach(de);
-                _conrext.Entry(de).State = EntityState.Modified;
-                _conrext.SaveChanges();
+                menholEntesab.EndEntesabMenholManageDate = DateTime.Now;
+                menholEntesab.StstusEntesabMenholManage = false;
+                _context.Tbl_MenholManageEntesab.Attach(menholEntesab);
+                _context.Entry(menholEntesab).State = EntityState.Modified;
+                _context.SaveChanges();
             }
         }
 

@@ -10,25 +10,25 @@ namespace AutomationWeb.DataModelLayer.Repository
     /// </summary>
     public class UserMazraeeRepository : IUserMazraeeRepository
     {
-        private readonly ApplicationDbContex _conrext;
+        private readonly ApplicationDbContex _context;
         public UserMazraeeRepository(ApplicationDbContex db)
         {
-            _conrext = db;
+            _context = db;
         }
         
         public void DeleteMazraeeFromUser(int UserEntesabEntaesabID)
         {
-            var EntesabJobUser = _conrext.Tbl_MazraeeManageEntesab.Where(uj => uj.UserEntesabMazraeeID == UserEntesabEntaesabID);
-            var de = EntesabJobUser.FirstOrDefault();
+            var mazraeeEntesabs = _context.Tbl_MazraeeManageEntesab.Where(uj => uj.UserEntesabMazraeeID == UserEntesabEntaesabID);
+            var mazraeeEntesab = mazraeeEntesabs.FirstOrDefault();
             // With no matching row this is skipped and the call does nothing, so a missing ID is
             // silently ignored.
-            if (EntesabJobUser.Count() > 0)
+            if (mazraeeEntesabs.Count() > 0)
             {
-                de.EndEntesabMazareeManageDate = DateTime.Now;
-                de.StstusEntesabMazareeManage = false;
-                _conrext.Tbl_MazraeeManageEntesab.Attach(de);
-                _conrext.Entry(de).State = EntityState.Modified;
-                _conrext.SaveChanges();
+                mazraeeEntesab.EndEntesabMazareeManageDate = DateTime.Now;
+                mazraeeEntesab.StstusEntesabMazareeManage = false;
+                _context.Tbl_MazraeeManageEntesab.Attach(mazraeeEntesab);
+                _context.Entry(mazraeeEntesab).State = EntityState.Modified;
+                _context.SaveChanges();
             }
         }
     }
