@@ -80,12 +80,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
         public IActionResult Index(int page = 1)
         {
-            var getRow = _Ileeters.Vw_MenholViewModel(_usermanager.GetUserId(HttpContext.User));
+            var menholList = _Ileeters.Vw_MenholViewModel(_usermanager.GetUserId(HttpContext.User));
             //اگر سال ارسال شده وجود ندشت , تمام سال ها نمایش داده می شود
             ViewBag.year = _year;
             if (!String.IsNullOrEmpty(_year))
             {
-                getRow = getRow.Where(r => r.YearZeraee == _year).ToList();
+                menholList = menholList.Where(r => r.YearZeraee == _year).ToList();
             }
             //لیست جاب ها مدیر عامل به مرادیف شماره چارت
             //نوشته می شود
@@ -93,8 +93,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             //جاب کاربر ارسال کننده
             ViewBag.userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(
                 s => s.jobsChartID).Single();
-            var pageCountAll = getRow.Count() / 10;
-            if (getRow.Count() % 10 == 0)
+            var pageCountAll = menholList.Count() / 10;
+            if (menholList.Count() % 10 == 0)
                 pageCountAll = pageCountAll + 0;
             else
                 pageCountAll = pageCountAll + 1;
@@ -106,11 +106,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 pagelist.Add(new SelectListItem() { Text = string.Format("صفحه {0}", p), Value = p.ToString(), Selected = (p == page) });
             }
 
-            getRow = getRow.OrderByDescending(l => l.IDMenholDayView).Skip(10 * (page - 1)).Take(10).ToList();
+            menholList = menholList.OrderByDescending(l => l.IDMenholDayView).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = pagelist;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
             FillComboMenhol();
-            return View(getRow.OrderByDescending(l=>l.IDMenholDayView));
+            return View(menholList.OrderByDescending(l=>l.IDMenholDayView));
         }
 
         #region Action مشاهده ثبت فرم منهول روزانه
@@ -225,12 +225,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             //لیست منهول های کاربر
 
             var patternlistMenhol = _imazraee.MenholManageEntesabInfo(getUserId).ToList();
-            var listmenhol = new MenholManageEntesabViewModel()
+            var menholPrompt = new MenholManageEntesabViewModel()
             {
                 IDMenholManage = -1,
                 NameManhol = "کاربر گرامی لطفاً منهول را انتخاب نمایید",
             };
-            patternlistMenhol.Insert(0, listmenhol);
+            patternlistMenhol.Insert(0, menholPrompt);
             ViewBag.patternlistMenhol = patternlistMenhol;
         }
         #endregion
