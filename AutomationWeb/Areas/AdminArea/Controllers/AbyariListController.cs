@@ -174,17 +174,17 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         [HttpPost]
         public IActionResult ReferallAbyari(int AbyariID, string SelectedUserToRefer, string mainUserId, string Description, string getjobsChartID)
         {
-            List<TreeViewModel> d;
+            List<TreeViewModel> selectedNodes;
             try
             {
-                d = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
-                if (d.Count == 0)
+                selectedNodes = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
+                if (selectedNodes.Count == 0)
                 {
                     return Json(new ApiResult<string>("nouserselected"));
                 }
-                for (int i = 0; i < d.Count; i++)
+                for (int i = 0; i < selectedNodes.Count; i++)
                 {
-                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), d[i].id);
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedNodes[i].id);
                     if (_context.AbyariReferealUW.Get(Rl => Rl.AbyariID == AbyariID &&
                                                             Rl.RecieveReferUserID == recivedUserID &&
                                                             Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User))
@@ -193,11 +193,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         return Json(new ApiResult<string>("repeat"));
                     }
                 }
-                for (int i = 0; i < d.Count; i++)
+                for (int i = 0; i < selectedNodes.Count; i++)
                 {
-                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), d[i].id);
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedNodes[i].id);
 
-                    var jobSelectedCEO = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true)
+                    var senderJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true)
                         .Select(s => s.jobsChartID)
                         .Single();
 
@@ -212,7 +212,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             mainUserID = mainUserId,
                             ReferUserID = _usermanager.GetUserId(HttpContext.User),
                             RecieveReferUserID = recivedUserID,
-                            SenderJobID = jobSelectedCEO.ToString(),
+                            SenderJobID = senderJobId.ToString(),
                             ReferDate = DateTime.Now,
                             Description = Description
                         };
@@ -228,7 +228,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             _db.SaveChanges();
                         }
 
-                        if (jobSelectedCEO == 10)
+                        if (senderJobId == 10)
                         {
                             var GetAbyari = _db.Tbl_Abyari.Where(l => l.AbyariID == AbyariID);
                             var UpdateAbyari = GetAbyari.FirstOrDefault();
@@ -241,7 +241,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             }
                         }
 
-                        if (jobSelectedCEO == 11)
+                        if (senderJobId == 11)
                         {
                             var GetAbyari = _db.Tbl_Abyari.Where(l => l.AbyariID == AbyariID);
                             var UpdateAbyari = GetAbyari.FirstOrDefault();
@@ -312,8 +312,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 return RedirectToAction("ErrorView", "Home");
             }
-            var report2 = new StiReport();
-            var contI = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
+            var report = new StiReport();
+            var userId = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
 
             AbyariSabtViewModel allAbyariInfo = _iletter.ReadAbyariReport(AbyariID);
 
@@ -326,25 +326,25 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 _db.Entry(UpdateAbyariSend).State = EntityState.Modified;
                 _db.SaveChanges();
             }
-            report2["year"] = yearReport;
-            report2["month"] = monthReport;
-            report2["FullNamePeymankar"] = FullNamePeymankar;
-            report2["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
-            report2["TaheeReport"] = _iletter.GetuserIdInfo(contI);
+            report["year"] = yearReport;
+            report["month"] = monthReport;
+            report["FullNamePeymankar"] = FullNamePeymankar;
+            report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
+            report["TaheeReport"] = _iletter.GetuserIdInfo(userId);
 
 
             Image image = Image.FromFile("wwwroot/Upload/SignatureImage/" + allAbyariInfo.SignatureCreator);
-            report2["signatureCreator"] = image;
+            report["signatureCreator"] = image;
 
             Stimulsoft.Base.StiFontCollection.AddFontFile("wwwroot/fonts/bmitra/B_Mitra.ttf");
             Stimulsoft.Base.StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             Stimulsoft.Base.StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
 
-            report2.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportAbyariRozanehAllViewRozaneh.mrt"));
+            report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportAbyariRozanehAllViewRozaneh.mrt"));
             string connstring = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-            ((StiSqlDatabase)report2.Dictionary.Databases["ConAbyariAllReport"]).ConnectionString = connstring;
+            ((StiSqlDatabase)report.Dictionary.Databases["ConAbyariAllReport"]).ConnectionString = connstring;
 
-            return StiNetCoreReportResponse.ResponseAsHtml(report2);
+            return StiNetCoreReportResponse.ResponseAsHtml(report);
         }
     }
 }
