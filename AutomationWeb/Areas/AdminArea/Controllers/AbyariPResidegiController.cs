@@ -88,7 +88,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             // This list covers only the records of the signed-in user. It is filtered and paged in
             // memory below.
-            var letter = _Ileeters.Vw_AbyariSabtPResidegiView(_usermanager.GetUserId(this.HttpContext.User));
+            var abyariPResidegiList = _Ileeters.Vw_AbyariSabtPResidegiView(_usermanager.GetUserId(this.HttpContext.User));
 
             // The view receives every job chart id as a JSON array string.
             ViewBag.JobIdList = JsonConvert.SerializeObject(_context.jobsChartUW.Get().Select(j => j.jobsChartID).ToList());
@@ -99,19 +99,19 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             var pageList = new List<SelectListItem>();
             // The page count is the ceiling of count / 10. For example, 25 records give 2 + 1 = 3
             // pages, 20 give 2, and 0 give no pages.
-            for (int i = 1; i <= ((letter.Count() / 10) + (letter.Count() % 10 == 0 ? 0 : 1)); i++)
+            for (int i = 1; i <= ((abyariPResidegiList.Count() / 10) + (abyariPResidegiList.Count() % 10 == 0 ? 0 : 1)); i++)
             {
                 // The page matching the requested page comes back marked as selected.
                 pageList.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
             }
             //Create Page For Controller
-            letter = letter.OrderByDescending(l => l.IDPResidegiAbyari).Skip(10 * (page - 1)).Take(10).ToList();
+            abyariPResidegiList = abyariPResidegiList.OrderByDescending(l => l.IDPResidegiAbyari).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = pageList;
             // This is the row number of the first record on the page. For example, page 3 starts
             // at 21.
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
             // The descending sort is applied to the ten records already taken for this page.
-            return View(letter.OrderByDescending(l => l.IDPResidegiAbyari));
+            return View(abyariPResidegiList.OrderByDescending(l => l.IDPResidegiAbyari));
         }
         #endregion
         #endregion
