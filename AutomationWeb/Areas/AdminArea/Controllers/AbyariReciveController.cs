@@ -105,29 +105,29 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
         public void TreeViewCreator()
         {
-            List<TreeViewModel> lstm = new List<TreeViewModel>();
-            lstm.Add(new TreeViewModel() { id = "1", text = "مدیرعامل", parent = "#" });
+            List<TreeViewModel> treeViewModels = new List<TreeViewModel>();
+            treeViewModels.Add(new TreeViewModel() { id = "1", text = "مدیرعامل", parent = "#" });
 
-            var JobsvisitLetter = _iletter.JobsChartWithUserInfo();
-            foreach (var item in JobsvisitLetter)
+            var jobs = _iletter.JobsChartWithUserInfo();
+            foreach (var item in jobs)
             {
-                var parents = item.JobsChartID;
+                var nodeId = item.JobsChartID;
                 do
                 {
-                    parents += lstm.Where(r => r.id == parents.ToString()).Count() > 0 ? 200 : 0;
+                    nodeId += treeViewModels.Where(r => r.id == nodeId.ToString()).Count() > 0 ? 200 : 0;
                 }
-                while (lstm.Where(r => r.id == parents.ToString()).Count() > 0);
+                while (treeViewModels.Where(r => r.id == nodeId.ToString()).Count() > 0);
 
-                lstm.Add(new TreeViewModel()
+                treeViewModels.Add(new TreeViewModel()
                 {
-                    id = parents.ToString(),
+                    id = nodeId.ToString(),
                     parent = item.JobsChartLevel.ToString(),
                     text = item.JobsChartName + "(" + item.FirstName + " " + item.Family + ")"
                 });
             }
             ViewBag.ReservedJobList = JsonConvert.SerializeObject(_context.userjobUW.Get(filter: uj => uj.StstusEntesabJob == true).Select(uj => uj.jobsChartID).ToList());
 
-            ViewBag.JobJson = JsonConvert.SerializeObject(lstm);
+            ViewBag.JobJson = JsonConvert.SerializeObject(treeViewModels);
         }
 
         [HttpPost]
@@ -140,27 +140,27 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             int userJobId = _context.userjobUW.Get(filter:u=>u.UserID==_usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob==true).Select(s => s.jobsChartID).Single(); // کد فعلی پست کاربر لاگین شده
 
 
-            var AbyariReferal = _db.Tbl_AbyariReferal.Where(l => l.AbyariID == AbyariID && l.RecieveReferUserID == GetUserID);
-            var mainAbyari = AbyariReferal.FirstOrDefault();
+            var receivedReferals = _db.Tbl_AbyariReferal.Where(l => l.AbyariID == AbyariID && l.RecieveReferUserID == GetUserID);
+            var receivedReferal = receivedReferals.FirstOrDefault();
 
-            if (AbyariReferal.Count() > 0)
+            if (receivedReferals.Count() > 0)
             {
-                mainAbyari.ReciveJobID = userJobId.ToString();
-                mainAbyari.UserReciveSignaturID = _usermanager.GetUserId(HttpContext.User);
-                mainAbyari.statusTaeedRecive = true;
-                _db.Tbl_AbyariReferal.Attach(mainAbyari);
-                _db.Entry(mainAbyari).State = EntityState.Modified;
+                receivedReferal.ReciveJobID = userJobId.ToString();
+                receivedReferal.UserReciveSignaturID = _usermanager.GetUserId(HttpContext.User);
+                receivedReferal.statusTaeedRecive = true;
+                _db.Tbl_AbyariReferal.Attach(receivedReferal);
+                _db.Entry(receivedReferal).State = EntityState.Modified;
                 _db.SaveChanges();
             }
-            var AbyariReferal2 = _db.Tbl_AbyariReferal.Where(l => l.AbyariID == AbyariID && l.ReferUserID == GetUserID);
-            var mainAbyari2 = AbyariReferal2.FirstOrDefault();
-            if (AbyariReferal2.Count() > 0)
+            var sentReferals = _db.Tbl_AbyariReferal.Where(l => l.AbyariID == AbyariID && l.ReferUserID == GetUserID);
+            var sentReferal = sentReferals.FirstOrDefault();
+            if (sentReferals.Count() > 0)
             {
-                mainAbyari2.SenderJobID = userJobId.ToString();
-                mainAbyari2.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
-                mainAbyari2.statusTaeedRecive = true;
-                _db.Tbl_AbyariReferal.Attach(mainAbyari2);
-                _db.Entry(mainAbyari2).State = EntityState.Modified;
+                sentReferal.SenderJobID = userJobId.ToString();
+                sentReferal.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
+                sentReferal.statusTaeedRecive = true;
+                _db.Tbl_AbyariReferal.Attach(sentReferal);
+                _db.Entry(sentReferal).State = EntityState.Modified;
                 _db.SaveChanges();
             }
             return RedirectToAction("Index");
@@ -295,12 +295,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                     var GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
                     var AbyariReferalList = _db.Tbl_AbyariReferal.Where(l => l.RecieveReferUserID == GetUserID && l.AbyariID == AbyariID);
-                    var mainAbyari = AbyariReferalList.FirstOrDefault();
+                    var abyariReferal = AbyariReferalList.FirstOrDefault();
                     if (AbyariReferalList.Count() > 0)
                     {
-                        mainAbyari.statusErja = true;
-                        _db.Tbl_AbyariReferal.Attach(mainAbyari);
-                        _db.Entry(mainAbyari).State = EntityState.Modified;
+                        abyariReferal.statusErja = true;
+                        _db.Tbl_AbyariReferal.Attach(abyariReferal);
+                        _db.Entry(abyariReferal).State = EntityState.Modified;
                         _db.SaveChanges();
                     }
                     if (AbyariReciveReferal.Count() == 0)
@@ -349,13 +349,13 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
             AbyariSabtViewModel abyari = _iletter.ReadAbyariReport(AbyariID);
 
-            var AbyariReferal = _db.Tbl_AbyariReferal.Where(l => l.RecieveReferUserID == GetUserID && l.AbyariID == AbyariID);
-            var mainAbyari = AbyariReferal.FirstOrDefault();
-            if (AbyariReferal.Count() > 0)
+            var abyariReferals = _db.Tbl_AbyariReferal.Where(l => l.RecieveReferUserID == GetUserID && l.AbyariID == AbyariID);
+            var abyariReferal = abyariReferals.FirstOrDefault();
+            if (abyariReferals.Count() > 0)
             {
-                mainAbyari.ReadTypeRecive = 1;
-                _db.Tbl_AbyariReferal.Attach(mainAbyari);
-                _db.Entry(mainAbyari).State = EntityState.Modified;
+                abyariReferal.ReadTypeRecive = 1;
+                _db.Tbl_AbyariReferal.Attach(abyariReferal);
+                _db.Entry(abyariReferal).State = EntityState.Modified;
                 _db.SaveChanges();
             }
 
