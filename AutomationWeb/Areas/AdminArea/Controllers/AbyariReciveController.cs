@@ -308,7 +308,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         AbyariReferal AbyariReferal_Model = new AbyariReferal()
                         {
                             AbyariID = AbyariID,
-                            ReadTypeRecive = 0,
+                            ReadTypeRecive = (byte)ReadAbyariType.Nakhande,
                             mainUserID = mainUserId,
                             ReferUserID = _usermanager.GetUserId(HttpContext.User),
                             RecieveReferUserID = recivedUserID,
