@@ -75,7 +75,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 todate = "1500/01/01";
             }
 
-            var MyReterList = _iletter.MyAbyariStatusRecive(_usermanager.GetUserId(HttpContext.User),
+            var abyariStatusList = _iletter.MyAbyariStatusRecive(_usermanager.GetUserId(HttpContext.User),
                 AutomationWeb.CommonLayer.PublicClass.ConvertDateTime.ConvertShamsiToMiladi(fromdate),
                 AutomationWeb.CommonLayer.PublicClass.ConvertDateTime.ConvertShamsiToMiladi(todate),
                 searchTypeselected, inputsearch);
@@ -85,7 +85,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             ViewBag.year = _year;
             if (!string.IsNullOrEmpty(_year))
             {
-                MyReterList = MyReterList.Where(r => r.YearZeraee == _year).ToList();
+                abyariStatusList = abyariStatusList.Where(r => r.YearZeraee == _year).ToList();
             }
 
             #endregion
@@ -95,7 +95,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             var userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
             ViewBag.userJobId = userJobId;
-            return View(MyReterList.OrderByDescending(l => l.AbyariID));
+            return View(abyariStatusList.OrderByDescending(l => l.AbyariID));
         }
 
         public void TreeViewCreator()
@@ -172,13 +172,13 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     );
                     var GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
 
-                    var s = _db.Tbl_AbyariStatusReferal.Where(l => l.RecieveReferUserID == GetUserID && l.AbyariStatusID == IDStatusAbyari);
-                    var AbyariRefferal = s.FirstOrDefault();
-                    if (s.Count() > 0)
+                    var receivedReferals = _db.Tbl_AbyariStatusReferal.Where(l => l.RecieveReferUserID == GetUserID && l.AbyariStatusID == IDStatusAbyari);
+                    var receivedReferal = receivedReferals.FirstOrDefault();
+                    if (receivedReferals.Count() > 0)
                     {
-                        AbyariRefferal.statusErja = true;
-                        _db.Tbl_AbyariStatusReferal.Attach(AbyariRefferal);
-                        _db.Entry(AbyariRefferal).State = EntityState.Modified;
+                        receivedReferal.statusErja = true;
+                        _db.Tbl_AbyariStatusReferal.Attach(receivedReferal);
+                        _db.Entry(receivedReferal).State = EntityState.Modified;
                         _db.SaveChanges();
                     }
 
@@ -221,39 +221,39 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             ViewBag.getUserID = GetUserID;
 
 
-            int j;
+            int userJobId;
 
-            j = _context.userjobUW.Get(s => s.UserID == _usermanager.GetUserId(HttpContext.User) &&
+            userJobId = _context.userjobUW.Get(s => s.UserID == _usermanager.GetUserId(HttpContext.User) &&
                                   s.StstusEntesabJob == true ).
                                   Select(s => s.jobsChartID).Single();
 
-            var li = _db.Tbl_AbyariStatusReferal.Where(l => l.AbyariStatusID == IDStatusAbyari &&
+            var receivedReferals = _db.Tbl_AbyariStatusReferal.Where(l => l.AbyariStatusID == IDStatusAbyari &&
             l.RecieveReferUserID == GetUserID);
 
-            var AbyariRefferal = li.FirstOrDefault();
-            if (li.Count() > 0)
+            var receivedReferal = receivedReferals.FirstOrDefault();
+            if (receivedReferals.Count() > 0)
             {
-                AbyariRefferal.ReciveJobID = j.ToString();
-                AbyariRefferal.UserReciveSignaturID = _usermanager.GetUserId(HttpContext.User);
-                AbyariRefferal.statusTaeedRecive = true;
+                receivedReferal.ReciveJobID = userJobId.ToString();
+                receivedReferal.UserReciveSignaturID = _usermanager.GetUserId(HttpContext.User);
+                receivedReferal.statusTaeedRecive = true;
 
-                _db.Tbl_AbyariStatusReferal.Attach(AbyariRefferal);
-                _db.Entry(AbyariRefferal).State = EntityState.Modified;
+                _db.Tbl_AbyariStatusReferal.Attach(receivedReferal);
+                _db.Entry(receivedReferal).State = EntityState.Modified;
                 _db.SaveChanges();
             }
 
-            var li2 = _db.Tbl_AbyariStatusReferal.Where(l => l.AbyariStatusID == IDStatusAbyari &&
+            var sentReferals = _db.Tbl_AbyariStatusReferal.Where(l => l.AbyariStatusID == IDStatusAbyari &&
             l.ReferUserID == GetUserID);
 
-            var AbyariRefferal2 = li2.FirstOrDefault();
-            if (li2.Count() > 0)
+            var sentReferal = sentReferals.FirstOrDefault();
+            if (sentReferals.Count() > 0)
             {
-                AbyariRefferal2.SenderJobID = j.ToString();
-                AbyariRefferal2.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
-                AbyariRefferal2.statusTaeedRecive = true;
+                sentReferal.SenderJobID = userJobId.ToString();
+                sentReferal.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
+                sentReferal.statusTaeedRecive = true;
 
-                _db.Tbl_AbyariStatusReferal.Attach(AbyariRefferal2);
-                _db.Entry(AbyariRefferal2).State = EntityState.Modified;
+                _db.Tbl_AbyariStatusReferal.Attach(sentReferal);
+                _db.Entry(sentReferal).State = EntityState.Modified;
                 _db.SaveChanges();
             }
 
@@ -267,13 +267,13 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             StiReport report = new StiReport();
             var GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
 
-            var s = _db.Tbl_AbyariStatusReferal.Where(l => l.RecieveReferUserID == GetUserID && l.AbyariStatusID == IDStatusAbyari);
-            var AbyariRefferal = s.FirstOrDefault();
-            if (s.Count() > 0)
+            var receivedReferals = _db.Tbl_AbyariStatusReferal.Where(l => l.RecieveReferUserID == GetUserID && l.AbyariStatusID == IDStatusAbyari);
+            var receivedReferal = receivedReferals.FirstOrDefault();
+            if (receivedReferals.Count() > 0)
             {
-                AbyariRefferal.ReadTypeRecive = 1;
-                _db.Tbl_AbyariStatusReferal.Attach(AbyariRefferal);
-                _db.Entry(AbyariRefferal).State = EntityState.Modified;
+                receivedReferal.ReadTypeRecive = 1;
+                _db.Tbl_AbyariStatusReferal.Attach(receivedReferal);
+                _db.Entry(receivedReferal).State = EntityState.Modified;
                 _db.SaveChanges();
             }
 
@@ -289,8 +289,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportAbyariKodDahiStatus.mrt"));
-            var strcn = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-            (report.Dictionary.Databases["ReportStatus"] as StiSqlDatabase).ConnectionString = strcn;
+            var connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            (report.Dictionary.Databases["ReportStatus"] as StiSqlDatabase).ConnectionString = connectionString;
             return StiNetCoreReportResponse.ResponseAsHtml(report);
         }
     }
