@@ -162,9 +162,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             report["FullNamePeymankar"] = FullNamePeymankar;
             report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
             report["TaheeReport"] = _iletter.GetuserIdInfo(WriterUserIdCurrent);
-            StiImage im = new StiImage();
-            im.Image = System.Drawing.Image.FromFile("wwwroot/Upload/SignatureImage/" + Abyari.SignatureCreator);
-            report["signatureCreator"] = im.Image;
+            StiImage signatureImage = new StiImage();
+            signatureImage.Image = System.Drawing.Image.FromFile("wwwroot/Upload/SignatureImage/" + Abyari.SignatureCreator);
+            report["signatureCreator"] = signatureImage.Image;
             StiFontCollection.AddFontFile("wwwroot/fonts/bmitra/B_Mitra.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
