@@ -279,7 +279,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                     var last = _db.Tbl_Abyari.OrderByDescending(n => n.AbyariID).FirstOrDefault();
 
-                    int AbyariID = Convert.ToInt32((last == null ? 0 : last.AbyariID) + 1);
+                    int AbyariID = (last == null ? 0 : last.AbyariID) + 1;
                     var AbyariNumber = model.Year + "/" + Convert.ToString(AbyariID);
                     DateTime CreateDateAmaliyat = DateTime.Now;
                     var Abyari = _mapper.Map<Abyari>(model);
@@ -298,8 +298,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     model.RandTakmilyKodDahi = opidTakmilyKodDahi;
                     model.RandTaEmrozAbyari = sumopidRandTaEmrozAbyari;
                     model.RandTaEmrozkodDahi = opidRandTaEmrozkodDahi;
-                    model.AbyariNumber = AbyariNumber.ToString();
-                    model.UserID = getUserID.ToString();
+                    model.AbyariNumber = AbyariNumber;
+                    model.UserID = getUserID;
                     model.DraftType = 1;
                     model.OfficeName = opidNameOffice;
                     model.YearZeraee = _year;
