@@ -382,7 +382,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                      " => " + cultureInfo.NumberFormat.NumberDecimalSeparator);
 
             ViewBag.OpertionChartID = idgetidOpration;
-            var mm = _db.Tbl_MazareeBankDashtAndAyesh
+            var mazraeeInfo = _db.Tbl_MazareeBankDashtAndAyesh
                 .Where(c => c.IDMazareeKshtShodeh == id)
                .Select(c => new
                {
@@ -404,11 +404,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             float sumgetKodTakmili = 0;
             float sumRandAbyari = 0;
             float sumRandkodDahi = 0;
-            var CatbeMazareeBankDasht = _db.Tbl_MazareeBankDashtAndAyesh
+            var mazareeBankDasht = _db.Tbl_MazareeBankDashtAndAyesh
                 .SingleOrDefault(c => c.IDMazareeKshtShodeh == id);
-            if (CatbeMazareeBankDasht != null)
+            if (mazareeBankDasht != null)
             {
-                getHektar = CatbeMazareeBankDasht.HektarKeshtShodeh;
+                getHektar = mazareeBankDasht.HektarKeshtShodeh;
             }
 
 
@@ -434,35 +434,35 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             float EmrozTotal = getEmroz + sumgetEmroz;
             float EmrozCodTotal = getEmrozCod + sumEmrozCod;
-            float va = getEmroz / getHektar;
-            float vb = ((sumgetEmroz / getHektar) + va);
-            float vd = (getEmrozCod / getHektar);
-            float ve = (sumEmrozCod / getHektar) + vd;
-            float vg = (getAbyaritakmily / getHektar);
-            float vi = (sumgetAbyaritakmily / getHektar) + vg;
-            float vj = (getKodTakmili / getHektar);
-            float vl = (sumgetKodTakmili / getHektar);
-            float vk = (vj + vl);
-            double v = Math.Round((va), 3);
-            double v2 = Math.Round((vi), 3);
-            double v3 = Math.Round((vd), 3);
-            double v4 = Math.Round((vk), 3);
-            double v5 = Math.Round((EmrozCodTotal), 3);
-            double v6 = Math.Round((va + sumRandAbyari), 3);
-            double v7 = Math.Round((vd + sumRandkodDahi), 3);
+            float emrozPerHektar = getEmroz / getHektar;
+            float taEmrozPerHektar = ((sumgetEmroz / getHektar) + emrozPerHektar);
+            float emrozCodPerHektar = (getEmrozCod / getHektar);
+            float taEmrozCodPerHektar = (sumEmrozCod / getHektar) + emrozCodPerHektar;
+            float abyariTakmilyPerHektar = (getAbyaritakmily / getHektar);
+            float taEmrozAbyariTakmilyPerHektar = (sumgetAbyaritakmily / getHektar) + abyariTakmilyPerHektar;
+            float kodTakmiliPerHektar = (getKodTakmili / getHektar);
+            float ghabliKodTakmiliPerHektar = (sumgetKodTakmili / getHektar);
+            float taEmrozKodTakmiliPerHektar = (kodTakmiliPerHektar + ghabliKodTakmiliPerHektar);
+            double emrozPerHektarRounded = Math.Round((emrozPerHektar), 3);
+            double taEmrozAbyariTakmilyPerHektarRounded = Math.Round((taEmrozAbyariTakmilyPerHektar), 3);
+            double emrozCodPerHektarRounded = Math.Round((emrozCodPerHektar), 3);
+            double taEmrozKodTakmiliPerHektarRounded = Math.Round((taEmrozKodTakmiliPerHektar), 3);
+            double emrozCodTotalRounded = Math.Round((EmrozCodTotal), 3);
+            double randAbyariTaEmrozRounded = Math.Round((emrozPerHektar + sumRandAbyari), 3);
+            double randKodDahiTaEmrozRounded = Math.Round((emrozCodPerHektar + sumRandkodDahi), 3);
 
             return Json(new
             {
                 state = "success",
-                ataemroz_abyari = mm,
+                ataemroz_abyari = mazraeeInfo,
                 maxhectartotal = EmrozTotal,
-                va = v,
-                vi = v2,
+                va = emrozPerHektarRounded,
+                vi = taEmrozAbyariTakmilyPerHektarRounded,
                 vi2 = EmrozCodTotal,
-                vd = v3,
-                vk = v4,
-                v6 = v6,
-                v7 = v7,
+                vd = emrozCodPerHektarRounded,
+                vk = taEmrozKodTakmiliPerHektarRounded,
+                v6 = randAbyariTaEmrozRounded,
+                v7 = randKodDahiTaEmrozRounded,
 
 
             });
@@ -532,9 +532,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             if (abyariId == 0)
             { return RedirectToAction("ErrorView", "Home"); }
-            var x = _context.AbyariSabtUW.GetById(abyariId);
+            var abyari = _context.AbyariSabtUW.GetById(abyariId);
 
-            var AbyariSabt = _mapper.Map<AbyariSabtViewModel>(x);
+            var AbyariSabt = _mapper.Map<AbyariSabtViewModel>(abyari);
             if (AbyariSabt != null)
             {
                 return View(AbyariSabt);
@@ -568,24 +568,24 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             { return RedirectToAction("ErrorView", "Home"); }
 
             StiReport report = new StiReport();
-            var GetIduser = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
-            var getData = _Ileeters.ReadAbyariReport(abyariId);
+            var userId = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
+            var abyariReport = _Ileeters.ReadAbyariReport(abyariId);
             report["year"] = yearReport;
             report["month"] = monthReport;
             report["FullNamePeymankar"] = FullNamePeymankar;
             report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
-            report["TaheeReport"] = _Ileeters.GetuserIdInfo(GetIduser);
+            report["TaheeReport"] = _Ileeters.GetuserIdInfo(userId);
             StiImage imageUserSignature = new StiImage();
 
-            imageUserSignature.Image = Image.FromFile("wwwroot/Upload/SignatureImage/" + getData.SignatureCreator);
+            imageUserSignature.Image = Image.FromFile("wwwroot/Upload/SignatureImage/" + abyariReport.SignatureCreator);
             report["signatureCreator"] = imageUserSignature.Image;
 
             StiFontCollection.AddFontFile("wwwroot/fonts/bmitra/B_Mitra.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportAbyariRozanehAllViewRozaneh.mrt"));
-            string pcon = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-             ((StiSqlDatabase)report.Dictionary.Databases["ConAbyariAllReport"]).ConnectionString = pcon;
+            string connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+             ((StiSqlDatabase)report.Dictionary.Databases["ConAbyariAllReport"]).ConnectionString = connectionString;
 
             return StiNetCoreReportResponse.ResponseAsHtml(report);
         }
@@ -652,13 +652,13 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 var getabyari = _db.Tbl_Abyari
                     .Where(l => l.AbyariID == getIDAbyaei);
 
-                var getidabyapri = _db.Tbl_Abyari
+                var abyariRecord = _db.Tbl_Abyari
                     .Where(l => l.AbyariID == getIDAbyaei)
                     .SingleOrDefault();
 
                 if (getabyari.Count() > 0)
                 {
-                    var EndDateAmaliyat = getidabyapri.EndDateAmaliyat;
+                    var EndDateAmaliyat = abyariRecord.EndDateAmaliyat;
 
                     if (EndDateAmaliyat == null)
                     {
@@ -671,7 +671,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         for (int i = 0; i < selectedUserToSendList.Count(); i++)
                         {
                             var recivedUserID = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), selectedUserToSendList[i].id);
-                            var chheckAbyaeTime = _context.AbyariSendUW
+                            var existingSends = _context.AbyariSendUW
                             .Get(Rl => Rl.AbyariID == getIDAbyaei &&
                            Rl.userId_reciver == recivedUserID &&
                            Rl.userId_sender == _usermanager.GetUserId(HttpContext.User), null, "");
@@ -680,7 +680,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             u.StstusEntesabJob == true, null, "")
                             .Select(s => s.jobsChartID)
                             .Single();
-                            if (chheckAbyaeTime.Count() == 0)
+                            if (existingSends.Count() == 0)
                             {
                                 AbyariSend data = new AbyariSend()
                                 {
@@ -716,12 +716,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         }
 
 
-                        var userReciver = _context.userjobUW
+                        var userJobId = _context.userjobUW
                          .Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) &&
                          u.StstusEntesabJob == true, null, "")
                          .Select(s => s.jobsChartID)
                          .Single();
-                        if (userReciver == 8)
+                        if (userJobId == 8)
                         {
                             var abyari8 = _db.Tbl_Abyari
                               .Where(l => l.AbyariID == getIDAbyaei);
@@ -738,36 +738,36 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             }
                         }
 
-                        if (userReciver == 10)
+                        if (userJobId == 10)
                         {
-                            var abyariUserReciver = _db.Tbl_Abyari
+                            var abyari10 = _db.Tbl_Abyari
                                .Where(l => l.AbyariID == getIDAbyaei);
-                            var existAbyariUserReciver = _db.Tbl_Abyari
+                            var existAbyari10 = _db.Tbl_Abyari
                                 .Where(l => l.AbyariID == getIDAbyaei)
                                 .FirstOrDefault();
 
-                            if (abyariUserReciver.Count() > 0)
+                            if (abyari10.Count() > 0)
                             {
-                                existAbyariUserReciver.SendModiriyat = 1;
-                                _db.Tbl_Abyari.Attach(existAbyariUserReciver);
-                                _db.Entry(existAbyariUserReciver).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                                existAbyari10.SendModiriyat = 1;
+                                _db.Tbl_Abyari.Attach(existAbyari10);
+                                _db.Entry(existAbyari10).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                                 _db.SaveChanges();
                             }
                         }
 
-                        if (userReciver == 11)
+                        if (userJobId == 11)
                         {
-                            var abyariUserReciver11 = _db.Tbl_Abyari
+                            var abyari11 = _db.Tbl_Abyari
                               .Where(l => l.AbyariID == getIDAbyaei);
-                            var existAbyariUserReciver11 = _db.Tbl_Abyari
+                            var existAbyari11 = _db.Tbl_Abyari
                                 .Where(l => l.AbyariID == getIDAbyaei)
                                 .FirstOrDefault();
 
-                            if (abyariUserReciver11.Count() > 0)
+                            if (abyari11.Count() > 0)
                             {
-                                existAbyariUserReciver11.SendModiriyat = 1;
-                                _db.Tbl_Abyari.Attach(existAbyariUserReciver11);
-                                _db.Entry(existAbyariUserReciver11).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                                existAbyari11.SendModiriyat = 1;
+                                _db.Tbl_Abyari.Attach(existAbyari11);
+                                _db.Entry(existAbyari11).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                                 _db.SaveChanges();
                             }
                         }
@@ -803,9 +803,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         public void TreeViewCreator()
         {
 
-            var selectedValues = new List<TreeViewModel>();
+            var treeViewModels = new List<TreeViewModel>();
 
-            selectedValues.Add(new TreeViewModel { id = "1", text = "مدیرعامل", parent = "#" });
+            treeViewModels.Add(new TreeViewModel { id = "1", text = "مدیرعامل", parent = "#" });
 
 
             var getJobsInfo = _Ileeters.JobsChartWithUserInfo();
@@ -815,11 +815,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 int id = item.JobsChartID;
                 do
                 {
-                    id = id + (selectedValues.Where(r => r.id == id.ToString()).Count() > 0 ? 200 : 0);
+                    id = id + (treeViewModels.Where(r => r.id == id.ToString()).Count() > 0 ? 200 : 0);
 
-                } while (selectedValues.Where(r => r.id == id.ToString()).Count() > 0);
+                } while (treeViewModels.Where(r => r.id == id.ToString()).Count() > 0);
 
-                selectedValues.Add(new TreeViewModel
+                treeViewModels.Add(new TreeViewModel
                 {
                     id = id.ToString(),
                     parent = item.JobsChartLevel.ToString(),
@@ -832,7 +832,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         .Get(uj => uj.StstusEntesabJob == true, null, "")
                         .Select(uj => uj.jobsChartID).ToList());
 
-            ViewBag.JobJson = JsonConvert.SerializeObject(selectedValues);
+            ViewBag.JobJson = JsonConvert.SerializeObject(treeViewModels);
         }
 
 
