@@ -205,12 +205,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     sum_Abyaritakmily += Convert.ToDouble(item.Abyaritakmily) + Convert.ToDouble(item.KodTakmili);
                     idAbyari = item.AbyariID;
                 }
-                Result.Add(new { OpId = o.Id, OpName = operations.Where(r => r.OpertionChartID == o.Id).FirstOrDefault().OpertionChartName, sum_FazayeAmaliyAb = Convert.ToDouble(Math.Round(sum_FazayeAmaliyAb, 3)), sum_JarimehAbyari = Convert.ToDouble(Math.Round(sum_JarimehAbyari, 3)), sum_Abyaritakmily = Convert.ToDouble(Math.Round(sum_FazayeAmaliyAb - sum_JarimehAbyari, 3)), ConvertToHororf = AddToHarf.GetStr(Convert.ToDouble(Math.Round(sum_FazayeAmaliyAb - sum_JarimehAbyari, 3)).ToString() ?? "") });
-                pasAnjamShodehAbKhakPlant = Convert.ToDouble(Math.Round(sum_FazayeAmaliyAb, 3));
-                pasjarimehAbKhakPlant = Convert.ToDouble(Math.Round(sum_JarimehAbyari, 3));
-                sumTakmili_AnjamShodeKhakPlant = Convert.ToDouble(Math.Round(sum_JarimehAbyari + sum_Abyaritakmily, 3));
+                Result.Add(new { OpId = o.Id, OpName = operations.Where(r => r.OpertionChartID == o.Id).FirstOrDefault().OpertionChartName, sum_FazayeAmaliyAb = Math.Round(sum_FazayeAmaliyAb, 3), sum_JarimehAbyari = Math.Round(sum_JarimehAbyari, 3), sum_Abyaritakmily = Math.Round(sum_FazayeAmaliyAb - sum_JarimehAbyari, 3), ConvertToHororf = AddToHarf.GetStr(Math.Round(sum_FazayeAmaliyAb - sum_JarimehAbyari, 3).ToString() ?? "") });
+                pasAnjamShodehAbKhakPlant = Math.Round(sum_FazayeAmaliyAb, 3);
+                pasjarimehAbKhakPlant = Math.Round(sum_JarimehAbyari, 3);
+                sumTakmili_AnjamShodeKhakPlant = Math.Round(sum_JarimehAbyari + sum_Abyaritakmily, 3);
                 ViewBag.AbyariId = idAbyari;
-                pasTaeedShodehAbKhakPlant = Convert.ToDouble(Math.Round(pasAnjamShodehAbKhakPlant - sum_JarimehAbyari, 3));
+                pasTaeedShodehAbKhakPlant = Math.Round(pasAnjamShodehAbKhakPlant - sum_JarimehAbyari, 3);
             }
 
             ViewBag.Result = Result;
