@@ -224,7 +224,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             {
                 //****getJobIDCurrent****
                 var getJobIDCurrent = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
-                var getDataPartial = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
+                var userId = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
                 var array = JsonConvert.DeserializeObject<Rec[]>(matrix);
                 var peymankerOprList = _db.Tbl_GheymatGharadadHajmOperation.Where(r => r.IDPeymankar == getIDPeymankar).ToList();
                 var listAbyari = _db.Tbl_Abyari.Where(p => p.Month == getMonth && p.Year == getYear && p.CreateDateAmaliyat >= ConvertDateTime.ConvertShamsiToMiladi(getDateAz) && p.CreateDateAmaliyat < ConvertDateTime.ConvertShamsiToMiladi(getDateTa).AddDays(1) && p.IDPeymankar == getIDPeymankar && p.Year == getYear).ToList().Where(w => peymankerOprList.Any(q => q.OpertionChartID == w.IDOpration)).ToList();
@@ -241,7 +241,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         IDPeymankar = getIDPeymankar,
                         Jarimeh = rec.penalty,
                         ConvertToHororf = rec.horof,
-                        UserID = getDataPartial,
+                        UserID = userId,
                         Month = getMonth,
                         Year = getYear,
                         TaeedShodeh = rec.complete,
@@ -299,13 +299,13 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     else
                     {
                         var getJobIDCurrent = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
-                        var getDataPartial = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
-                        ViewBag.getUserID = getDataPartial;
+                        var userId = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
+                        ViewBag.getUserID = userId;
                         var itemAbyariStatus = _mapper.Map<AbyariStatus>(model);
                         _context.AbyariStatusUW.Create(itemAbyariStatus);
                         itemAbyariStatus.JobID = getJobIDCurrent;
                         itemAbyariStatus.AbyariID = AbyariId;
-                        itemAbyariStatus.UserID = getDataPartial.ToString();
+                        itemAbyariStatus.UserID = userId;
                         itemAbyariStatus.DraftType = 1;
                         itemAbyariStatus.DateCreate = DateTime.Now;
                         _context.save();
@@ -368,16 +368,16 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     return Json(new { status = "noletterselected" });
                 }
 
-                var selectedStatus = JsonConvert.DeserializeObject<List<TreeViewModel>>(getSelectedUserToSent);
-                if (selectedStatus.Count == 0)
+                var selectedUsers = JsonConvert.DeserializeObject<List<TreeViewModel>>(getSelectedUserToSent);
+                if (selectedUsers.Count == 0)
                 {
                     return Json(new { status = "nouserselected" });
                 }
                 else
                 {
-                    for (int i = 0; i < selectedStatus.Count; i++)
+                    for (int i = 0; i < selectedUsers.Count; i++)
                     {
-                        AbyariStatusSend asid = new AbyariStatusSend
+                        AbyariStatusSend abyariStatusSend = new AbyariStatusSend
                         {
                             AbyariStatusID = getIDStatusAbyaei,
                             ReadType = false,
@@ -385,9 +385,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             userId_sender = _usermanager.GetUserId(HttpContext.User),
                             UserId = _usermanager.GetUserId(HttpContext.User),
                             Description = getDesc,
-                            userId_reciver = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), selectedStatus[i].id)
+                            userId_reciver = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), selectedUsers[i].id)
                         };
-                        _context.AbyariStatusSendUW.Create(asid);
+                        _context.AbyariStatusSendUW.Create(abyariStatusSend);
                     }
 
                     _Ileeters.ExitAbyariStatusFromDraft(getIDStatusAbyaei, _usermanager.GetUserId(HttpContext.User));
@@ -448,8 +448,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportAbyariKodDahiStatus.mrt"));
-            var conect = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-            (report.Dictionary.Databases["ReportStatus"] as StiSqlDatabase).ConnectionString = conect;
+            var connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            (report.Dictionary.Databases["ReportStatus"] as StiSqlDatabase).ConnectionString = connectionString;
             return StiNetCoreReportResponse.ResponseAsHtml(report);
         }
     }
