@@ -116,22 +116,22 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             try
             {
-                List<TreeViewModel> userid = Newtonsoft.Json.JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
-                if (userid.Count == 0) return Json(new { result = "nouserselected" });
-                foreach (var selectedUser in userid)
+                List<TreeViewModel> selectedUsers = Newtonsoft.Json.JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
+                if (selectedUsers.Count == 0) return Json(new { result = "nouserselected" });
+                foreach (var selectedUser in selectedUsers)
                 {
                     string checkUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUser.id);
                     if (_context.AbyariStatusReferalUW.Get(Rl => Rl.AbyariStatusID == IDStatusAbyari && Rl.RecieveReferUserID == checkUserID && Rl.ReferUserID == _usermanager.GetUserId(this.HttpContext.User), null, "").Count() > 0)
                         return Json(new { result = "repeat" });
                 }
-                for (var i = 0; i < userid.Count; i++)
+                for (var i = 0; i < selectedUsers.Count; i++)
                 {
-                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), userid[i].id);
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUsers[i].id);
                     var query = _context.AbyariStatusReferalUW.Get(Rl => Rl.AbyariStatusID == IDStatusAbyari && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(this.HttpContext.User), null, "");
                     var jobid_sender = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(this.HttpContext.User) && u.StstusEntesabJob == true, null, "").Select(s => s.jobsChartID).Single();
                     if (query.Count() == 0)
                     {
-                        AbyariStatusReferal UL = new AbyariStatusReferal
+                        AbyariStatusReferal abyariStatusReferal = new AbyariStatusReferal
                         {
                             AbyariStatusID = IDStatusAbyari,
                             ReadTypeSender = ((byte)ReadTypeUserAbyariStatus.EercalShode),
@@ -144,67 +144,67 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                         };
 
-                        var m = _db.Tbl_AbyariStatusSend.Where(l => l.AbyariStatusID == IDStatusAbyari && l.userId_reciver == _usermanager.GetUserId(this.HttpContext.User));
-                        var s = m.SingleOrDefault();
-                        if (m.Count() > 0)
+                        var abyariStatusSends = _db.Tbl_AbyariStatusSend.Where(l => l.AbyariStatusID == IDStatusAbyari && l.userId_reciver == _usermanager.GetUserId(this.HttpContext.User));
+                        var abyariStatusSend = abyariStatusSends.SingleOrDefault();
+                        if (abyariStatusSends.Count() > 0)
                         {
-                            s.statusErsal = true;
-                            _db.Tbl_AbyariStatusSend.Attach(s);
-                            _db.Entry(s).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                            abyariStatusSend.statusErsal = true;
+                            _db.Tbl_AbyariStatusSend.Attach(abyariStatusSend);
+                            _db.Entry(abyariStatusSend).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                             _db.SaveChanges();
 
                         }
 
                         if (jobid_sender == 13 || jobid_sender == 14 || jobid_sender == 15 || jobid_sender == 16)
                         {
-                            var m_s = _db.Tbl_AbyariStatus.Where(l => l.IDStatusAbyari == IDStatusAbyari);
-                            var s_2 = m_s.FirstOrDefault();
-                            if (m_s.Count() > 0)
+                            var abyariStatuses = _db.Tbl_AbyariStatus.Where(l => l.IDStatusAbyari == IDStatusAbyari);
+                            var abyariStatus = abyariStatuses.FirstOrDefault();
+                            if (abyariStatuses.Count() > 0)
                             {
-                                s_2.SendModiriatStatus = (byte)ReadAbyariType.Nakhande;
+                                abyariStatus.SendModiriatStatus = (byte)ReadAbyariType.Nakhande;
 
-                                _db.Tbl_AbyariStatus.Attach(s_2);
-                                _db.Entry(s_2).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                                _db.Tbl_AbyariStatus.Attach(abyariStatus);
+                                _db.Entry(abyariStatus).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                                 _db.SaveChanges();
                             }
                         }
                         if (jobid_sender == 10)
                         {
-                            var m_10 = _db.Tbl_AbyariStatus.Where(l => l.IDStatusAbyari == IDStatusAbyari);
-                            var s_10 = m_10.FirstOrDefault();
-                            if (m_10.Count() > 0)
+                            var abyariStatuses = _db.Tbl_AbyariStatus.Where(l => l.IDStatusAbyari == IDStatusAbyari);
+                            var abyariStatus = abyariStatuses.FirstOrDefault();
+                            if (abyariStatuses.Count() > 0)
                             {
-                                s_10.SendMoavenKeshsavarzi = ((byte)ReadAbyariType.Nakhande);
-                                _db.Tbl_AbyariStatus.Attach(s_10);
-                                _db.Entry(s_10).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                                abyariStatus.SendMoavenKeshsavarzi = ((byte)ReadAbyariType.Nakhande);
+                                _db.Tbl_AbyariStatus.Attach(abyariStatus);
+                                _db.Entry(abyariStatus).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                                 _db.SaveChanges();
                             }
                         }
                         if (jobid_sender == 11)
                         {
-                            var m_11 = _db.Tbl_AbyariStatus.Where(l => l.IDStatusAbyari == IDStatusAbyari);
-                            var s_11 = m_11.FirstOrDefault();
-                            if (m_11.Count() > 0)
+                            var abyariStatuses = _db.Tbl_AbyariStatus.Where(l => l.IDStatusAbyari == IDStatusAbyari);
+                            var abyariStatus = abyariStatuses.FirstOrDefault();
+                            if (abyariStatuses.Count() > 0)
                             {
-                                s_11.SendMoavenKeshsavarzi = ((byte)ReadAbyariType.Nakhande);
-                                _db.Tbl_AbyariStatus.Attach(s_11);
-                                _db.Entry(s_11).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                                abyariStatus.SendMoavenKeshsavarzi = ((byte)ReadAbyariType.Nakhande);
+                                _db.Tbl_AbyariStatus.Attach(abyariStatus);
+                                _db.Entry(abyariStatus).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                                 _db.SaveChanges();
                             }
                         }
                         if (jobid_sender == 5)
                         {
-                            var m_5 = _db.Tbl_AbyariStatus.Where(l => l.IDStatusAbyari == IDStatusAbyari);
-                            var s_5 = m_5.FirstOrDefault();
-                            if (m_5.Count() > 0)
+                            var abyariStatuses = _db.Tbl_AbyariStatus.Where(l => l.IDStatusAbyari == IDStatusAbyari);
+                            var abyariStatus = abyariStatuses.FirstOrDefault();
+                            if (abyariStatuses.Count() > 0)
                             {
-                                s_5.SendMali = ((byte)ReadAbyariType.Nakhande);
-                                _db.Tbl_AbyariStatus.Attach(s_5);
-                                _db.Entry(s_5).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                                abyariStatus.SendMali = ((byte)ReadAbyariType.Nakhande);
+                                _db.Tbl_AbyariStatus.Attach(abyariStatus);
+                                _db.Entry(abyariStatus).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                                 _db.SaveChanges();
                             }
                         }
-                        _context.AbyariStatusReferalUW.Create(UL);
+                        _context.AbyariStatusReferalUW.Create(abyariStatusReferal);
                         _context.save();
                     }
                     else
@@ -229,23 +229,23 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         public IActionResult TaeedAbyaristatus(int IDStatusAbyari, string mainUserId, string loginjobId)
         {
 
-            var m = _db.Tbl_AbyariStatusReferal.Where(l => l.AbyariStatusID == IDStatusAbyari && l.ReferUserID == _usermanager.GetUserId(this.HttpContext.User));
-            var s = m.FirstOrDefault();
+            var abyariStatusReferals = _db.Tbl_AbyariStatusReferal.Where(l => l.AbyariStatusID == IDStatusAbyari && l.ReferUserID == _usermanager.GetUserId(this.HttpContext.User));
+            var abyariStatusReferal = abyariStatusReferals.FirstOrDefault();
 
-            var m2 = _db.Tbl_AbyariStatusSend.Where(l => l.AbyariStatusID == IDStatusAbyari && l.userId_reciver == _usermanager.GetUserId(this.HttpContext.User));
-            var s2 = m2.SingleOrDefault();
-            if (m2.Count() > 0)
+            var abyariStatusSends = _db.Tbl_AbyariStatusSend.Where(l => l.AbyariStatusID == IDStatusAbyari && l.userId_reciver == _usermanager.GetUserId(this.HttpContext.User));
+            var abyariStatusSend = abyariStatusSends.SingleOrDefault();
+            if (abyariStatusSends.Count() > 0)
             {
-                s2.statusTaeed = true;
-                _db.Tbl_AbyariStatusSend.Attach(s2);
-                _db.Entry(s2).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                abyariStatusSend.statusTaeed = true;
+                _db.Tbl_AbyariStatusSend.Attach(abyariStatusSend);
+                _db.Entry(abyariStatusSend).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
-            if (m.Count() > 0)
+            if (abyariStatusReferals.Count() > 0)
             {
-                s.UserSenderSignaturID = _usermanager.GetUserId(this.HttpContext.User);
-                _db.Tbl_AbyariStatusReferal.Attach(s);
-                _db.Entry(s).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                abyariStatusReferal.UserSenderSignaturID = _usermanager.GetUserId(this.HttpContext.User);
+                _db.Tbl_AbyariStatusReferal.Attach(abyariStatusReferal);
+                _db.Entry(abyariStatusReferal).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
 
@@ -263,15 +263,15 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
 
             var report = new StiReport();
-            string useridlast = _iletter.GetuserId(_usermanager.GetUserId(this.HttpContext.User));
+            string userId = _iletter.GetuserId(_usermanager.GetUserId(this.HttpContext.User));
 
-            var m_2 = _db.Tbl_AbyariStatusSend.Where(l => l.AbyariStatusID == IDStatusAbyari && l.userId_reciver == _usermanager.GetUserId(this.HttpContext.User));
-            var s_2 = m_2.SingleOrDefault();
-            if (m_2.Count() > 0)
+            var abyariStatusSends = _db.Tbl_AbyariStatusSend.Where(l => l.AbyariStatusID == IDStatusAbyari && l.userId_reciver == _usermanager.GetUserId(this.HttpContext.User));
+            var abyariStatusSend = abyariStatusSends.SingleOrDefault();
+            if (abyariStatusSends.Count() > 0)
             {
-                s_2.ReadType = true;
-                _db.Tbl_AbyariStatusSend.Attach(s_2);
-                _db.Entry(s_2).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                abyariStatusSend.ReadType = true;
+                _db.Tbl_AbyariStatusSend.Attach(abyariStatusSend);
+                _db.Entry(abyariStatusSend).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
 
@@ -283,7 +283,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             report["DateTa"] = DateTa;
             report["fullnamepeymankar"] = fullnamepeymankar;
             report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(System.DateTime.Now, "yyyy/MM/dd");
-            report["TaheeReport"] = _iletter.GetuserIdInfo(useridlast);
+            report["TaheeReport"] = _iletter.GetuserIdInfo(userId);
             StiFontCollection.AddFontFile("wwwroot/fonts/bmitra/B_Mitra.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
