@@ -123,23 +123,23 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
         public void TreeViewCreator()
         {
-            List<TreeViewModel> model = new List<TreeViewModel>();
+            List<TreeViewModel> treeViewModels = new List<TreeViewModel>();
             // The root node uses parent "#" as the tree's top marker, and its id "1" is taken, so
             // a chart row with id 1 is moved to 201.
-            model.Add(new TreeViewModel() { id = "1", parent = "#", text = "مدیرعامل" });
-            var ChartJobuser = _iletter.JobsChartWithUserInfo();
-            foreach (var item in ChartJobuser)
+            treeViewModels.Add(new TreeViewModel() { id = "1", parent = "#", text = "مدیرعامل" });
+            var jobs = _iletter.JobsChartWithUserInfo();
+            foreach (var item in jobs)
             {
                 int id = item.JobsChartID;
                 // A post may appear once per user, so repeated chart ids are shifted by 200 until
                 // unused; id 5 seen twice becomes 5 and 205. Children still point at the unshifted
                 // level as parent.
-                while (model.Count(r => r.id == id.ToString()) > 0)
+                while (treeViewModels.Count(r => r.id == id.ToString()) > 0)
                 {
                     id = id + 200;
 
                 }
-                model.Add(new TreeViewModel
+                treeViewModels.Add(new TreeViewModel
                 {
                     id = id.ToString(),
                     parent = item.JobsChartLevel.ToString(),
@@ -150,7 +150,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             ViewBag.ReservedJobList = JsonConvert.SerializeObject(_context.userjobUW.Get(
                 uj => uj.StstusEntesabJob == true)
             .Select(uj => uj.jobsChartID).ToList());
-            ViewBag.JobJson = JsonConvert.SerializeObject(model);
+            ViewBag.JobJson = JsonConvert.SerializeObject(treeViewModels);
         }
 
         //کد دهی وضعیت برای ابیاری
