@@ -84,8 +84,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             // Returns the ID and name of each operation whose chart level equals id. An unknown
             // level gives state "success" with an empty data array.
-            var manager = _db.Tbl_Opertion.Where(c => c.OpertionChartLevel == id);
-            var list = manager.Select(c => new { c.OpertionChartID, c.OpertionChartName }).ToList();
+            var operations = _db.Tbl_Opertion.Where(c => c.OpertionChartLevel == id);
+            var list = operations.Select(c => new { c.OpertionChartID, c.OpertionChartName }).ToList();
             return Json(new { state = "success", data = list });
 
 
@@ -97,8 +97,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             // The parameter is named idd, so the posted field must use that name for the binding
             // to fill it. Otherwise it stays 0.
-            var manager = _db.Tbl_Office.Where(c => c.OfficeChartLevel == idd);
-            var list = manager.Select(c => new { c.OfficeChartID, c.OfficeChartName }).ToList();
+            var offices = _db.Tbl_Office.Where(c => c.OfficeChartLevel == idd);
+            var list = offices.Select(c => new { c.OfficeChartID, c.OfficeChartName }).ToList();
             return Json(new { state = "success", data = list });
 
 
@@ -168,8 +168,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             // Filters farms by MazareeLevel equal to idm and returns each farm's ID and number.
             // With no match, data is an empty array.
-            var manager = _db.Tbl_MazareeManage.Where(c => c.MazareeLevel == idm);
-            var list = manager.Select(c => new { c.IDMazraeeManage, c.NumberMazraee }).ToList();
+            var mazarees = _db.Tbl_MazareeManage.Where(c => c.MazareeLevel == idm);
+            var list = mazarees.Select(c => new { c.IDMazraeeManage, c.NumberMazraee }).ToList();
             return Json(new { state = "success", data = list });
 
 
@@ -199,9 +199,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             if (ModelState.IsValid)
             {
 
-                var newPeime = _mapper.Map<AbyariZamanbandi>(model);
-                _context.AbyariZamanbandiUW.Create(newPeime);
-                newPeime.CreatDate = DateTime.Now;
+                var abyariZamanbandi = _mapper.Map<AbyariZamanbandi>(model);
+                _context.AbyariZamanbandiUW.Create(abyariZamanbandi);
+                abyariZamanbandi.CreatDate = DateTime.Now;
                 _context.save();
                 
                 // Redirecting after the save means a browser refresh reloads the empty form and
