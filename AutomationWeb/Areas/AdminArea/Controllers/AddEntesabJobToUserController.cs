@@ -30,36 +30,36 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         public IActionResult Index(string inputsearch = "", int page = 1)
         {
 
-            var thislist = _Ileeters.UserManagerSearchAsli(inputsearch);
+            var users = _Ileeters.UserManagerSearchAsli(inputsearch);
 
 
-            var grouplist = new List<SelectListItem>();
-            for (int i = 1; i <= (thislist.Count() / 10) + (thislist.Count() % 10 == 0 ? 0 : 1); i++)
+            var pages = new List<SelectListItem>();
+            for (int i = 1; i <= (users.Count() / 10) + (users.Count() % 10 == 0 ? 0 : 1); i++)
             {
-                grouplist.Add(new SelectListItem(String.Format("صفحه {0}", i), i.ToString(), i == page));
+                pages.Add(new SelectListItem(String.Format("صفحه {0}", i), i.ToString(), i == page));
             }
 
-            thislist = thislist.Skip(10 * (page - 1)).Take(10).ToList();
-            ViewBag.Pages = grouplist;
+            users = users.Skip(10 * (page - 1)).Take(10).ToList();
+            ViewBag.Pages = pages;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
-            return View(thislist);
+            return View(users);
         }
 
         [HttpGet]
         public IActionResult AddJobEntesabToUser(string userid, string UserFirstName, string UserFamily)
         {
 
-            var data = new List<TreeViewModel>();
-            data.Add(new TreeViewModel { id = "1", text = "مدیرعامل", parent = "#" });
+            var treeViewModels = new List<TreeViewModel>();
+            treeViewModels.Add(new TreeViewModel { id = "1", text = "مدیرعامل", parent = "#" });
             foreach (var item in _contecxt.jobsChartUW.Get(j => j.JobsChartLevel != 0))
             {
-                data.Add(new TreeViewModel { id = item.jobsChartID.ToString(), parent = item.JobsChartLevel.ToString(), text = item.JobsChartName.ToString() });
+                treeViewModels.Add(new TreeViewModel { id = item.jobsChartID.ToString(), parent = item.JobsChartLevel.ToString(), text = item.JobsChartName.ToString() });
 
             }
 
             ViewBag.fullName = UserFirstName + " " + UserFamily;
             ViewBag.userid = userid;
-            ViewBag.JobJson = JsonConvert.SerializeObject(data);
+            ViewBag.JobJson = JsonConvert.SerializeObject(treeViewModels);
 
             return View();
         }
@@ -92,8 +92,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             if (userId == null)
                 return RedirectToAction("ErrorView", "Home");
             var model = _contecxt.userjobUW.Get(uj => uj.UserID == userId, null, "Jobs");
-            var model2 = model.Where(m => m.StstusEntesabJob).ToList();
-            if (model2.Count() > 0)
+            var activeJobs = model.Where(m => m.StstusEntesabJob).ToList();
+            if (activeJobs.Count() > 0)
                 ViewBag.checkJob = 1;
             ViewBag.userId = userId;
             return View(model);
