@@ -284,7 +284,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             var resultMazraee = _db.Tbl_MazareeBankDashtAndAyesh.SingleOrDefault(n => n.IDMazareeKshtShodeh == id);
             if(resultMazraee != null)
             {
-                getHektar = Convert.ToDouble(Math.Round(resultMazraee.HektarKeshtShodeh, 3));
+                getHektar = Math.Round(resultMazraee.HektarKeshtShodeh, 3);
             }
            
             var resultSum = 0.0;
@@ -296,10 +296,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     resultSum += r.HektarAnjamEmroz;
                 }
 
-                var GetNumber = Convert.ToDouble(getHektarAnjamEmroz - getjarimeh);
+                var GetNumber = getHektarAnjamEmroz - getjarimeh;
 
                 var test01 = resultSum + GetNumber;
-                var a = Convert.ToDouble(Math.Round(test01, 3));
+                var a = Math.Round(test01, 3);
                 return Json(new { status = "success", partlist = result, getHektar = a });
             }
             else
@@ -372,9 +372,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             double val2 = getMasahatSampashi;
             var val = val1 / val2;
             var val3 = Math.Round(val, 4);
-            var val4 = val3;
 
-            return Json(new { status = "success", partlist = result, val4 = val4 });
+            return Json(new { status = "success", partlist = result, val4 = val3 });
         }
 
         #endregion
@@ -427,123 +426,100 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     if (idsam == 1)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamTofordi = re;
+                        result1.IDSamTofordi = result12.IDDozSemoom;
                     }
                     if (idsam == 2)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamSankor = re;
+                        result1.IDSamSankor = result12.IDDozSemoom;
                     }
                     if (idsam == 3)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamRandap = re;
+                        result1.IDSamRandap = result12.IDDozSemoom;
                     }
                     if (idsam == 4)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamAtrazin = re;
+                        result1.IDSamAtrazin = result12.IDDozSemoom;
                     }
 
                     if (idsam == 5)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamAradikan = re;
+                        result1.IDSamAradikan = result12.IDDozSemoom;
                     }
                     if (idsam == 6)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamTabosan = re;
+                        result1.IDSamTabosan = result12.IDDozSemoom;
                     }
                     if (idsam == 7)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamGiyahGit = re;
+                        result1.IDSamGiyahGit = result12.IDDozSemoom;
                     }
                     if (idsam == 8)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamGiyahVit = re;
+                        result1.IDSamGiyahVit = result12.IDDozSemoom;
                     }
                     if (idsam == 9)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamTerflan = re;
+                        result1.IDSamTerflan = result12.IDDozSemoom;
                     }
 
                     if (idsam == 10)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamNisron = re;
+                        result1.IDSamNisron = result12.IDDozSemoom;
                     }
                     if (idsam == 11)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamBoroDifakom = re;
+                        result1.IDSamBoroDifakom = result12.IDDozSemoom;
                     }
                     if (idsam == 12)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamDiyazanbon = re;
+                        result1.IDSamDiyazanbon = result12.IDDozSemoom;
                     }
                     if (idsam == 13)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamGalantSuper = re;
+                        result1.IDSamGalantSuper = result12.IDDozSemoom;
                     }
 
                     if (idsam == 14)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamLontral = re;
+                        result1.IDSamLontral = result12.IDDozSemoom;
                     }
                     if (idsam == 15)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamTilet = re;
+                        result1.IDSamTilet = result12.IDDozSemoom;
                     }
                     if (idsam == 16)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamFolikor = re;
+                        result1.IDSamFolikor = result12.IDDozSemoom;
                     }
                     if (idsam == 17)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamDeltaMetrin = re;
+                        result1.IDSamDeltaMetrin = result12.IDDozSemoom;
                     }
 
                     if (idsam == 18)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamStokler = re;
+                        result1.IDSamStokler = result12.IDDozSemoom;
                     }
                     if (idsam == 19)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamParakvit = re;
+                        result1.IDSamParakvit = result12.IDDozSemoom;
                     }
                     if (idsam == 20)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamAmatrin = re;
+                        result1.IDSamAmatrin = result12.IDDozSemoom;
                     }
 
                     if (idsam == 21)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamSitovit = re;
+                        result1.IDSamSitovit = result12.IDDozSemoom;
                     }
                     if (idsam == 22)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamFreeGit = re;
+                        result1.IDSamFreeGit = result12.IDDozSemoom;
                     }
                     if (idsam == 23)
                     {
-                        var re = result12.IDDozSemoom;
-                        result1.IDSamAbamektin = re;
+                        result1.IDSamAbamektin = result12.IDDozSemoom;
                     }
 
                     _db.Tbl_Afat.Attach(result1);
