@@ -194,12 +194,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                 result = result.Where(r => r.YearZeraee == _year).ToList();
             }
-            Vm_TblMazareeBankDashtAndAyeshViewModel sam = new Vm_TblMazareeBankDashtAndAyeshViewModel()
+            Vm_TblMazareeBankDashtAndAyeshViewModel placeholder = new Vm_TblMazareeBankDashtAndAyeshViewModel()
             {
                 IDMazareeKshtShodeh = -1,
                 NumberMazraee = "کاربر گرامی لطفاً مزرعه را انتخاب نمایید"
             };
-            result.Insert(0, sam);
+            result.Insert(0, placeholder);
             ViewBag.patternlistMazraee = result.ToList();
         }
 
@@ -207,12 +207,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         public void FillComboDastgah()
         {
             List<Dastgah> result = _context.DastgahUW.Get().ToList();
-            Dastgah sam = new Dastgah()
+            Dastgah placeholder = new Dastgah()
             {
                 IDNameDastgah = -1,
                 NameDastgah = "کاربر گرامی لطفاً ادوات مورد نظر را وارد نمایید"
             };
-            result.Insert(0, sam);
+            result.Insert(0, placeholder);
             ViewBag.patternlistDastgah = result;
         }
 
@@ -288,19 +288,19 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
            
             var resultSum = 0.0;
-            var Hektarmazrae = _db.Tbl_Afat.Where(n => n.OperitionID == idgetidOpration && n.IDMazraee == id && n.Month == getManth && n.Year == getYear ).ToList();
-            if(Hektarmazrae.Count != 0)
+            var afatList = _db.Tbl_Afat.Where(n => n.OperitionID == idgetidOpration && n.IDMazraee == id && n.Month == getManth && n.Year == getYear ).ToList();
+            if(afatList.Count != 0)
             {
                 foreach (var r in _db.Tbl_Afat.Where(p => p.OperitionID == idgetidOpration && p.IDMazraee == id && p.Month == getManth && p.Year == getYear))
                 {
                     resultSum += r.HektarAnjamEmroz;
                 }
 
-                var GetNumber = getHektarAnjamEmroz - getjarimeh;
+                var hektarKhalesEmroz = getHektarAnjamEmroz - getjarimeh;
 
-                var test01 = resultSum + GetNumber;
-                var a = Math.Round(test01, 3);
-                return Json(new { status = "success", partlist = result, getHektar = a });
+                var hektarTaEmroz = resultSum + hektarKhalesEmroz;
+                var hektarTaEmrozRounded = Math.Round(hektarTaEmroz, 3);
+                return Json(new { status = "success", partlist = result, getHektar = hektarTaEmrozRounded });
             }
             else
             {
@@ -342,17 +342,17 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     var getUserId = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
                     ViewBag.getUserID = getUserId;
 
-                    var model_0 = _mapper.Map<Afat>(model);
-                    _context.AfatUW.Create(model_0);
+                    var afat = _mapper.Map<Afat>(model);
+                    _context.AfatUW.Create(afat);
 
-                    model_0.JobID = getJobId;
-                    model_0.IDMonyGharadad = IDMonyGharadad;
-                    model_0.OperitionID = OpertionChartID;
-                    model_0.NoeeKontrol = NoeeKontrol;
-                    model_0.HektarAnjamTaEmroz = sumCountHektarAnjamTaEmroz;
-                    model_0.YearZeraee = _year;
-                    model_0.UserID = getUserId;
-                    model_0.DraftType = 1;
+                    afat.JobID = getJobId;
+                    afat.IDMonyGharadad = IDMonyGharadad;
+                    afat.OperitionID = OpertionChartID;
+                    afat.NoeeKontrol = NoeeKontrol;
+                    afat.HektarAnjamTaEmroz = sumCountHektarAnjamTaEmroz;
+                    afat.YearZeraee = _year;
+                    afat.UserID = getUserId;
+                    afat.DraftType = 1;
                     _context.save();
                     return RedirectToAction("AfatSabt", "Afat", new { msg = "سند با موفقیت ثبت گردید !" });
                 }
@@ -368,12 +368,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             var result = _db.Tbl_Sam.Where(c => c.SamID == id).Select(c => new { id = c.SamID, cname = c.NoeeSam, cname1 = c.NoeeMohasbeh, }).ToList();
 
-            double val1 = getMeghdarSam;
-            double val2 = getMasahatSampashi;
-            var val = val1 / val2;
-            var val3 = Math.Round(val, 4);
+            double meghdarSam = getMeghdarSam;
+            double masahatSampashi = getMasahatSampashi;
+            var dozSam = meghdarSam / masahatSampashi;
+            var dozSamRounded = Math.Round(dozSam, 4);
 
-            return Json(new { status = "success", partlist = result, val4 = val3 });
+            return Json(new { status = "success", partlist = result, val4 = dozSamRounded });
         }
 
         #endregion
@@ -410,120 +410,120 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 var getJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
                 var getUserId = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
                 ViewBag.getUserID = getUserId;
-                var model_0 = _mapper.Map<AfatDozSemom>(model);
-                _context.AfatDozSemomUW.Create(model_0);
+                var afatDozSemom = _mapper.Map<AfatDozSemom>(model);
+                _context.AfatDozSemomUW.Create(afatDozSemom);
 
-                model_0.MeghdarSam = MeghdarSam;
-                model_0.DozSam = sumDozSam;
-                model_0.NoeeMohasbeh = getNoeeMohasbeh;
-                model_0.DarsadSam = sumDozSam;
+                afatDozSemom.MeghdarSam = MeghdarSam;
+                afatDozSemom.DozSam = sumDozSam;
+                afatDozSemom.NoeeMohasbeh = getNoeeMohasbeh;
+                afatDozSemom.DarsadSam = sumDozSam;
                 _context.save();
 
-                var result = _db.Tbl_Afat.Where(l => l.AfatID == AfatID);
-                var result1 = result.SingleOrDefault();
-                var result12 = _db.Tbl_AfatDozSemom.Where(n => n.IDSam == idsam).OrderByDescending(n => n.IDDozSemoom).First();
-                if (result.Count() > 0)
+                var afats = _db.Tbl_Afat.Where(l => l.AfatID == AfatID);
+                var afat = afats.SingleOrDefault();
+                var lastDozSemom = _db.Tbl_AfatDozSemom.Where(n => n.IDSam == idsam).OrderByDescending(n => n.IDDozSemoom).First();
+                if (afats.Count() > 0)
                 {
                     if (idsam == 1)
                     {
-                        result1.IDSamTofordi = result12.IDDozSemoom;
+                        afat.IDSamTofordi = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 2)
                     {
-                        result1.IDSamSankor = result12.IDDozSemoom;
+                        afat.IDSamSankor = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 3)
                     {
-                        result1.IDSamRandap = result12.IDDozSemoom;
+                        afat.IDSamRandap = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 4)
                     {
-                        result1.IDSamAtrazin = result12.IDDozSemoom;
+                        afat.IDSamAtrazin = lastDozSemom.IDDozSemoom;
                     }
 
                     if (idsam == 5)
                     {
-                        result1.IDSamAradikan = result12.IDDozSemoom;
+                        afat.IDSamAradikan = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 6)
                     {
-                        result1.IDSamTabosan = result12.IDDozSemoom;
+                        afat.IDSamTabosan = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 7)
                     {
-                        result1.IDSamGiyahGit = result12.IDDozSemoom;
+                        afat.IDSamGiyahGit = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 8)
                     {
-                        result1.IDSamGiyahVit = result12.IDDozSemoom;
+                        afat.IDSamGiyahVit = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 9)
                     {
-                        result1.IDSamTerflan = result12.IDDozSemoom;
+                        afat.IDSamTerflan = lastDozSemom.IDDozSemoom;
                     }
 
                     if (idsam == 10)
                     {
-                        result1.IDSamNisron = result12.IDDozSemoom;
+                        afat.IDSamNisron = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 11)
                     {
-                        result1.IDSamBoroDifakom = result12.IDDozSemoom;
+                        afat.IDSamBoroDifakom = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 12)
                     {
-                        result1.IDSamDiyazanbon = result12.IDDozSemoom;
+                        afat.IDSamDiyazanbon = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 13)
                     {
-                        result1.IDSamGalantSuper = result12.IDDozSemoom;
+                        afat.IDSamGalantSuper = lastDozSemom.IDDozSemoom;
                     }
 
                     if (idsam == 14)
                     {
-                        result1.IDSamLontral = result12.IDDozSemoom;
+                        afat.IDSamLontral = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 15)
                     {
-                        result1.IDSamTilet = result12.IDDozSemoom;
+                        afat.IDSamTilet = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 16)
                     {
-                        result1.IDSamFolikor = result12.IDDozSemoom;
+                        afat.IDSamFolikor = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 17)
                     {
-                        result1.IDSamDeltaMetrin = result12.IDDozSemoom;
+                        afat.IDSamDeltaMetrin = lastDozSemom.IDDozSemoom;
                     }
 
                     if (idsam == 18)
                     {
-                        result1.IDSamStokler = result12.IDDozSemoom;
+                        afat.IDSamStokler = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 19)
                     {
-                        result1.IDSamParakvit = result12.IDDozSemoom;
+                        afat.IDSamParakvit = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 20)
                     {
-                        result1.IDSamAmatrin = result12.IDDozSemoom;
+                        afat.IDSamAmatrin = lastDozSemom.IDDozSemoom;
                     }
 
                     if (idsam == 21)
                     {
-                        result1.IDSamSitovit = result12.IDDozSemoom;
+                        afat.IDSamSitovit = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 22)
                     {
-                        result1.IDSamFreeGit = result12.IDDozSemoom;
+                        afat.IDSamFreeGit = lastDozSemom.IDDozSemoom;
                     }
                     if (idsam == 23)
                     {
-                        result1.IDSamAbamektin = result12.IDDozSemoom;
+                        afat.IDSamAbamektin = lastDozSemom.IDDozSemoom;
                     }
 
-                    _db.Tbl_Afat.Attach(result1);
-                    _db.Entry(result1).State = EntityState.Modified;
+                    _db.Tbl_Afat.Attach(afat);
+                    _db.Entry(afat).State = EntityState.Modified;
                     _db.SaveChanges();
                 }
                 return RedirectToAction("Index", "Afat", new { msg = "سند با موفقیت ثبت گردید !" });
@@ -644,13 +644,13 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 if (getAfatID == 0) return Json(new { status = "noletterselected" });
 
 
-                List<TreeViewModel> TravelList = JsonConvert.DeserializeObject<List<TreeViewModel>>(getSelectedUserToSent);
-                if (TravelList.Count == 0) return Json(new { status = "nouserselected" });
+                List<TreeViewModel> selectedUsers = JsonConvert.DeserializeObject<List<TreeViewModel>>(getSelectedUserToSent);
+                if (selectedUsers.Count == 0) return Json(new { status = "nouserselected" });
 
                 #endregion
 
                 #region read from json to entity and save items 
-                for (int i = 0; i < TravelList.Count; i++)
+                for (int i = 0; i < selectedUsers.Count; i++)
                 {
                     var entity = new AfatSend()
                     {
@@ -659,7 +659,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         Description = gettxtdescription,
                         SentAfatDate = DateTime.Now,
                         userId_sender = _usermanager.GetUserId(HttpContext.User),
-                        userId_reciver = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), TravelList[i].id)
+                        userId_reciver = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), selectedUsers[i].id)
                     };
                     _context.AfatSendUW.Create(entity);
 
@@ -667,13 +667,13 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 #endregion
 
 
-                var result = _db.Tbl_Afat.Where(l => l.AfatID == getAfatID);
-                var result1 = result.SingleOrDefault();
-                if (result.Count() > 0)
+                var afats = _db.Tbl_Afat.Where(l => l.AfatID == getAfatID);
+                var afat = afats.SingleOrDefault();
+                if (afats.Count() > 0)
                 {
-                    result1.DraftType = 2;
-                    _db.Tbl_Afat.Attach(result1);
-                    _db.Entry(result1).State = EntityState.Modified;
+                    afat.DraftType = 2;
+                    _db.Tbl_Afat.Attach(afat);
+                    _db.Entry(afat).State = EntityState.Modified;
                     _db.SaveChanges();
                 }
 
@@ -682,38 +682,38 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                 if (getToJobId == 8)
                 {
-                    var result121 = _db.Tbl_Afat.Where(l => l.AfatID == getAfatID);
-                    var result122 = result121.FirstOrDefault();
-                    if (result121.Count() > 0)
+                    var afatsToModiriyat = _db.Tbl_Afat.Where(l => l.AfatID == getAfatID);
+                    var afatToModiriyat = afatsToModiriyat.FirstOrDefault();
+                    if (afatsToModiriyat.Count() > 0)
                     {
-                        result122.SendModiriyat = 1;
-                        _db.Tbl_Afat.Attach(result122);
-                        _db.Entry(result122).State = EntityState.Modified;
+                        afatToModiriyat.SendModiriyat = 1;
+                        _db.Tbl_Afat.Attach(afatToModiriyat);
+                        _db.Entry(afatToModiriyat).State = EntityState.Modified;
                         _db.SaveChanges();
                     }
                 }
                 if (getToJobId == 10)
                 {
-                    var result121 = _db.Tbl_Afat.Where(l => l.AfatID == getAfatID);
-                    var result122 = result121.FirstOrDefault();
-                    if (result121.Count() > 0)
+                    var afatsToModiriyat = _db.Tbl_Afat.Where(l => l.AfatID == getAfatID);
+                    var afatToModiriyat = afatsToModiriyat.FirstOrDefault();
+                    if (afatsToModiriyat.Count() > 0)
                     {
-                        result122.SendModiriyat = 1;
-                        _db.Tbl_Afat.Attach(result122);
-                        _db.Entry(result122).State = EntityState.Modified;
+                        afatToModiriyat.SendModiriyat = 1;
+                        _db.Tbl_Afat.Attach(afatToModiriyat);
+                        _db.Entry(afatToModiriyat).State = EntityState.Modified;
                         _db.SaveChanges();
                     }
                 }
 
                 if (getToJobId == 11)
                 {
-                    var result121 = _db.Tbl_Afat.Where(l => l.AfatID == getAfatID);
-                    var result122 = result121.FirstOrDefault();
-                    if (result121.Count() > 0)
+                    var afatsToModiriyat = _db.Tbl_Afat.Where(l => l.AfatID == getAfatID);
+                    var afatToModiriyat = afatsToModiriyat.FirstOrDefault();
+                    if (afatsToModiriyat.Count() > 0)
                     {
-                        result122.SendModiriyat = 1;
-                        _db.Tbl_Afat.Attach(result122);
-                        _db.Entry(result122).State = EntityState.Modified;
+                        afatToModiriyat.SendModiriyat = 1;
+                        _db.Tbl_Afat.Attach(afatToModiriyat);
+                        _db.Entry(afatToModiriyat).State = EntityState.Modified;
                         _db.SaveChanges();
                     }
                 }
