@@ -168,14 +168,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             try
             {
                 //convert parameter to class TreeViewModel
-                List<TreeViewModel> model = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
-                if (model.Count == 0)
+                List<TreeViewModel> selectedUsers = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
+                if (selectedUsers.Count == 0)
                 {
                     return Json(new { message = "nouserselected" });
                 }
-                for (int i = 0; i < model.Count; i++)
+                for (int i = 0; i < selectedUsers.Count; i++)
                 {
-                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), model[i].id);
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUsers[i].id);
                     if (_context.AfatReferalUW.Get(Rl => Rl.AfatID == AfatID
                     && Rl.RecieveReferUserID == recivedUserID
                     && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
@@ -183,9 +183,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         return Json(new { message = "repeat" });
                     }
                 }
-                for (int i = 0; i < model.Count; i++)
+                for (int i = 0; i < selectedUsers.Count; i++)
                 {
-                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), model[i].id);
+                    var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUsers[i].id);
 
 
 
@@ -196,7 +196,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                     if (afatref.Count() == 0)
                     {
-                        var referNamayeNameh = new AfatReferal
+                        var afatReferal = new AfatReferal
                         {
                             AfatID = AfatID,
                             mainUserID = mainUserId,
@@ -270,7 +270,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                         }
 
-                        _context.AfatReferalUW.Create(referNamayeNameh);
+                        _context.AfatReferalUW.Create(afatReferal);
                         _context.save();
 
                     }
@@ -293,7 +293,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         public IActionResult TaeedAfat(int AfatID, string mainUserId, string loginjobId)
         {
             var AfatRefral = _db.Tbl_AfatReferal.Where(l => l.AfatID == AfatID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User));
-            var afat = AfatRefral.FirstOrDefault();
+            var afatReferal = AfatRefral.FirstOrDefault();
 
             var AfatSend = _db.Tbl_AfatSend.Where(l => l.AfatID == AfatID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
             var afatsend = AfatSend.SingleOrDefault();
@@ -309,12 +309,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             if (AfatRefral.Count() > 0)
             {
-                afat.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
+                afatReferal.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
 
 
 
-                _db.Tbl_AfatReferal.Attach(afat);
-                _db.Entry(afat).State =
+                _db.Tbl_AfatReferal.Attach(afatReferal);
+                _db.Entry(afatReferal).State =
               Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
@@ -330,7 +330,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
             StiReport report = new StiReport();
 
-            var creatorID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
+            var userId = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
             var data = _iletter.Vw_AfatReportViewModel(AfatID);
 
 
@@ -351,7 +351,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             report["FullNamePeymankar"] = FullNamePeymankar;
             report["DateEmroz"] = DateEmroz;
             report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
-            report["TaheeReport"] = _iletter.GetuserIdInfo(creatorID);
+            report["TaheeReport"] = _iletter.GetuserIdInfo(userId);
             var imageSignatureCreator = new StiImage();
             imageSignatureCreator.Image = System.Drawing.Image.FromFile("wwwroot/Upload/SignatureImage/" + data.SignatureCreator);
             report["signatureCreator"] = imageSignatureCreator.Image;
