@@ -122,14 +122,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             ViewBag.JobIdList = JsonConvert.SerializeObject(_context.jobsChartUW.Get(null, null, "").Select(j => j.jobsChartID).ToList());
             TreeViewCreator();
             ViewBag.userJobId = _context.userjobUW.Get(u => u.UserID==_usermanager.GetUserId(HttpContext.User)&&u.StstusEntesabJob==true).Select(s => s.jobsChartID).Single();
-            var userList = new List<SelectListItem>();
+            var pages = new List<SelectListItem>();
 
             foreach (var i in Enumerable.Range(1, (afatlist.Count / 10) + ((afatlist.Count % 10) == 0 ? 0 : 1)))
             {
-                userList.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
+                pages.Add(new SelectListItem(string.Format("صفحه {0}", i), i.ToString(), i == page));
             }
             afatlist = afatlist.OrderByDescending(l => l.AfatID).Skip(10 * (page - 1)).Take(10).ToList();
-            ViewBag.Pages = userList;
+            ViewBag.Pages = pages;
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
             return View(afatlist.OrderByDescending(l=>l.AfatID));
         }
@@ -165,10 +165,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         status = "nouserselected",
                     });
                 }
-                foreach (var s in SelectedUserJobList)
+                foreach (var selectedUser in SelectedUserJobList)
                 {
-                    var rid = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), s.id);
-                    if (_context.AfatReferalUW.Get(Rl => Rl.AfatID == AfatID && Rl.RecieveReferUserID == rid && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User), null, "").Count() > 0)
+                    var checkUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUser.id);
+                    if (_context.AfatReferalUW.Get(Rl => Rl.AfatID == AfatID && Rl.RecieveReferUserID == checkUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User), null, "").Count() > 0)
                     {
                         return Json(new { status = "repeat" });
                     }
@@ -176,18 +176,18 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 for (int i = 0; i < SelectedUserJobList.Count; i++)
                 {
                     var recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), SelectedUserJobList[i].id);//گیرنده
-                    var afatrecivedreff = _context.AfatReferalUW.Get(Rl => Rl.AfatID == AfatID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User), null, "");
+                    var existingReferals = _context.AfatReferalUW.Get(Rl => Rl.AfatID == AfatID && Rl.RecieveReferUserID == recivedUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User), null, "");
                     var GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
-                    var Ssss = _db.Tbl_AfatReferal.Where(l => l.RecieveReferUserID == GetUserID && l.AfatID == AfatID).FirstOrDefault();
+                    var afatReferal = _db.Tbl_AfatReferal.Where(l => l.RecieveReferUserID == GetUserID && l.AfatID == AfatID).FirstOrDefault();
                     if (_db.Tbl_AfatReferal.Where(l => l.RecieveReferUserID == GetUserID && l.AfatID == AfatID).Count() > 0)
                     {
-                        Ssss.statusErja = true;
-                        _db.Tbl_AfatReferal.Attach(Ssss);
-                        _db.Entry<AfatReferal>(Ssss).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                        afatReferal.statusErja = true;
+                        _db.Tbl_AfatReferal.Attach(afatReferal);
+                        _db.Entry<AfatReferal>(afatReferal).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                         _db.SaveChanges();
                     }
 
-                    if (afatrecivedreff.Count() == 0)
+                    if (existingReferals.Count() == 0)
                     {
                         var referal = new AfatReferal()
                         {
@@ -225,27 +225,27 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             var getUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
             ViewBag.getUserID = getUserID;
-            var loginjobIdintid = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
-            var afat = _db.Tbl_AfatReferal.Where(l => l.AfatID == AfatID && l.RecieveReferUserID == getUserID);
-            var up = afat.FirstOrDefault();
-            if (afat.Count() > 0)
+            var userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
+            var receivedReferals = _db.Tbl_AfatReferal.Where(l => l.AfatID == AfatID && l.RecieveReferUserID == getUserID);
+            var receivedReferal = receivedReferals.FirstOrDefault();
+            if (receivedReferals.Count() > 0)
             {
-                up.ReciveJobID = loginjobIdintid.ToString();
-                up.UserReciveSignaturID = _usermanager.GetUserId(HttpContext.User);
-                up.statusTaeedRecive = true;
-                _db.Tbl_AfatReferal.Attach(up);
-                _db.Entry<AfatReferal>(up).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                receivedReferal.ReciveJobID = userJobId.ToString();
+                receivedReferal.UserReciveSignaturID = _usermanager.GetUserId(HttpContext.User);
+                receivedReferal.statusTaeedRecive = true;
+                _db.Tbl_AfatReferal.Attach(receivedReferal);
+                _db.Entry<AfatReferal>(receivedReferal).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
-            var Sendafat = _db.Tbl_AfatReferal.Where(l => l.AfatID == AfatID && l.ReferUserID == getUserID);
-            var upSender = Sendafat.FirstOrDefault();
-            if (Sendafat.Count()>0)
+            var sentReferals = _db.Tbl_AfatReferal.Where(l => l.AfatID == AfatID && l.ReferUserID == getUserID);
+            var sentReferal = sentReferals.FirstOrDefault();
+            if (sentReferals.Count()>0)
             {
-                upSender.SenderJobID = loginjobIdintid.ToString();
-                upSender.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
-                upSender.statusTaeedRecive = true;
-                _db.Tbl_AfatReferal.Attach(upSender);
-                _db.Entry<AfatReferal>(upSender).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                sentReferal.SenderJobID = userJobId.ToString();
+                sentReferal.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
+                sentReferal.statusTaeedRecive = true;
+                _db.Tbl_AfatReferal.Attach(sentReferal);
+                _db.Entry<AfatReferal>(sentReferal).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
 
             }
@@ -260,13 +260,13 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             StiReport report = new StiReport();
             var GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
             var model = _iletter.Vw_AfatReportViewModel(AfatID);
-            var Ssss =_db.Tbl_AfatReferal.Where(l => l.RecieveReferUserID == GetUserID && l.AfatID == AfatID);
-            var Dss = Ssss.FirstOrDefault();
-            if (Ssss.Count()>0)
+            var afatReferals =_db.Tbl_AfatReferal.Where(l => l.RecieveReferUserID == GetUserID && l.AfatID == AfatID);
+            var afatReferal = afatReferals.FirstOrDefault();
+            if (afatReferals.Count()>0)
             {
-                Dss.ReadTypeRecive = 1;
-                _db.Tbl_AfatReferal.Attach(Dss);
-                _db.Entry<AfatReferal>(Dss).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                afatReferal.ReadTypeRecive = 1;
+                _db.Tbl_AfatReferal.Attach(afatReferal);
+                _db.Entry<AfatReferal>(afatReferal).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
             report["year"] = year;
@@ -284,8 +284,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
 
             report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportAfatNabatatRozanehAllJadid.mrt"));
-            string x = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-            ((StiSqlDatabase)report.Dictionary.Databases["ConnectionAfat"]).ConnectionString = x;
+            string connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            ((StiSqlDatabase)report.Dictionary.Databases["ConnectionAfat"]).ConnectionString = connectionString;
             return StiNetCoreReportResponse.ResponseAsHtml(report);
         }
     }
