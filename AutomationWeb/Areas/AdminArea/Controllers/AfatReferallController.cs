@@ -70,14 +70,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 todate = "1500/01/01";
             }
 
-            var rs = _iletter.MyAfatReferall(_usermanager.GetUserId(HttpContext.User), ConvertDateTime.ConvertShamsiToMiladi(fromdate),
+            var afatList = _iletter.MyAfatReferall(_usermanager.GetUserId(HttpContext.User), ConvertDateTime.ConvertShamsiToMiladi(fromdate),
                  ConvertDateTime.ConvertShamsiToMiladi(todate), searchTypeselected, inputsearch);
 
             ViewBag.year = _year;
 
             if (!string.IsNullOrEmpty(_year))
             {
-                rs = rs.Where(r => r.YearZeraee == _year).ToList();
+                afatList = afatList.Where(r => r.YearZeraee == _year).ToList();
             }
 
             #region Get OnlyUser
@@ -88,17 +88,17 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             #region pagination
 
-            var p = new List<SelectListItem>();
-            for (int i = 1; i <= rs.Count() / 10 + (rs.Count() % 10 == 0 ? 0 : 1); i++)
+            var pages = new List<SelectListItem>();
+            for (int i = 1; i <= afatList.Count() / 10 + (afatList.Count() % 10 == 0 ? 0 : 1); i++)
             {
-                p.Add(new SelectListItem($"صفحه {i}", i.ToString(), i == page));
+                pages.Add(new SelectListItem($"صفحه {i}", i.ToString(), i == page));
             }
-            rs = rs.OrderByDescending(l => l.AfatID).Skip(10 * (page - 1)).Take(10).ToList();
-            ViewBag.Pages = p;
+            afatList = afatList.OrderByDescending(l => l.AfatID).Skip(10 * (page - 1)).Take(10).ToList();
+            ViewBag.Pages = pages;
             ViewBag.StartIndex = (page - 1) * 10 + 1;
             #endregion
 
-            return View(rs.OrderByDescending(l => l.AfatID));
+            return View(afatList.OrderByDescending(l => l.AfatID));
         }
 
         public IActionResult ReadReportAfat(int AfatID, string month = "", string year = "",string FullNamePeymankar="",string DateEmroz="")
@@ -110,7 +110,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             
             var report = new StiReport();
             var userId = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
-            var rs = _iletter.Vw_AfatReportViewModel(AfatID);
+            var afatReport = _iletter.Vw_AfatReportViewModel(AfatID);
 
             report["year"] = year;
             report["month"] = month;
@@ -120,7 +120,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             report["TaheeReport"] = _iletter.GetuserIdInfo(userId);
 
             var img = new Stimulsoft.Report.Components.StiImage();
-            img.Image = Image.FromFile("wwwroot/Upload/SignatureImage/" + rs.SignatureCreator);
+            img.Image = Image.FromFile("wwwroot/Upload/SignatureImage/" + afatReport.SignatureCreator);
             report["signatureCreator"] = img.Image;
 
 
@@ -129,8 +129,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportAfatNabatatRozanehAllJadid.mrt"));
 
-            var o = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-            ((StiSqlDatabase)report.Dictionary.Databases["ConnectionAfat"]).ConnectionString = o;
+            var connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            ((StiSqlDatabase)report.Dictionary.Databases["ConnectionAfat"]).ConnectionString = connectionString;
 
             return StiNetCoreReportResponse.ResponseAsHtml(report);
         }
