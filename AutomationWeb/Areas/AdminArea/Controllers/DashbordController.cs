@@ -58,29 +58,29 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                     foreach (var group in byMz)
                     {
-                        var rpt = group.ToList();
-                        if (rpt.Count > 1)
+                        var mazraeeReports = group.ToList();
+                        if (mazraeeReports.Count > 1)
                         {
 
                             var dist = 0.0;
-                            for (int i = 1; i < rpt.Count; i++)
+                            for (int i = 1; i < mazraeeReports.Count; i++)
                             {
-                                dist += AgentReportEx.Distance(rpt[i - 1].Latitude, rpt[i - 1].Longitude, rpt[i].Latitude, rpt[i].Longitude);
+                                dist += AgentReportEx.Distance(mazraeeReports[i - 1].Latitude, mazraeeReports[i - 1].Longitude, mazraeeReports[i].Latitude, mazraeeReports[i].Longitude);
                             }
 
 
-                            var timein = rpt.Max(r=>r.Date) - rpt.Min(r=>r.Date);
+                            var timein = mazraeeReports.Max(r=>r.Date) - mazraeeReports.Min(r=>r.Date);
 
                             data.Add(new AgentReportEx
                             {
                                 Dist = $"{ dist }",
-                                From = $"{ rpt.Min(r=>r.Date) }",
-                                To = $"{ rpt.Max(r =>r.Date) }",
-                                 mzName = rpt[0].mzName,
-                                Name = rpt[0].Name,
+                                From = $"{ mazraeeReports.Min(r=>r.Date) }",
+                                To = $"{ mazraeeReports.Max(r =>r.Date) }",
+                                 mzName = mazraeeReports[0].mzName,
+                                Name = mazraeeReports[0].Name,
                                 TimeIn = $"{timein.Hours:D02}:{timein.Minutes:D02}",
-                                UserId = rpt[0].UserId,
-                                Records = rpt
+                                UserId = mazraeeReports[0].UserId,
+                                Records = mazraeeReports
                             });
                         }
                     }
@@ -102,29 +102,29 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     {
                         try
                         {
-                            var outer_reprts = mazraee.AgentReport(user.UserName);
-                            if (outer_reprts != null && outer_reprts.Count > 0)
+                            var userReports = mazraee.AgentReport(user.UserName);
+                            if (userReports != null && userReports.Count > 0)
                             {
-                                _reports.Add(outer_reprts);
+                                _reports.Add(userReports);
                             }
                         }
                         catch { }
                         try
                         {
-                            if (memoryCache.TryGetValue(user.UserName, out AgentPosition cp))
+                            if (memoryCache.TryGetValue(user.UserName, out AgentPosition cachedPosition))
                             {
-                                cp.Name = user.fullname;
+                                cachedPosition.Name = user.fullname;
 
-                                var calender = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-                                calender = calender.AddSeconds(long.Parse( cp.Time) / 1000);
-                                var date = calender.ToLocalTime();
+                                var utcTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+                                utcTime = utcTime.AddSeconds(long.Parse( cachedPosition.Time) / 1000);
+                                var date = utcTime.ToLocalTime();
 
-                                PersianCalendar pc = new PersianCalendar();
-                                cp.DateP = $"{pc.GetYear(date)}/{pc.GetMonth(date):D02}/{pc.GetDayOfMonth(date):D02} {date.Hour:D02}:{date.Minute:D02}:{date.Second:D02}";
+                                PersianCalendar persianCalendar = new PersianCalendar();
+                                cachedPosition.DateP = $"{persianCalendar.GetYear(date)}/{persianCalendar.GetMonth(date):D02}/{persianCalendar.GetDayOfMonth(date):D02} {date.Hour:D02}:{date.Minute:D02}:{date.Second:D02}";
 
 
-                                cp.IsValid = (DateTime.Now - cp.Date).TotalSeconds < 90;
-                                agentPositions.Add(cp);
+                                cachedPosition.IsValid = (DateTime.Now - cachedPosition.Date).TotalSeconds < 90;
+                                agentPositions.Add(cachedPosition);
                             }
                         }
                         catch
@@ -184,10 +184,10 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     if (uid != null && user.Id != uid)
                         continue;
 
-                    var temp = mazraee.AgentPositionList(user.Id);
-                    temp = temp.Where(r => (DateTime.Now - r.Date).TotalDays <= 1).ToList();
+                    var userPositions = mazraee.AgentPositionList(user.Id);
+                    userPositions = userPositions.Where(r => (DateTime.Now - r.Date).TotalDays <= 1).ToList();
 
-                    agentPositions.AddRange(temp.Select(r => new AgentPosition
+                    agentPositions.AddRange(userPositions.Select(r => new AgentPosition
                     {
                         Date = r.Date,
                         Id = r.Id,
@@ -222,20 +222,20 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 var lastLon = lon;
                 var lastTime = time;
                 var lastDate = DateTime.Now;
-                if (memoryCache.TryGetValue(currentUser, out AgentPosition cp))
+                if (memoryCache.TryGetValue(currentUser, out AgentPosition cachedPosition))
                 {
-                    count = cp.Count + 1;
-                    if ((DateTime.Now - cp.Date).TotalSeconds < 10)
+                    count = cachedPosition.Count + 1;
+                    if ((DateTime.Now - cachedPosition.Date).TotalSeconds < 10)
                     {
-                        lat = cp.Latitude;
-                        lon = cp.Longitude;
+                        lat = cachedPosition.Latitude;
+                        lon = cachedPosition.Longitude;
                     }
 
-                    lastTime = cp.Time;
-                    lastDate = cp.Date;
+                    lastTime = cachedPosition.Time;
+                    lastDate = cachedPosition.Date;
                 }
 
-                var obj = new AgentPosition
+                var position = new AgentPosition
                 {
                     Latitude = (lat + lastLat) / 2,
                     Longitude = (lon + lastLon) / 2,
@@ -245,11 +245,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     Count = count,
                     IsValid = (DateTime.Now - lastDate).TotalSeconds < 90
                 };
-                memoryCache.Set(currentUser, obj);
+                memoryCache.Set(currentUser, position);
 
                 if (count % 10 == 0)
                 {
-                    mazraee.AgentPositionNew(obj.UserId, "", obj.Latitude, obj.Longitude, obj.Time);
+                    mazraee.AgentPositionNew(position.UserId, "", position.Latitude, position.Longitude, position.Time);
                 }
             }
 
