@@ -28,14 +28,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
         public IActionResult Index(string inputsearch = "", int page = 1)
         {
-            List<PeymankarUserViewModel> ConditionUser = _Ileeters.UserPeymankarSearchAsli(inputsearch);
+            List<PeymankarUserViewModel> peymankarList = _Ileeters.UserPeymankarSearchAsli(inputsearch);
             List<SelectListItem> pages = new List<SelectListItem>();
-            foreach (var item in Enumerable.Range(1, (ConditionUser.Count() / 2000) + (ConditionUser.Count() % 2000 == 0 ? 0 : 1)))
+            foreach (var item in Enumerable.Range(1, (peymankarList.Count() / 2000) + (peymankarList.Count() % 2000 == 0 ? 0 : 1)))
                 pages.Add(new SelectListItem($"صفحه {item}", item.ToString(), item == page));
-            ConditionUser = ConditionUser.Skip(2000 * (page - 1)).Take(2000).ToList();
+            peymankarList = peymankarList.Skip(2000 * (page - 1)).Take(2000).ToList();
             ViewBag.Pages = pages;
             ViewBag.StartIndex = (page - 1) * 2000 + 1;
-            return View(ConditionUser);
+            return View(peymankarList);
         }
 
 
@@ -46,8 +46,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             List<TreeViewModel> tree = new List<TreeViewModel>();
             tree.Add(new TreeViewModel { id = "1", text = "عملیات های کشاورزی", parent = "#" });
 
-            var Operation = _contecxt.opertionUW.Get(j => j.OpertionChartLevel != 0);
-            foreach (var item in Operation)
+            var operations = _contecxt.opertionUW.Get(j => j.OpertionChartLevel != 0);
+            foreach (var item in operations)
             {
                 tree.Add(new TreeViewModel { id = item.OpertionChartID.ToString(), parent = item.OpertionChartLevel.ToString(), text = item.OpertionChartName.ToString() });
             }
@@ -73,8 +73,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             List<TreeViewModel> tree = new List<TreeViewModel>();
             tree.Add(new TreeViewModel { id = "1", text = "عملیات های کشاورزی", parent = "#" });
 
-            var Operation =_contecxt.opertionUW.Get(j=>j.OpertionChartLevel != 0);
-            foreach (var item in Operation)
+            var operations =_contecxt.opertionUW.Get(j=>j.OpertionChartLevel != 0);
+            foreach (var item in operations)
             {
                 tree.Add(new TreeViewModel { id = item.OpertionChartID.ToString(), parent= item.OpertionChartLevel.ToString(), text= item.OpertionChartName.ToString() });
             }
@@ -97,17 +97,17 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     for (int i = 0; i < ID_Peymankar.Length; i++)
                     {
-                        var mapModel2 = _mapper.Map<EntesabPeymankar>(model);
-                        int idp = Convert.ToInt32(ID_Peymankar[i]);
-                        var mapModel = _contecxt.EntesabPeymankarUW.Get(r => r.IDPeymankar == idp && r.OperitionID == mapModel2.OperitionID && r.StstusEntesabPeymankar);
-                        if (mapModel == null || mapModel.Count() <= 0)
+                        var entesabPeymankar = _mapper.Map<EntesabPeymankar>(model);
+                        int idPeymankar = Convert.ToInt32(ID_Peymankar[i]);
+                        var existingEntesabs = _contecxt.EntesabPeymankarUW.Get(r => r.IDPeymankar == idPeymankar && r.OperitionID == entesabPeymankar.OperitionID && r.StstusEntesabPeymankar);
+                        if (existingEntesabs == null || existingEntesabs.Count() <= 0)
                         {
-                            _contecxt.EntesabPeymankarUW.Create(mapModel2);
-                            mapModel2.StstusEntesabPeymankar = true;
-                            mapModel2.EntesabPeymanKarID = 0;
-                            mapModel2.PeymankarStartDate = DateTime.Now;
-                            mapModel2.IDPeymankar = Convert.ToInt32(ID_Peymankar[i]);
-                            mapModel2.OperitionID = model.OperitionID;
+                            _contecxt.EntesabPeymankarUW.Create(entesabPeymankar);
+                            entesabPeymankar.StstusEntesabPeymankar = true;
+                            entesabPeymankar.EntesabPeymanKarID = 0;
+                            entesabPeymankar.PeymankarStartDate = DateTime.Now;
+                            entesabPeymankar.IDPeymankar = Convert.ToInt32(ID_Peymankar[i]);
+                            entesabPeymankar.OperitionID = model.OperitionID;
                
                             _contecxt.save();
                         }
