@@ -122,15 +122,15 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                         {
                             string iduser = userNameids[j];
                             var FinalModel = _mapper.Map<EntesabPeymankarToUser>(model);
-                            int idp = Convert.ToInt32(IDPeymankarSelect[i]);
-                            var PeymankarCheckExistOrNotPeymankarUser = _contecxt.EntesabPeymankarToUserUW.Get(r => r.IDPeymankar == idp && r.UserID == iduser.ToString() && r.StstusEntesab, null, "");
+                            int idp = IDPeymankarSelect[i];
+                            var PeymankarCheckExistOrNotPeymankarUser = _contecxt.EntesabPeymankarToUserUW.Get(r => r.IDPeymankar == idp && r.UserID == iduser && r.StstusEntesab, null, "");
                             if (PeymankarCheckExistOrNotPeymankarUser == null || PeymankarCheckExistOrNotPeymankarUser.Count() <= 0)
                             {
                                 _contecxt.EntesabPeymankarToUserUW.Create(FinalModel);
                                 FinalModel.StstusEntesab = true;
                                 FinalModel.UserEntesabUserToPeymankarID = 0;
                                 FinalModel.StartEntesabDate = DateTime.Now;
-                                FinalModel.UserID = iduser.ToString();
+                                FinalModel.UserID = iduser;
                                 FinalModel.IDPeymankar = idp;
                                 _contecxt.save();
                             }
