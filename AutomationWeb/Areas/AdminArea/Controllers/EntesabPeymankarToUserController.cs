@@ -31,14 +31,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         public IActionResult Index(string inputsearch = "", int page = 1)
         {
             List<UserViewModel> UserList = _Ileeters.UserManagerSearchAsli(inputsearch);
-            List<SelectListItem> listOfPagesize = new List<SelectListItem>();
+            List<SelectListItem> pages = new List<SelectListItem>();
             foreach (int x in Enumerable.Range(1, UserList.Count() / 1000 + (UserList.Count() % 1000 == 0 ? 0 : 1)))
             {
-                listOfPagesize.Add(new SelectListItem($"صفحه {x}", x.ToString(), x == page));
+                pages.Add(new SelectListItem($"صفحه {x}", x.ToString(), x == page));
 
             }
             UserList = UserList.Skip(1000 * (page - 1)).Take(1000).ToList();
-            ViewBag.Pages= listOfPagesize;
+            ViewBag.Pages= pages;
             ViewBag.StartIndex = (page - 1) * 1000 + 1;
             return View(UserList);
         }
@@ -49,14 +49,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             #region pagination
             List<PeymankarUserViewModel> PeymankarList = _Ileeters.UserPeymankarSearchAsli(inputsearch);
-            List<SelectListItem> listOfPagesize = new List<SelectListItem>();
+            List<SelectListItem> pages = new List<SelectListItem>();
             foreach (int x in Enumerable.Range(1, PeymankarList.Count() / 10000 + (PeymankarList.Count() % 10000 == 0 ? 0 : 1)))
             {
-                listOfPagesize.Add(new SelectListItem($"صفحه {x}", x.ToString(), x == page));
+                pages.Add(new SelectListItem($"صفحه {x}", x.ToString(), x == page));
 
             }
             PeymankarList = PeymankarList.Skip(10000 * (page - 1)).Take(10000).ToList();
-            ViewBag.Pages = listOfPagesize;
+            ViewBag.Pages = pages;
             ViewBag.StartIndex = (page - 1) * 10000 + 1;
 
 
@@ -76,7 +76,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             #region pagination
             List<PeymankarUserViewModel> PeymankarList = _Ileeters.UserPeymankarSearchAsli(inputsearch);
-            List<SelectListItem> listOfPagesize = new List<SelectListItem>();
+            List<SelectListItem> pages = new List<SelectListItem>();
             int fromItemIdPageListe = 1;
             int numberOfPageListe = PeymankarList.Count() / 10000;
             int numberOfPageOperatorList;
@@ -92,12 +92,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             IEnumerable<int> resultNumberOfPage = Enumerable.Range(fromItemIdPageListe, numberOfPageListe + numberOfPageOperatorList);
             foreach (int x in resultNumberOfPage)
             {
-                listOfPagesize.Add(new SelectListItem($"صفحه {x}", x.ToString(), x == page));
+                pages.Add(new SelectListItem($"صفحه {x}", x.ToString(), x == page));
 
             }
             PeymankarList = PeymankarList.Skip(10000 * (page - 1)).Take(10000).ToList();
 
-            ViewBag.Pages = listOfPagesize;
+            ViewBag.Pages = pages;
             ViewBag.StartIndex = (page - 1) * 10000 + 1;
             #endregion pagination
             ViewBag.userId = userId;
@@ -117,21 +117,21 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 {
                     for (int i = 0; i < IDPeymankarSelect.Length; i++)
                     {
-                        string[] userNameids = IDSelectUser.Split(',');
-                        for (int j = 0; j < userNameids.Length; j++)
+                        string[] userIds = IDSelectUser.Split(',');
+                        for (int j = 0; j < userIds.Length; j++)
                         {
-                            string iduser = userNameids[j];
-                            var FinalModel = _mapper.Map<EntesabPeymankarToUser>(model);
-                            int idp = IDPeymankarSelect[i];
-                            var PeymankarCheckExistOrNotPeymankarUser = _contecxt.EntesabPeymankarToUserUW.Get(r => r.IDPeymankar == idp && r.UserID == iduser && r.StstusEntesab, null, "");
+                            string iduser = userIds[j];
+                            var entesabPeymankarToUser = _mapper.Map<EntesabPeymankarToUser>(model);
+                            int idPeymankar = IDPeymankarSelect[i];
+                            var PeymankarCheckExistOrNotPeymankarUser = _contecxt.EntesabPeymankarToUserUW.Get(r => r.IDPeymankar == idPeymankar && r.UserID == iduser && r.StstusEntesab, null, "");
                             if (PeymankarCheckExistOrNotPeymankarUser == null || PeymankarCheckExistOrNotPeymankarUser.Count() <= 0)
                             {
-                                _contecxt.EntesabPeymankarToUserUW.Create(FinalModel);
-                                FinalModel.StstusEntesab = true;
-                                FinalModel.UserEntesabUserToPeymankarID = 0;
-                                FinalModel.StartEntesabDate = DateTime.Now;
-                                FinalModel.UserID = iduser;
-                                FinalModel.IDPeymankar = idp;
+                                _contecxt.EntesabPeymankarToUserUW.Create(entesabPeymankarToUser);
+                                entesabPeymankarToUser.StstusEntesab = true;
+                                entesabPeymankarToUser.UserEntesabUserToPeymankarID = 0;
+                                entesabPeymankarToUser.StartEntesabDate = DateTime.Now;
+                                entesabPeymankarToUser.UserID = iduser;
+                                entesabPeymankarToUser.IDPeymankar = idPeymankar;
                                 _contecxt.save();
                             }
                         }
