@@ -347,7 +347,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     model.CountTreili10TonGhalameMashini_KestShodeTaEmroz = sumCountTreili10TonGhalameMashini_KestShodeTaEmroz;
                     model.CountTreili5TonGhalameMashini_KestShodeTaEmroz = sumCountTreili5TonGhalameMashini_KestShodeTaEmroz;
 
-                    model.UserID = getUserID.ToString();
+                    model.UserID = getUserID;
                     model.YearZeraee = _year;
                     model.DraftType = 1;
                     var kesht = _mapper.Map<Kesht>(model);
@@ -425,10 +425,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     calculateCountTreili10TonGhalameDasti_KestShodeEmroz += item.CountTreili10TonGhalameDasti_KestShodeEmroz;
                     calculateCountTreili5TonGhalameDasti_KestShodeEmroz += item.CountTreili5TonGhalameDasti_KestShodeEmroz;
                 }
-                var calc5 = Convert.ToDouble(getHektarKeshtShodehEmroz - getjarimeh);
-                var calc6 = Convert.ToDouble(getPadash);
-                var calc7 = sumCode+ calc6 + calc5;
-                sumTotalKhadamate = Convert.ToDouble(Math.Round(calc7,3));
+                var calc5 = getHektarKeshtShodehEmroz - getjarimeh;
+                var calc7 = sumCode+ getPadash + calc5;
+                sumTotalKhadamate = Math.Round(calc7,3);
                 var sumHektarDastiMashini = Math.Round(calculateHektarKeshtShodehEmrozMashini + getHektarKeshtShodehEmrozMashini , 3);
                 var sumHektarDastiEmroz = Math.Round(getHektarKeshtShodehEmrozMashini + (getHektarKeshtShodehEmroz - getjarimeh + getPadash), 3);
                 var CountHektarDastiEmroz = Math.Round(sumTotalKhadamate + sumHektarDastiMashini,3);
@@ -574,10 +573,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             ViewBag.CountTreili5TonGhalameDasti_KestShodeTaEmroz = viewModel.CountTreili5TonGhalameDasti_KestShodeTaEmroz;
             ViewBag.CountTreili10TonGhalameMashini_KestShodeTaEmroz = viewModel.CountTreili10TonGhalameMashini_KestShodeTaEmroz;
             ViewBag.CountTreili5TonGhalameMashini_KestShodeTaEmroz = viewModel.CountTreili5TonGhalameMashini_KestShodeTaEmroz;
-            var retriveDasti = Convert.ToInt32(IDPeymankarKesht);
-            var retriveMashini = Convert.ToInt32(IDPeymankarTaheeGhalameh);
-            string FullNamePeymankarKeshtDasti = _IPeymankar.GetForSerchInAutoCompeletPeymankarEdit(retriveDasti, getUserID);
-            string FullNamePeymankarTaheeGhalamehDasti = _IPeymankar.GetForSerchInAutoCompeletPeymankarEdit(retriveMashini, getUserID);
+            string FullNamePeymankarKeshtDasti = _IPeymankar.GetForSerchInAutoCompeletPeymankarEdit(IDPeymankarKesht, getUserID);
+            string FullNamePeymankarTaheeGhalamehDasti = _IPeymankar.GetForSerchInAutoCompeletPeymankarEdit(IDPeymankarTaheeGhalameh, getUserID);
             viewModel.FullNamePeymankarKeshtDasti = FullNamePeymankarKeshtDasti;
             viewModel.FullNamePeymankarTaheeGhalamehDasti = FullNamePeymankarTaheeGhalamehDasti;
 
