@@ -72,28 +72,28 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         #region[KeshtIndex]
         public IActionResult Index(int page = 1)
         {
-            var KeshtNumber = _Ileeters.Vw_KeshtViewModel(_usermanager.GetUserId(HttpContext.User));
+            var keshtList = _Ileeters.Vw_KeshtViewModel(_usermanager.GetUserId(HttpContext.User));
             ViewBag.year = _year;
             if (!string.IsNullOrEmpty(_year))
             {
-                KeshtNumber = KeshtNumber.Where(r => r.YearZeraee == _year).ToList();
+                keshtList = keshtList.Where(r => r.YearZeraee == _year).ToList();
             }
             ViewBag.JobIdList = JsonConvert.SerializeObject(_context.jobsChartUW.Get().Select(j => j.jobsChartID).ToList());
             ViewBag.userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
-            var pagecount = KeshtNumber.Count() / 10 + ((KeshtNumber.Count() % 10 == 0) ? 0 : 1);
+            var pagecount = keshtList.Count() / 10 + ((keshtList.Count() % 10 == 0) ? 0 : 1);
 
 
-            List<SelectListItem> list = new List<SelectListItem>();
+            List<SelectListItem> pages = new List<SelectListItem>();
             foreach (var item in Enumerable.Range(1, pagecount + 0))
             {
-                list.Add(
+                pages.Add(
                     new SelectListItem(string.Format("صفحه {0}", item), item.ToString(), item == page)
                     );
             }
-            KeshtNumber = KeshtNumber.OrderByDescending(l => l.KeshtID).Skip(10 * (page - 1)).Take(10).ToList();
-            ViewBag.Pages = list;
+            keshtList = keshtList.OrderByDescending(l => l.KeshtID).Skip(10 * (page - 1)).Take(10).ToList();
+            ViewBag.Pages = pages;
             ViewBag.StartIndex = (page - 1) * 10 + 1;
-            return View(KeshtNumber.OrderByDescending(l => l.KeshtID));
+            return View(keshtList.OrderByDescending(l => l.KeshtID));
         }
         #endregion
 
@@ -328,11 +328,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 }
                 if (OpertionChartID == 56 || OpertionChartID == 57 || OpertionChartID == 58 || OpertionChartID == 59 || OpertionChartID == 60)
                 {
-                    var userjobid = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true);
-                    var _userjobid = userjobid.Select(s => s.jobsChartID).Single();
+                    var userJobs = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true);
+                    var userJobId = userJobs.Select(s => s.jobsChartID).Single();
                     var getUserID = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
                     ViewBag.getUserID = getUserID;
-                    model.JobID = _userjobid;
+                    model.JobID = userJobId;
                     model.IDMonyGharadad = IDMonyGharadad;
                     model.OperitionID = OpertionChartID;
                     model.HektarKeshtShodehTaEmroz = sumHektarKeshtShodehTaEmroz;
@@ -385,8 +385,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                                 , int getCountTreili5TonGhalameMashini_KestShodeEmroz)
         {
             ViewBag.OpertionChartID = idgetidOpration;
-            var emsal = this._db.Tbl_MazareeBankDashtAndAyesh.Where(c => c.IDMazareeKshtShodeh == id);
-            var patternMazaree = emsal.Select(c => new
+            var mazaree = this._db.Tbl_MazareeBankDashtAndAyesh.Where(c => c.IDMazareeKshtShodeh == id);
+            var patternMazaree = mazaree.Select(c => new
             {
                 id = c.IDMazareeKshtShodeh,
                 cname = c.HektarKeshtShodeh,
@@ -425,9 +425,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     calculateCountTreili10TonGhalameDasti_KestShodeEmroz += item.CountTreili10TonGhalameDasti_KestShodeEmroz;
                     calculateCountTreili5TonGhalameDasti_KestShodeEmroz += item.CountTreili5TonGhalameDasti_KestShodeEmroz;
                 }
-                var calc5 = getHektarKeshtShodehEmroz - getjarimeh;
-                var calc7 = sumCode+ getPadash + calc5;
-                sumTotalKhadamate = Math.Round(calc7,3);
+                var hektarKhalesEmroz = getHektarKeshtShodehEmroz - getjarimeh;
+                var sumHektarTaEmroz = sumCode+ getPadash + hektarKhalesEmroz;
+                sumTotalKhadamate = Math.Round(sumHektarTaEmroz,3);
                 var sumHektarDastiMashini = Math.Round(calculateHektarKeshtShodehEmrozMashini + getHektarKeshtShodehEmrozMashini , 3);
                 var sumHektarDastiEmroz = Math.Round(getHektarKeshtShodehEmrozMashini + (getHektarKeshtShodehEmroz - getjarimeh + getPadash), 3);
                 var CountHektarDastiEmroz = Math.Round(sumTotalKhadamate + sumHektarDastiMashini,3);
@@ -482,8 +482,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         [HttpPost]
         public JsonResult getMazareeghalameh(int getid, int idGhalameh)
         {
-            var emsal1 = this._db.Tbl_MazareeBankDashtAndAyesh.Where(c => c.IDMazareeKshtShodeh == idGhalameh);
-            var patternMazaree1 = emsal1.Select(c => new
+            var mazareeGhalameh = this._db.Tbl_MazareeBankDashtAndAyesh.Where(c => c.IDMazareeKshtShodeh == idGhalameh);
+            var patternMazareeGhalameh = mazareeGhalameh.Select(c => new
             {
                 id = c.IDMazareeKshtShodeh,
                 cname = c.HektarKeshtShodeh,
@@ -493,7 +493,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 cname4 = c.MazraeeAsli_FK.Office_FK.OfficeChartName,
                 cname5 = c.SystemKesht
             }).ToList();
-            return Json(new { status = "success1", list = patternMazaree1 });
+            return Json(new { status = "success1", list = patternMazareeGhalameh });
         }
 
         #endregion
@@ -652,26 +652,26 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 return RedirectToAction("ErrorView", "Home");
             }
             var report = new StiReport();
-            var userid = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
-            var emsal = _Ileeters.Vw_ReportKeshtViewModel(keshtid);
+            var userId = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
+            var keshtReport = _Ileeters.Vw_ReportKeshtViewModel(keshtid);
             report["year"] = Year;
             report["month"] = Manth;
             report["FullNamePeymankarKeshtDasti"] = FullNamePeymankarKeshtDasti;
             report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
-            report["TaheeReport"] = _Ileeters.GetuserIdInfo(userid);
+            report["TaheeReport"] = _Ileeters.GetuserIdInfo(userId);
 
             var stiSignature = new Stimulsoft.Report.Components.StiImage();
-            stiSignature.Image = Image.FromFile("wwwroot/Upload/SignatureImage/" + emsal.SignatureCreator);
+            stiSignature.Image = Image.FromFile("wwwroot/Upload/SignatureImage/" + keshtReport.SignatureCreator);
             report["signatureCreator"] = stiSignature.Image;
             StiFontCollection.AddFontFile(@"wwwroot/fonts/bmitra/B_Mitra.ttf");
             StiFontCollection.AddFontFile(@"wwwroot/fonts/IRANSansWeb.ttf");
             StiFontCollection.AddFontFile(@"wwwroot/fonts/IRANSansWeb.ttf");
 
             report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportKeshtRozanehReport.mrt"));
-            var pcname = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
+            var connectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
             var database = (report.Dictionary.Databases["ReportTaheeGhalamehKesht"] as Stimulsoft.Report.Dictionary.StiSqlDatabase);
 
-            database.ConnectionString = pcname;
+            database.ConnectionString = connectionString;
             return StiNetCoreReportResponse.ResponseAsHtml(report);
         }
         #endregion
@@ -680,20 +680,20 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
         public void TreeViewCreator()
         {
-            List<TreeViewModel> TreeViewModel = new List<TreeViewModel>();
-            TreeViewModel.Add(new TreeViewModel { id = "1", text = "مدیرعامل", parent = "#" });
+            List<TreeViewModel> treeViewModels = new List<TreeViewModel>();
+            treeViewModels.Add(new TreeViewModel { id = "1", text = "مدیرعامل", parent = "#" });
             #region Users
             var getalljobs = _Ileeters.JobsChartWithUserInfo();
             foreach (JobsChartWithUserInfoViewModel item in getalljobs)
             {
-                int IDReperitor = item.JobsChartID;
+                int nodeId = item.JobsChartID;
                 do
                 {
-                    IDReperitor += TreeViewModel.Count(r => r.id == IDReperitor.ToString()) > 0 ? 200 : 0;
-                } while (TreeViewModel.Count(r => r.id == IDReperitor.ToString()) > 0);
-                TreeViewModel.Add(new TreeViewModel()
+                    nodeId += treeViewModels.Count(r => r.id == nodeId.ToString()) > 0 ? 200 : 0;
+                } while (treeViewModels.Count(r => r.id == nodeId.ToString()) > 0);
+                treeViewModels.Add(new TreeViewModel()
                 {
-                    id = IDReperitor.ToString(),
+                    id = nodeId.ToString(),
                     parent = item.JobsChartLevel.ToString(),
                     text = item.JobsChartName + "(" + item.FirstName + " " + item.Family + ")"
                 });
@@ -706,7 +706,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             #endregion
 
             #region JobJson
-            ViewBag.JobJson = JsonConvert.SerializeObject(TreeViewModel);
+            ViewBag.JobJson = JsonConvert.SerializeObject(treeViewModels);
             #endregion
         }
 
@@ -718,8 +718,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 return RedirectToAction("Error", "Home");
             }
 
-            var ReservedJobList = _context.jobsChartUW.Get().Select(j => j.jobsChartID).ToList();
-            ViewBag.JobIdList = JsonConvert.SerializeObject(ReservedJobList);
+            var jobIdList = _context.jobsChartUW.Get().Select(j => j.jobsChartID).ToList();
+            ViewBag.JobIdList = JsonConvert.SerializeObject(jobIdList);
             TreeViewCreator();
             var userjobid = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
             ViewBag.userJobId = userjobid;
@@ -750,7 +750,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
                     for (int i = 0; i < userToSend.Count; i++)
                     {
-                        KeshtSend ks = new KeshtSend
+                        KeshtSend keshtSend = new KeshtSend
                         {
                             KeshtID = getIDKesht,
                             ReadType = false,
@@ -760,57 +760,57 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                             userId_reciver = SendTreeUsers.UserOfNode(_Ileeters.JobsChartWithUserInfo(), userToSend[i].id)
                         };
 
-                        _context.KeshtSendUW.Create(ks);
+                        _context.KeshtSendUW.Create(keshtSend);
                     }
-                    var user = _db.Tbl_Kesht.Where(l => l.KeshtID == getIDKesht);
-                    var d = user.SingleOrDefault<Kesht>();
+                    var keshts = _db.Tbl_Kesht.Where(l => l.KeshtID == getIDKesht);
+                    var kesht = keshts.SingleOrDefault<Kesht>();
 
-                    if (user.Count() > 0)
+                    if (keshts.Count() > 0)
                     {
-                        d.DraftType = 2;
-                        _db.Tbl_Kesht.Attach(d);
-                        _db.Entry(d).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                        kesht.DraftType = 2;
+                        _db.Tbl_Kesht.Attach(kesht);
+                        _db.Entry(kesht).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                         _db.SaveChanges();
                     }
                     var userjobid = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(u => u.jobsChartID).Single();
                     if (userjobid == 8)
                     {
-                        var user1 = _db.Tbl_Kesht.Where(l => l.KeshtID == getIDKesht);
-                        var d1 = user1.FirstOrDefault<Kesht>();
+                        var keshtsToModiriyat = _db.Tbl_Kesht.Where(l => l.KeshtID == getIDKesht);
+                        var keshtToModiriyat = keshtsToModiriyat.FirstOrDefault<Kesht>();
 
-                        if (user1.Count() > 0)
+                        if (keshtsToModiriyat.Count() > 0)
                         {
-                            d1.SendModiriyat = 1;
-                            _db.Tbl_Kesht.Attach(d1);
-                            _db.Entry(d1).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                            keshtToModiriyat.SendModiriyat = 1;
+                            _db.Tbl_Kesht.Attach(keshtToModiriyat);
+                            _db.Entry(keshtToModiriyat).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                             _db.SaveChanges();
                         }
                     }
 
                     if (userjobid == 10)
                     {
-                        var user1 = _db.Tbl_Kesht.Where(l => l.KeshtID == getIDKesht);
-                        var d1 = user1.FirstOrDefault<Kesht>();
+                        var keshtsToModiriyat = _db.Tbl_Kesht.Where(l => l.KeshtID == getIDKesht);
+                        var keshtToModiriyat = keshtsToModiriyat.FirstOrDefault<Kesht>();
 
-                        if (user1.Count() > 0)
+                        if (keshtsToModiriyat.Count() > 0)
                         {
-                            d1.SendModiriyat = 1;
-                            _db.Tbl_Kesht.Attach(d1);
-                            _db.Entry(d1).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                            keshtToModiriyat.SendModiriyat = 1;
+                            _db.Tbl_Kesht.Attach(keshtToModiriyat);
+                            _db.Entry(keshtToModiriyat).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                             _db.SaveChanges();
                         }
                     }
 
                     if (userjobid == 11)
                     {
-                        var user1 = _db.Tbl_Kesht.Where(l => l.KeshtID == getIDKesht);
-                        var d1 = user1.FirstOrDefault<Kesht>();
+                        var keshtsToModiriyat = _db.Tbl_Kesht.Where(l => l.KeshtID == getIDKesht);
+                        var keshtToModiriyat = keshtsToModiriyat.FirstOrDefault<Kesht>();
 
-                        if (user1.Count() > 0)
+                        if (keshtsToModiriyat.Count() > 0)
                         {
-                            d1.SendModiriyat = 1;
-                            _db.Tbl_Kesht.Attach(d1);
-                            _db.Entry(d1).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                            keshtToModiriyat.SendModiriyat = 1;
+                            _db.Tbl_Kesht.Attach(keshtToModiriyat);
+                            _db.Entry(keshtToModiriyat).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                             _db.SaveChanges();
                         }
                     }
