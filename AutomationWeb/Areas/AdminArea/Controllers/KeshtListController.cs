@@ -59,17 +59,17 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             List<TreeViewModel> treeViewlist = new List<TreeViewModel>();
             treeViewlist.Add(new TreeViewModel { id = "1", text = "مدیرعامل", parent = "#" });
-            var jcwuserinfo = _iletter.JobsChartWithUserInfo();
-            foreach (var item in jcwuserinfo)
+            var jobs = _iletter.JobsChartWithUserInfo();
+            foreach (var item in jobs)
             {
-                int idplus = item.JobsChartID;
-                while (treeViewlist.Where(s => s.id == idplus.ToString()).Count() > 0)
+                int nodeId = item.JobsChartID;
+                while (treeViewlist.Where(s => s.id == nodeId.ToString()).Count() > 0)
                 {
-                    idplus += 200;
+                    nodeId += 200;
                 }
                 treeViewlist.Add(new TreeViewModel
                 {
-                    id = idplus.ToString(),
+                    id = nodeId.ToString(),
                     parent = item.JobsChartLevel.ToString(),
                     text = item.JobsChartName + "(" + item.FirstName + " " + item.Family + ")"
                 });
@@ -205,22 +205,22 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         [ValidateAntiForgeryToken]
         public IActionResult TaeedKesht(int KeshtID, string mainUserId, string loginjobId)
         {
-            var rrow = _db.Tbl_KeshtReferal.Where(l => l.KeshtID == KeshtID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User));
-            var rrowobj = rrow.FirstOrDefault();
-            var row = _db.Tbl_KeshtSend.Where(l => l.KeshtID == KeshtID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
-            var firstrow = row.FirstOrDefault();
-            if (firstrow != null)
+            var keshtReferals = _db.Tbl_KeshtReferal.Where(l => l.KeshtID == KeshtID && l.ReferUserID == _usermanager.GetUserId(HttpContext.User));
+            var keshtReferal = keshtReferals.FirstOrDefault();
+            var keshtSends = _db.Tbl_KeshtSend.Where(l => l.KeshtID == KeshtID && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
+            var keshtSend = keshtSends.FirstOrDefault();
+            if (keshtSend != null)
             {
-                firstrow.statusTaeed = true;
-                _db.Tbl_KeshtSend.Attach(firstrow);
-                _db.Entry(firstrow).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                keshtSend.statusTaeed = true;
+                _db.Tbl_KeshtSend.Attach(keshtSend);
+                _db.Entry(keshtSend).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
-            if (rrow.Count() > 0)
+            if (keshtReferals.Count() > 0)
             {
-                rrowobj.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
-                _db.Tbl_KeshtReferal.Attach(rrowobj);
-                _db.Entry(rrowobj).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                keshtReferal.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
+                _db.Tbl_KeshtReferal.Attach(keshtReferal);
+                _db.Entry(keshtReferal).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
 
@@ -229,39 +229,39 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         public IActionResult ReadKesht(int keshtid, string FullNamePeymankarKeshtDasti="",string Manth="" , string Year="")
         {
             if (keshtid == 0) return RedirectToAction("ErrorView", "Home");
-            var dev = new StiReport();
+            var report = new StiReport();
             string tahayyodkonande_user = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
-            var ktrvm = _iletter.Vw_ReportKeshtViewModel(keshtid);
+            var keshtReport = _iletter.Vw_ReportKeshtViewModel(keshtid);
             #region update status readtype
-            var row = _db.Tbl_KeshtSend.Where(l => l.KeshtID == keshtid && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
-            var firstrow = row.FirstOrDefault();
-            if (firstrow != null)
+            var keshtSends = _db.Tbl_KeshtSend.Where(l => l.KeshtID == keshtid && l.userId_reciver == _usermanager.GetUserId(HttpContext.User));
+            var keshtSend = keshtSends.FirstOrDefault();
+            if (keshtSend != null)
             {
-                firstrow.ReadType = true;
-                _db.Tbl_KeshtSend.Attach(firstrow);
-                _db.Entry(firstrow).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                keshtSend.ReadType = true;
+                _db.Tbl_KeshtSend.Attach(keshtSend);
+                _db.Entry(keshtSend).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
             #endregion
             #region VaribleReport
-            dev["year"] =Year;
-            dev["month"] = Manth ;
-            dev["FullNamePeymankarKeshtDasti"] = FullNamePeymankarKeshtDasti;
-            dev["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
-            dev["TaheeReport"] = _iletter.GetuserIdInfo(tahayyodkonande_user);
+            report["year"] =Year;
+            report["month"] = Manth ;
+            report["FullNamePeymankarKeshtDasti"] = FullNamePeymankarKeshtDasti;
+            report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
+            report["TaheeReport"] = _iletter.GetuserIdInfo(tahayyodkonande_user);
             StiImage signatureCreator = new StiImage();
-            signatureCreator.Image = System.Drawing.Image.FromFile("wwwroot/Upload/SignatureImage/" + ktrvm.SignatureCreator);
-            dev["signatureCreator"] = signatureCreator.Image;
+            signatureCreator.Image = System.Drawing.Image.FromFile("wwwroot/Upload/SignatureImage/" + keshtReport.SignatureCreator);
+            report["signatureCreator"] = signatureCreator.Image;
             StiFontCollection.AddFontFile("wwwroot/fonts/bmitra/B_Mitra.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
             #endregion
-            dev.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportKeshtRozanehReport.mrt"));
+            report.Load(StiNetCoreHelper.MapPath(this, "wwwroot/Reports/ReportKeshtRozanehReport.mrt"));
             #region Connection String for DataBase
             string ConnectionString = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
-            ((StiSqlDatabase)dev.Dictionary.Databases["ReportTaheeGhalamehKesht"]).ConnectionString = ConnectionString;
+            ((StiSqlDatabase)report.Dictionary.Databases["ReportTaheeGhalamehKesht"]).ConnectionString = ConnectionString;
             #endregion
-            return StiNetCoreReportResponse.ResponseAsHtml(dev);
+            return StiNetCoreReportResponse.ResponseAsHtml(report);
         }
     }
 }
