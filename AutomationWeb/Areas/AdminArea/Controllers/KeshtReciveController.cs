@@ -152,38 +152,38 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             try
             {
-                var lstuser = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
+                var selectedUsers = JsonConvert.DeserializeObject<List<TreeViewModel>>(SelectedUserToRefer);
 
-                if (lstuser.Count == 0)
+                if (selectedUsers.Count == 0)
                 {
                     return Json(new Response<string> { message = "nouserselected" });
                 }
-                foreach (var selectedUser in lstuser)
+                foreach (var selectedUser in selectedUsers)
                 {
                     string checkUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUser.id);
                     if (_context.KeshtReferalUW.Get(Rl => Rl.KeshtID == KeshtID && Rl.RecieveReferUserID == checkUserID && Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User)).Count() > 0)
                         return Json(new Response<string> { message = "repeat" });
                 }
 
-                for (int i = 0; i < lstuser.Count(); i++)
+                for (int i = 0; i < selectedUsers.Count(); i++)
                 {
-                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), lstuser[i].id);
-                    var Kesht = _context.KeshtReferalUW.Get(Rl => ((Rl.KeshtID == KeshtID) && (Rl.RecieveReferUserID == recivedUserID) && (Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User))));
+                    string recivedUserID = SendTreeUsers.UserOfNode(_iletter.JobsChartWithUserInfo(), selectedUsers[i].id);
+                    var existingReferals = _context.KeshtReferalUW.Get(Rl => ((Rl.KeshtID == KeshtID) && (Rl.RecieveReferUserID == recivedUserID) && (Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User))));
 
                     string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
-                    var SelectKesht = _db.Tbl_KeshtReferal
+                    var keshtReferals = _db.Tbl_KeshtReferal
                         .Where(l => l.RecieveReferUserID == GetUserID && l.KeshtID == KeshtID);
-                    var firstkesht = SelectKesht.FirstOrDefault();
+                    var keshtReferal = keshtReferals.FirstOrDefault();
 
-                    if (SelectKesht.Count() > 0)
+                    if (keshtReferals.Count() > 0)
                     {
-                        firstkesht.statusErja = true;
-                        _db.Tbl_KeshtReferal.Attach(firstkesht);
-                        _db.Entry(firstkesht).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                        keshtReferal.statusErja = true;
+                        _db.Tbl_KeshtReferal.Attach(keshtReferal);
+                        _db.Entry(keshtReferal).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                         _db.SaveChanges();
                     }
 
-                    if (Kesht.Count() == 0)
+                    if (existingReferals.Count() == 0)
                     {
                         var model = new KeshtReferal()
                         {
@@ -230,27 +230,27 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             int userJobId = _context.userjobUW.Get(u => u.UserID == _usermanager.GetUserId(HttpContext.User) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
 
-            var structReciveserkalanm = _db.Tbl_KeshtReferal.Where(l => l.KeshtID == KeshtID && l.RecieveReferUserID == GetUserID);
-            var firstreciveserkalanm = structReciveserkalanm.FirstOrDefault();
-            if (structReciveserkalanm.Count() > 0)
+            var receivedReferals = _db.Tbl_KeshtReferal.Where(l => l.KeshtID == KeshtID && l.RecieveReferUserID == GetUserID);
+            var receivedReferal = receivedReferals.FirstOrDefault();
+            if (receivedReferals.Count() > 0)
             {
-                firstreciveserkalanm.ReciveJobID = userJobId.ToString();
-                firstreciveserkalanm.UserReciveSignaturID = _usermanager.GetUserId(HttpContext.User);
-                firstreciveserkalanm.statusTaeedRecive = true;
-                _db.Tbl_KeshtReferal.Attach(firstreciveserkalanm);
-                _db.Entry(firstreciveserkalanm).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                receivedReferal.ReciveJobID = userJobId.ToString();
+                receivedReferal.UserReciveSignaturID = _usermanager.GetUserId(HttpContext.User);
+                receivedReferal.statusTaeedRecive = true;
+                _db.Tbl_KeshtReferal.Attach(receivedReferal);
+                _db.Entry(receivedReferal).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
 
-            var structsentserkalanm = _db.Tbl_KeshtReferal.Where(l => l.KeshtID == KeshtID && l.ReferUserID == GetUserID);
-            var firstsentserkalanm = structsentserkalanm.FirstOrDefault();
-            if (structsentserkalanm.Count() > 0)
+            var sentReferals = _db.Tbl_KeshtReferal.Where(l => l.KeshtID == KeshtID && l.ReferUserID == GetUserID);
+            var sentReferal = sentReferals.FirstOrDefault();
+            if (sentReferals.Count() > 0)
             {
-                firstsentserkalanm.SenderJobID = userJobId.ToString();
-                firstsentserkalanm.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
-                firstsentserkalanm.statusTaeedRecive = true;
-                _db.Tbl_KeshtReferal.Attach(firstsentserkalanm);
-                _db.Entry(firstsentserkalanm).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                sentReferal.SenderJobID = userJobId.ToString();
+                sentReferal.UserSenderSignaturID = _usermanager.GetUserId(HttpContext.User);
+                sentReferal.statusTaeedRecive = true;
+                _db.Tbl_KeshtReferal.Attach(sentReferal);
+                _db.Entry(sentReferal).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
             return RedirectToAction("Index");
@@ -265,13 +265,13 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             StiReport report = new StiReport();
 
             string GetUserID = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
-            var SelectKesht = _db.Tbl_KeshtReferal.Where(l => l.RecieveReferUserID == GetUserID && l.KeshtID == keshtid);
-            var readKesht = SelectKesht.FirstOrDefault();
-            if (SelectKesht.Count() > 0)
+            var keshtReferals = _db.Tbl_KeshtReferal.Where(l => l.RecieveReferUserID == GetUserID && l.KeshtID == keshtid);
+            var keshtReferal = keshtReferals.FirstOrDefault();
+            if (keshtReferals.Count() > 0)
             {
-                readKesht.ReadTypeRecive = 1;
-                _db.Tbl_KeshtReferal.Attach(readKesht);
-                _db.Entry(readKesht).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
+                keshtReferal.ReadTypeRecive = 1;
+                _db.Tbl_KeshtReferal.Attach(keshtReferal);
+                _db.Entry(keshtReferal).State = Microsoft.EntityFrameworkCore.EntityState.Modified;
                 _db.SaveChanges();
             }
 
