@@ -84,11 +84,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             // Shamsi bounds are converted to Gregorian here because the repository filters on
             // Gregorian dates.
-            var res = _iletter.MyKeshtReferall(_usermanager.GetUserId(HttpContext.User), ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate), searchTypeselected, inputsearch);
+            var keshtList = _iletter.MyKeshtReferall(_usermanager.GetUserId(HttpContext.User), ConvertDateTime.ConvertShamsiToMiladi(fromdate), ConvertDateTime.ConvertShamsiToMiladi(todate), searchTypeselected, inputsearch);
             ViewBag.year = _year;
             if (!string.IsNullOrEmpty(_year))
             {
-                res = res.Where(r => r.YearZeraee == _year).ToList();
+                keshtList = keshtList.Where(r => r.YearZeraee == _year).ToList();
             }
             ViewBag.JobIdList = JsonConvert.SerializeObject(_context.jobsChartUW.Get().Select(j => j.jobsChartID).ToList()); ;
             // Single throws unless the user has exactly one active job assignment.
@@ -96,7 +96,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             var pages = new List<SelectListItem>();
             // Page count is the ceiling of count over ten: 23 rows give 2 + 1 = 3 pages, while 20
             // rows give exactly 2.
-            for (int i = 1; i <= res.Count() / 10 + ((res.Count() % 10 == 0) ? 0 : 1); i++)
+            for (int i = 1; i <= keshtList.Count() / 10 + ((keshtList.Count() % 10 == 0) ? 0 : 1); i++)
             {
                 pages.Add(new SelectListItem() { Text = string.Format("صفحه {0}", i), Value = i.ToString(), Selected = (i == page) ? true : false });
             }
@@ -104,11 +104,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
             // Paging happens before the descending sort, so the sort only reorders the ten rows
             // already taken.
-            res = res.OrderByDescending(l => l.KeshtID).Skip(10 * (page - 1)).Take(10).ToList();
+            keshtList = keshtList.OrderByDescending(l => l.KeshtID).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = pages;
             // Row numbering continues across pages, so page 3 starts at 21.
             ViewBag.StartIndex = ((page - 1) * 10) + 1;
-            return View(res.OrderByDescending(l => l.KeshtID));
+            return View(keshtList.OrderByDescending(l => l.KeshtID));
         }
 
 
@@ -123,14 +123,14 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 return RedirectToAction("ErrorView", "Home");
 
             StiReport report = new StiReport();
-            string id = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
+            string userId = _iletter.GetuserId(_usermanager.GetUserId(HttpContext.User));
 
              report["year"] = Year;
             report["month"] = Manth;
 
             report["FullNamePeymankarKeshtDasti"] = FullNamePeymankarKeshtDasti;
             report["DateReport"] = ConvertDateTime.ConvertMiladiToShamsi(DateTime.Now, "yyyy/MM/dd");
-            report["TaheeReport"] = _iletter.GetuserIdInfo(id);
+            report["TaheeReport"] = _iletter.GetuserIdInfo(userId);
             // Fonts are registered before the template loads so the report can render with them.
             StiFontCollection.AddFontFile("wwwroot/fonts/bmitra/B_Mitra.ttf");
             StiFontCollection.AddFontFile("wwwroot/fonts/IRANSansWeb.ttf");
@@ -139,8 +139,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             string connectionstring = _configuration.GetConnectionString("Automation_EvdenoConnectionString");
             // The template's connection is replaced with the configured connection string; the
             // template must define a SQL database under this name.
-            var ds = (Stimulsoft.Report.Dictionary.StiSqlDatabase)report.Dictionary.Databases["ReportTaheeGhalamehKesht"];
-            ds.ConnectionString = connectionstring;
+            var database = (Stimulsoft.Report.Dictionary.StiSqlDatabase)report.Dictionary.Databases["ReportTaheeGhalamehKesht"];
+            database.ConnectionString = connectionstring;
             return StiNetCoreReportResponse.ResponseAsHtml(report);
         }
     }
