@@ -191,11 +191,11 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 				for (int i=0;i<ListSelectedUserToRefer.Count;i++)
 				{
 					string recivedUserID = _iletter.GetuserIdFromJobID(Convert.ToInt32(ListSelectedUserToRefer[i].id));
-					var ReferIsNotRepeat = _context.LetterReferealUW.Get(Rl => Rl.LetterID == LetterID
+					var earlierRefers = _context.LetterReferealUW.Get(Rl => Rl.LetterID == LetterID
 					&& Rl.RecieveReferUserID == recivedUserID &&            //مطمئن شدن که در ارجاع های قبلی
 					Rl.ReferUserID == _usermanager.GetUserId(HttpContext.User));//  کاربر فعلی نبوده است
 
-					if (ReferIsNotRepeat.Count() == 0)
+					if (earlierRefers.Count() == 0)
 					{
 					var NewRefer = new LetterRefereal
                     {
@@ -242,22 +242,22 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 			}
 			_iletter.UpdateLetterListStatus(LetterID);
 			var report = new StiReport();
-			var read = _iletter.ReadLetter(LetterID);
-			report["datenumber"]=ConvertDateTime.ConvertMiladiToShamsi(read.LetterDateSend, "yyyy/MM/dd");
-			report["letternumber"] = read.LetterNumbaer;
-			report["forait"] = read.ImmediatallyStatusText;
-			report["attachment"] = read.AttachmentStatusText;
-			report["tabaghebandi"] = read.ClassiffaicationStatusText;
-			report["lettercontent"] = read.LetterContent;
-			report["lettersubject"] = read.LetterSubject;
-			report["pasokh"] = read.ReplyStatusText;
-			report["fromuser"] = read.FullName_sender;
-			report["touser"] = read.FullName_reciver;
-			report["jobfrom"] = _iletter.GetUserJob(read.UserID_Sender);
-			report["jobto"] = _iletter.GetUserJob(read.UserID_recive);
+			var letter = _iletter.ReadLetter(LetterID);
+			report["datenumber"]=ConvertDateTime.ConvertMiladiToShamsi(letter.LetterDateSend, "yyyy/MM/dd");
+			report["letternumber"] = letter.LetterNumbaer;
+			report["forait"] = letter.ImmediatallyStatusText;
+			report["attachment"] = letter.AttachmentStatusText;
+			report["tabaghebandi"] = letter.ClassiffaicationStatusText;
+			report["lettercontent"] = letter.LetterContent;
+			report["lettersubject"] = letter.LetterSubject;
+			report["pasokh"] = letter.ReplyStatusText;
+			report["fromuser"] = letter.FullName_sender;
+			report["touser"] = letter.FullName_reciver;
+			report["jobfrom"] = _iletter.GetUserJob(letter.UserID_Sender);
+			report["jobto"] = _iletter.GetUserJob(letter.UserID_recive);
 
 			StiImage image = new StiImage();
-			image.Image = System.Drawing.Image.FromFile("wwwroot/Upload/SignatureImage/" + _iletter.GetUserSignature(read.UserID_Sender));
+			image.Image = System.Drawing.Image.FromFile("wwwroot/Upload/SignatureImage/" + _iletter.GetUserSignature(letter.UserID_Sender));
 			report["signature"] = image.Image;
 
 			#region Fonts
