@@ -67,9 +67,9 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             if (filesize >= 512000)
                 return Json(new ErrorResponse<string>("badsize"));
-            ApplicationUsers session = _context.userManagerUW.GetById(_usermanager.GetUserId(HttpContext.User));
-            string respoose = _upload.UploadAttachmenrFunc(filearray, path, session.UserName);
-            return Json(new SuccessResponse<string, string>("succsess", respoose));
+            ApplicationUsers user = _context.userManagerUW.GetById(_usermanager.GetUserId(HttpContext.User));
+            string storedFileName = _upload.UploadAttachmenrFunc(filearray, path, user.UserName);
+            return Json(new SuccessResponse<string, string>("succsess", storedFileName));
         }
 
         [HttpPost]
