@@ -38,7 +38,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers.Component
 
             var ts = new List<SelectListItem>();
             // One page per 2000 contractors, and one more for a part-filled last page.
-            var numberOfPages = (int)((listPeymankar.Count() / 2000) + ((listPeymankar.Count() % 2000 == 0) ? 0 : 1));
+            var numberOfPages = (listPeymankar.Count() / 2000) + ((listPeymankar.Count() % 2000 == 0) ? 0 : 1);
 
             foreach (var number in Enumerable.Range(1, numberOfPages))
             {
