@@ -36,20 +36,20 @@ namespace AutomationWeb.Areas.AdminArea.Controllers.Component
             var listPeymankar = _Ileeters.UserPeymankarSearchAsli(inputsearch).
                 ToList();
 
-            var ts = new List<SelectListItem>();
+            var pages = new List<SelectListItem>();
             // One page per 2000 contractors, and one more for a part-filled last page.
             var numberOfPages = (listPeymankar.Count() / 2000) + ((listPeymankar.Count() % 2000 == 0) ? 0 : 1);
 
             foreach (var number in Enumerable.Range(1, numberOfPages))
             {
-                ts.Add(new SelectListItem(string.Format("صفحه {0}", number), number.ToString(), number == page));
+                pages.Add(new SelectListItem(string.Format("صفحه {0}", number), number.ToString(), number == page));
             }
             // Page 1 skips 0 rows and keeps the first 2000; a page past the end yields an empty
             // list instead of an error.
             listPeymankar = listPeymankar.Skip(2000 * (page - 1)).Take(2000).ToList();
 
             #region customPagination
-            ViewBag.Pages = ts;
+            ViewBag.Pages = pages;
             // One-based row number of the first contractor on this page, e.g. page 3 starts at
             // 4001.
             ViewBag.StartIndex = (page - 1) * 2000 + 1;
@@ -76,8 +76,8 @@ namespace AutomationWeb.Areas.AdminArea.Controllers.Component
         {
             // Returns the operations whose OpertionChartLevel equals the given id, for filling a
             // dependent dropdown on the client.
-            var ObjList = _db.Tbl_Opertion.Where(c => c.OpertionChartLevel == id).Select(c => new { id = c.OpertionChartID, cname = c.OpertionChartName }).ToList();
-            return Json(new { status = "success", data = ObjList });
+            var operations = _db.Tbl_Opertion.Where(c => c.OpertionChartLevel == id).Select(c => new { id = c.OpertionChartID, cname = c.OpertionChartName }).ToList();
+            return Json(new { status = "success", data = operations });
         }
 
         public IActionResult AddGheymatGharadadHajmOperation(string IDSelectPeymankar)
@@ -100,26 +100,26 @@ namespace AutomationWeb.Areas.AdminArea.Controllers.Component
                     // IDSelectPeymankar is a comma-separated list of contractor ids; a blank entry
                     // or a non-number makes Convert.ToInt32 throw, which the catch below turns
                     // into the generic error redirect.
-                    var IDP = IDSelectPeymankar.Split(',');
-                    for (int i = 0; i < IDP.Length; i++)
+                    var peymankarIds = IDSelectPeymankar.Split(',');
+                    for (int i = 0; i < peymankarIds.Length; i++)
                     {
 
                         // Each contractor gets its own mapped instance, so every created row is a
                         // separate entity rather than one object saved repeatedly.
                         var mapModel = _mapper.Map<GheymatGharadadHajmOperation>(model);
-                        int Idp = Convert.ToInt32(IDP[i]);
+                        int idPeymankar = Convert.ToInt32(peymankarIds[i]);
                         // A contractor is skipped, with no message, when it already has a row for
                         // the same operation and year; the success message is still shown.
-                        var Model = _context.GheymatGharadadHajmOperationUW.
-                            Get(r => r.IDPeymankar == Idp && r.OpertionChartID == mapModel.OpertionChartID && r.YearCreate == mapModel.YearCreate);
+                        var existingRows = _context.GheymatGharadadHajmOperationUW.
+                            Get(r => r.IDPeymankar == idPeymankar && r.OpertionChartID == mapModel.OpertionChartID && r.YearCreate == mapModel.YearCreate);
 
-                        if (Model == null || Model.Count() <= 0)
+                        if (existingRows == null || existingRows.Count() <= 0)
                         {
                             // The id fields are set after Create but before save, and the tracked
                             // entity is written with those values.
                             _context.GheymatGharadadHajmOperationUW.Create(mapModel);
                             mapModel.IDMonyGharadad = 0;
-                            mapModel.IDPeymankar = Idp;
+                            mapModel.IDPeymankar = idPeymankar;
                             mapModel.DroftType = 1;
                             // Saving inside the loop commits each contractor on its own, so a
                             // failure partway leaves the earlier contractors saved.
@@ -192,24 +192,24 @@ namespace AutomationWeb.Areas.AdminArea.Controllers.Component
 
             // A placeholder with id -1 is put first, so the list is never empty and an unchanged
             // selection can be recognised.
-            var pl = new Operation()
+            var placeholder = new Operation()
             {
                 OpertionChartID = -1,
                 OpertionChartName = "کاربر گرامی لطفاً عملیات مورد نظر را انتخاب نمایید"
             };
-            patternListOperation.Insert(0, pl);
+            patternListOperation.Insert(0, placeholder);
             ViewBag.patternlistOperationDasteh = patternListOperation;
         }
         public void FillComboOperationZirDasteh()
         {
             var patternListOperation = _context.opertionUW.Get().ToList();
 
-            var pl = new Operation()
+            var placeholder = new Operation()
             {
                 OpertionChartID = -1,
                 OpertionChartName = "کاربر گرامی لطفاً عملیات مورد نظر را انتخاب نمایید"
             };
-            patternListOperation.Insert(0, pl);
+            patternListOperation.Insert(0, placeholder);
             ViewBag.patternlistOperationZirDasteh = patternListOperation;
         }
         public void FillComboVahed()
@@ -218,12 +218,12 @@ namespace AutomationWeb.Areas.AdminArea.Controllers.Component
 
             // Placeholder with IDVahed -1, which is the value the save action treats as "no unit
             // chosen".
-            var pl = new Vahed()
+            var placeholder = new Vahed()
             {
                 IDVahed = -1,
                 NameVahed = "کاربر گرامی لطفاً واحد محاسباتی عملیات را انتخاب نمایید"
             };
-            patternListVahed.Insert(0, pl);
+            patternListVahed.Insert(0, placeholder);
             ViewBag.patternlistVahed = patternListVahed;
         }
 
