@@ -397,7 +397,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 cname5 = c.SystemKesht
             }).ToList();
 
-            double sumCode = 0;
+            double sumHektarGhabli = 0;
             double sumTotalKhadamate = 0;
             double calculateHektarKeshtShodehEmrozMashini = 0;
             int calculateCountBandelKeshtShodeEmroz = 0;
@@ -415,7 +415,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                 var retriveEmrozeKeshtShodeh = _db.Tbl_Kesht.Where(p => p.OperitionID == idgetidOpration && p.IDMazraee == id && p.Manth == getManth && p.Year == getYear);
                 foreach (var item in retriveEmrozeKeshtShodeh)
                 {
-                    sumCode += item.HektarKeshtShodehEmroz - item.jarimeh + item.Padash;
+                    sumHektarGhabli += item.HektarKeshtShodehEmroz - item.jarimeh + item.Padash;
                     calculateHektarKeshtShodehEmrozMashini += item.HektarKeshtShodehEmrozMashini;
                     calculateCountBandelKeshtShodeEmroz += item.CountBandelKeshtShodeEmroz;
                     calculateCountGhalamehDastiFaroEmroz += item.CountGhalamehDastiFaroEmroz;
@@ -426,7 +426,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
                     calculateCountTreili5TonGhalameDasti_KestShodeEmroz += item.CountTreili5TonGhalameDasti_KestShodeEmroz;
                 }
                 var hektarKhalesEmroz = getHektarKeshtShodehEmroz - getjarimeh;
-                var sumHektarTaEmroz = sumCode+ getPadash + hektarKhalesEmroz;
+                var sumHektarTaEmroz = sumHektarGhabli+ getPadash + hektarKhalesEmroz;
                 sumTotalKhadamate = Math.Round(sumHektarTaEmroz,3);
                 var sumHektarDastiMashini = Math.Round(calculateHektarKeshtShodehEmrozMashini + getHektarKeshtShodehEmrozMashini , 3);
                 var sumHektarDastiEmroz = Math.Round(getHektarKeshtShodehEmrozMashini + (getHektarKeshtShodehEmroz - getjarimeh + getPadash), 3);
