@@ -102,8 +102,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             }
 
 
-            // Paging happens before the descending sort, so the sort only reorders the ten rows
-            // already taken.
+            // The page is taken from the rows sorted newest first.
             keshtList = keshtList.OrderByDescending(l => l.KeshtID).Skip(10 * (page - 1)).Take(10).ToList();
             ViewBag.Pages = pages;
             // Row numbering continues across pages, so page 3 starts at 21.
