@@ -89,6 +89,15 @@ namespace AutomationWeb.DataModelLayer.Repository
         }
 
         /// <summary>
+        /// Whether the user sent or received the letter in any of its sends, or referred it or was referred it.
+        /// </summary>
+        public bool IsLetterOfUser(int LetterID, string userId)
+        {
+            return _context.Tbl_LetterSend.Any(s => s.LetterID == LetterID && (s.userId_sender == userId || s.userId_reciver == userId))
+                || _context.Tbl_LetterRefereal.Any(r => r.LetterID == LetterID && (r.RecieveReferUserID == userId || r.ReferUserID == userId));
+        }
+
+        /// <summary>
         /// The number of the user's latest numbered letter, or null when there is none.
         /// </summary>
         public string Vw_Tbl_Letter(string UserID)

@@ -192,6 +192,7 @@ namespace AutomationWeb.DataModelLayer.Services
 
         //Read My Letter
         MyLetterViewModel ReadLetter(int LetterID);
+        bool IsLetterOfUser(int LetterID, string userId);
 
         //Get Job
         string GetUserJob(string UserID);

@@ -234,9 +234,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 			{
 				return RedirectToAction("ErrorView", "Home");
 			}
-			string currentUserId = _usermanager.GetUserId(HttpContext.User);
-			if (!_context.SendLettersUW.Get(s => s.LetterID == LetterID && (s.userId_sender == currentUserId || s.userId_reciver == currentUserId)).Any()
-				&& !_context.LetterReferealUW.Get(Rl => Rl.LetterID == LetterID && (Rl.RecieveReferUserID == currentUserId || Rl.ReferUserID == currentUserId)).Any())
+			if (!_iletter.IsLetterOfUser(LetterID, _usermanager.GetUserId(HttpContext.User)))
 			{
 				return RedirectToAction("ErrorView", "Home");
 			}

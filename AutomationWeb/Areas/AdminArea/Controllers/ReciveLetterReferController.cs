@@ -223,9 +223,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {
             if (LetterID == 0)
                 return RedirectToAction("ErrorView", "Home");
-            string currentUserId = _usermanager.GetUserId(HttpContext.User);
-            if (!_context.SendLettersUW.Get(s => s.LetterID == LetterID && (s.userId_sender == currentUserId || s.userId_reciver == currentUserId)).Any()
-                && !_context.LetterReferealUW.Get(Rl => Rl.LetterID == LetterID && (Rl.RecieveReferUserID == currentUserId || Rl.ReferUserID == currentUserId)).Any())
+            if (!_iletter.IsLetterOfUser(LetterID, _usermanager.GetUserId(HttpContext.User)))
                 return RedirectToAction("ErrorView", "Home");
             //
             StiReport report = new StiReport();

@@ -14,7 +14,6 @@ using Stimulsoft.Report.Mvc;
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 
 namespace AutomationWeb.Areas.AdminArea.Controllers.Component
 {
@@ -122,9 +121,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers.Component
             {
                 return this.RedirectToAction("ErrorView", "Home");
             }
-            string currentUserId = _usermanager.GetUserId(HttpContext.User);
-            if (!_context.SendLettersUW.Get(s => s.LetterID == LetterID && (s.userId_sender == currentUserId || s.userId_reciver == currentUserId)).Any()
-                && !_context.LetterReferealUW.Get(Rl => Rl.LetterID == LetterID && (Rl.RecieveReferUserID == currentUserId || Rl.ReferUserID == currentUserId)).Any())
+            if (!_iletter.IsLetterOfUser(LetterID, _usermanager.GetUserId(HttpContext.User)))
             {
                 return this.RedirectToAction("ErrorView", "Home");
             }
