@@ -379,6 +379,8 @@ namespace AutomationWeb.Tests
             var position = Assert.Single(live.GetProperty("positions").EnumerateArray());
             Assert.Equal(agentName + " family", position.GetProperty("name").GetString());
             Assert.True(position.GetProperty("isValid").GetBoolean());
+            var noPost = await _app.SignedIn(Unique("nopost"));
+            Assert.Empty((await Json(await noPost.Client.GetAsync("/AdminArea/Dashbord/GetLocationList"))).GetProperty("positions").EnumerateArray());
 
             var track = await Json(await supervisor.Client.GetAsync("/AdminArea/Dashbord/AgentPositionInfo?uid=" + position.GetProperty("userId").GetString()));
             var point = Assert.Single(track.EnumerateArray());

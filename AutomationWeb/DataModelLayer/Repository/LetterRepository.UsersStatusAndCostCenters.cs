@@ -129,12 +129,14 @@ namespace AutomationWeb.DataModelLayer.Repository
             }      
         public IList<UserViewModel> ChartLevelUsers(string userId)
         {
-            // Matches on UserName, not Id, despite the parameter name. If the user has no job
-            // entry, level is 0 and the walk starts from jobs whose level is 0.
+            // Matches on UserName, not Id, despite the parameter name. A user with no job entry
+            // has no one below them.
             var level = (from u in _context.Users
                          join j in _context.Tbl_EntesabJobs on u.Id equals j.UserID
                          where u.UserName == userId
                          select j.jobsChartID).FirstOrDefault();
+            if (level == 0)
+                return new List<UserViewModel>();
 
             // The delegate is declared null first so the lambda can call itself through func; each
             // job id returned for level i is fed back as the next level, so the result holds every
