@@ -182,6 +182,9 @@ namespace AutomationWeb.Tests
             Send(record, ali, reza, DateTime.Now);
             Refer(record, ali, reza, sara, DateTime.Now, r => r.UserSenderSignaturID = reza.Id);
             Assert.Contains("F1-" + _run, await sara.Browser.Page("/AdminArea/AbyariRecive"));
+            await Pdf(sara.Browser, "/AdminArea/AbyariRecive/ReadAbyari?abyariId=" + record);
+            using (var context = _app.NewContext())
+                Assert.Equal(1, context.Tbl_AbyariReferal.Single(r => r.AbyariID == record).ReadTypeRecive);
 
             string node = await Node(sara.Browser, "/AdminArea/AbyariRecive/ReciveAbyari?AbyariID=" + record + "&mainUserId=" + ali.Id, dara);
             var forwarded = await sara.Browser.Post("/AdminArea/AbyariRecive/ReciveAbyari", new Dictionary<string, string>

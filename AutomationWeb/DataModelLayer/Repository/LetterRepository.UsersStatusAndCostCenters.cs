@@ -246,8 +246,7 @@ namespace AutomationWeb.DataModelLayer.Repository
                     var abyariReferal = abyariReferals.FirstOrDefault();
                     if (abyariReferals.Count() > 0)
                     {
-                        // Nothing is changed before saving, so this only rewrites the first
-                        // referral row's current values.
+                        abyariReferal.ReadTypeRecive = 1;
                         _context.Tbl_AbyariReferal.Attach(abyariReferal);
                         _context.Entry(abyariReferal).State = EntityState.Modified;
                         _context.SaveChanges();
