@@ -241,7 +241,7 @@ namespace AutomationWeb.Tests
             Assert.Equal(office.OfficeChartName, offices.GetProperty("list")[0].GetProperty("cname").GetString());
 
             string yearCreate = Unique("y");
-            var response = await browser.PostForm("/AdminArea/ManageControlProjeh/AddManageControlProjeh", new Dictionary<string, string>
+            var form = new Dictionary<string, string>
             {
                 ["OpertionChartID"] = operations.GetProperty("list")[0].GetProperty("id").GetInt32().ToString(),
                 ["OfficeChartID"] = offices.GetProperty("list")[0].GetProperty("idd").GetInt32().ToString(),
@@ -250,8 +250,10 @@ namespace AutomationWeb.Tests
                 ["CountDayProjeh"] = "20",
                 ["HajmAmaliyat"] = "150",
                 ["YearCreate"] = yearCreate
-            });
-            Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
+            };
+            Assert.Equal(HttpStatusCode.Redirect, (await browser.PostForm("/AdminArea/ManageControlProjeh/AddManageControlProjeh", form)).StatusCode);
+            var noPost = await _app.SignedIn(Unique("cp"));
+            Assert.Equal(HttpStatusCode.Redirect, (await noPost.PostForm("/AdminArea/ManageControlProjeh/AddManageControlProjeh", form)).StatusCode);
 
             string list = await AllPages(browser, "/AdminArea/ManageControlProjeh/index");
             Assert.Matches("<td>" + operation.OpertionChartID + "</td>\\s*<td>" + office.OfficeChartID + "</td>\\s*<td>1405/09/10</td>\\s*<td>1405/09/29</td>\\s*<td>20</td>\\s*<td>150</td>\\s*<td>" + yearCreate + "</td>\\s*<td>" + Year + "</td>", list);

@@ -106,10 +106,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         {   
             if (ModelState.IsValid)
             {
-                // Single throws unless the signed-in user has exactly one job assignment whose
-                // StstusEntesabJob is true. A user with none, or with two active, makes the save
-                // fail with an exception.
-                int ChartID = _context.userjobUW.Get(u => (u.UserID == _usermanager.GetUserId(HttpContext.User)) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).Single();
+                int ChartID = _context.userjobUW.Get(u => (u.UserID == _usermanager.GetUserId(HttpContext.User)) && u.StstusEntesabJob == true).Select(s => s.jobsChartID).FirstOrDefault();
                 string userid = _Ileeters.GetuserId(_usermanager.GetUserId(HttpContext.User));
                 ViewBag.getUserID = userid;
                 ControlProjeh controlProjeh = _mapper.Map<ControlProjeh>(model);
