@@ -317,6 +317,7 @@ namespace AutomationWeb.Tests
                 context.SaveChanges();
             }
             Assert.Contains("referred-" + _run, await sara.Page("/AdminArea/ReciveLetterRefer"));
+            Assert.DoesNotContain("referred-" + _run, await sara.Page("/AdminArea/ReciveLetterRefer?readradio=1"));
             Assert.Contains("referred-" + _run, await Print(sara, "/AdminArea/ReciveLetterRefer/ReadLetter?LetterID=" + letter));
 
             string tree = await sara.Page("/AdminArea/ReciveLetterRefer/ReferLetter?LetterID=" + letter + "&mainUserId=" + ali.UserId);
@@ -342,6 +343,7 @@ namespace AutomationWeb.Tests
             string list = WebUtility.HtmlDecode(await reza.Page("/AdminArea/LettetReferal"));
             Assert.Contains("<td>onward-" + _run + "</td>", list);
             Assert.Contains("<td>sara F" + _run + "</td>", list);
+            Assert.DoesNotContain("onward-" + _run, await reza.Page("/AdminArea/LettetReferal?readradio=1"));
             Assert.Contains("onward-" + _run, await Print(reza, "/AdminArea/LettetReferal/ReadLetter?LetterID=" + letter));
         }
     }

@@ -43,6 +43,7 @@ namespace AutomationWeb.DataModelLayer.Repository
                             .Single()
                             ,
                             LetterRecivedDateRefer=sl.ReferDate,
+                            ReadType = sl.ReadType,
                         };
 
 
@@ -74,6 +75,18 @@ namespace AutomationWeb.DataModelLayer.Repository
                     break;
                 case 1:
                     referLetters = referLetters.Where(l => l.AttachmentStatus == true);
+                    break;
+            }
+
+            // 0 keeps the unread referrals (ReadType 1), 1 the read ones (ReadType 2); the
+            // default 2 keeps both.
+            switch (readradio)
+            {
+                case 0:
+                    referLetters = referLetters.Where(l => l.ReadType == 1);
+                    break;
+                case 1:
+                    referLetters = referLetters.Where(l => l.ReadType == 2);
                     break;
             }
 

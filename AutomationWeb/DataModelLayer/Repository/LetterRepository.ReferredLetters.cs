@@ -10,8 +10,9 @@ namespace AutomationWeb.DataModelLayer.Repository
     public partial class LetterRepository : ILetterRepository
     {
         /// <summary>
-        /// A value of 0 for classificationradio and immediatelytype, or 2 for attachmentradio,
-        /// means no filter. Any other unlisted value also leaves the list unfiltered.
+        /// A value of 0 for classificationradio and immediatelytype, or 2 for attachmentradio and
+        /// readradio, means no filter. Any other unlisted value also leaves the list unfiltered.
+        /// readradio 0 keeps the unread referrals (ReadType 1), 1 the read ones (ReadType 2).
         /// </summary>
         public List<ReferLetterViewModel> ReferLetter(string userId, DateTime fromdate, DateTime todate, byte classificationradio = 0, byte attachmentradio = 2, byte readradio = 2, byte searchTypeselected = 0, byte immediatelytype = 0, string inputsearch = "")
         {
@@ -46,7 +47,8 @@ namespace AutomationWeb.DataModelLayer.Repository
                     UserID = u.Id,
                     UserName = u.UserName
                 }).Single(),
-                LetterDateRefer = s.sl.ReferDate
+                LetterDateRefer = s.sl.ReferDate,
+                ReadType = s.sl.ReadType
             });
 
             // From here on every filter runs in memory, so all referrals for userId are loaded
@@ -66,6 +68,12 @@ namespace AutomationWeb.DataModelLayer.Repository
             {
                 case 0: referLetters = referLetters.Where(l => l.AttachmentStatus == false); break;
                 case 1: referLetters = referLetters.Where(l => l.AttachmentStatus == true); break;
+            }
+
+            switch (readradio)
+            {
+                case 0: referLetters = referLetters.Where(l => l.ReadType == 1); break;
+                case 1: referLetters = referLetters.Where(l => l.ReadType == 2); break;
             }
 
             switch (immediatelytype)

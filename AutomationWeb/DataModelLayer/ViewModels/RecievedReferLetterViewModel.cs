@@ -21,5 +21,6 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public ReferLetterUserInfo UserInfo_CreatorLetter { get; set; }
         public ReferLetterUserInfo UserInfo_ReferLetter { get; set; }
         public DateTime LetterRecivedDateRefer { get; set; }
+        public byte ReadType { get; set; }
     }
 }
