@@ -41,12 +41,12 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string Year { get; set; }
         /// <summary>
-        /// The same pattern applies to the creation date. A date written with slashes fails it, so
-        /// dates must use another separator such as "-", for example "1403-05-12".
+        /// The same pattern applies to the creation date, with the slash of a yyyy/MM/dd date
+        /// allowed.
         /// </summary>
         [Display(Name = "تاریخ ثبت")]
         [MaxLength(10, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [RegularExpression("^[0-9][^\\\\:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string CreateDate { get; set; }
         public int IDPeymankar { get; set; }
         public byte DraftType { get; set; }

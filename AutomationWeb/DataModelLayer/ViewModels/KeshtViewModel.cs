@@ -96,12 +96,12 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         
         
     /// <summary>
-    /// This string carries the same digit-first pattern, so a non-empty value must start with a
-    /// digit; null or empty strings pass the regular-expression check.
+    /// The contractor's name and family (at most 100 characters each) with a space between;
+    /// null or empty strings pass the regular-expression check.
     /// </summary>
     [Display(Name = "نام پیمانکار کشت دستی")]
-    [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-    [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+    [MaxLength(201, ErrorMessage = "  [0] رقم باشد")]
+    [RegularExpression(@"^[^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
     public string FullNamePeymankarKeshtDasti { get; set; }
     /// <summary>
     /// Contractor IDs are int and read 0 when never set; the contractor name strings are separate
@@ -145,8 +145,8 @@ namespace AutomationWeb.DataModelLayer.ViewModels
 
     
         [Display(Name = "تاریخ ثبت")]
-        [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [MaxLength(10, ErrorMessage = "  [0] رقم باشد")]
+        [RegularExpression(@"^[0-9][^\\:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string CreateDate { get; set; }
         public int OperitionID { get; set; }
 
