@@ -138,10 +138,19 @@ namespace AutomationWeb.Tests
             return await Client.PostAsync(url, new FormUrlEncodedContent(values));
         }
 
+        /// <summary>
+        /// A post as the pages' scripts send it: the layout's antiforgery token in the
+        /// RequestVerificationToken header.
+        /// </summary>
         public async Task<HttpResponseMessage> Post(string url, IEnumerable<KeyValuePair<string, string>> fields)
         {
-            return await Client.PostAsync(url, new FormUrlEncodedContent(fields));
+            _token ??= Regex.Match(await Page("/AdminArea/Dashbord/Index"), "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+            var request = new HttpRequestMessage(HttpMethod.Post, url) { Content = new FormUrlEncodedContent(fields) };
+            request.Headers.Add("RequestVerificationToken", _token);
+            return await Client.SendAsync(request);
         }
+
+        private string _token;
 
         /// <summary>
         /// A PDF's text where it is given as replacement text: each /ActualText &lt;FEFF…&gt; string, UTF-16BE.

@@ -560,6 +560,7 @@ namespace AutomationWeb.Tests
                 ["getSelectedUserToSent"] = Picked(Node(sendPage, first), Node(sendPage, second)),
                 ["gettxtdescription"] = "send-" + _run
             };
+            Assert.Equal(HttpStatusCode.BadRequest, (await writer.Browser.Client.PostAsync("/AdminArea/Afat/SendAfat", new FormUrlEncodedContent(send))).StatusCode);
             Assert.Equal("ok", (await Post(writer, "/AdminArea/Afat/SendAfat", send)).GetProperty("status").GetString());
             using (var context = _app.NewContext())
             {

@@ -172,6 +172,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ReferallAbyari(int AbyariID, string SelectedUserToRefer, string mainUserId, string Description, string getjobsChartID)
         {
             List<TreeViewModel> selectedNodes;

@@ -267,6 +267,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ReciveAbyari(int AbyariID, string SelectedUserToRefer, string mainUserId, string Description, string userJobId)
         {
             try

@@ -146,6 +146,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ReciveStatusAbyari(int IDStatusAbyari, string SelectedUserToRefer, string mainUserId, string Description, string userJobId)
         {
             try

@@ -629,6 +629,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult SendAbyari(
            int getIDAbyaei,
            string getSelectedUserToSent,

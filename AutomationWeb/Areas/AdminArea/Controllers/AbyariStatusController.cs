@@ -218,6 +218,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult SaveMohasebat(string getMonth, string getYear, string getDateAz, string getDateTa, int getOpertionChartID, int AbyariId, int getIDCodeHazine, int getIDPeymankar, string getDesc, string getNumber, string matrix)
         {
             try
@@ -359,6 +360,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult AbyariStatusSend(int getIDStatusAbyaei, string getDesc, string getSelectedUserToSent, byte AbyariType, int mainUserId)
         {
             try

@@ -111,6 +111,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ReferAbyariStatus(int IDStatusAbyari, string SelectedUserToRefer, string mainUserId, string Description, string getjobsChartID)
         {
 

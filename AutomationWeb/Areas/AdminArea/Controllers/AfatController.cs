@@ -635,6 +635,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             return PartialView("_ReferAfat");
         }
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult SendAfat(int getAfatID, string getSelectedUserToSent, byte KeshtType, int mainUserId, string gettxtdescription)
         {
             try

@@ -161,6 +161,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             return PartialView("_ReferAfat");
         }
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ReferallAfat(int AfatID, string SelectedUserToRefer, int jobid_recive, string mainUserId, string Description, string getjobsChartID)
         {
             #region ParameterConvert

@@ -152,6 +152,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
         }
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ReciveAfat(int AfatID, string SelectedUserToRefer, string mainUserId, string Description, string userJobId)
         {
 

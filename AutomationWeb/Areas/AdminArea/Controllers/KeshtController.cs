@@ -730,6 +730,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult SendKesht(int getIDKesht, string getSelectedUserToSent,
                                                         byte KeshtType, int mainUserId, string gettxtdescription)
         {

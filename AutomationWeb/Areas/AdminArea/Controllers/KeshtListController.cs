@@ -124,6 +124,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             return PartialView("_ReferKesht");
         }
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ReferallKesht(int KeshtID, string SelectedUserToRefer, int jobid_recive, string mainUserId, string Description, string getjobsChartID)
         {
             try

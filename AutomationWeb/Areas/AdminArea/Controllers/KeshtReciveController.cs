@@ -148,6 +148,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ReciveKesht(int KeshtID, string SelectedUserToRefer, string mainUserId, string Description, string userJobId)
         {
             try

@@ -172,6 +172,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
 
 		[HttpPost]
+		[ValidateAntiForgeryToken]
 		public IActionResult ReferallLetter(int LetterID,string SelectedUserToRefer, string mainUserId,string Description)
 		{
 

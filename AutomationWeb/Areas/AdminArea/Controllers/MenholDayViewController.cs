@@ -309,6 +309,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
         #region Ajax ارسال منهول
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult SendMenhol(int getIDMenholDayView, string getSelectedUserToSent, byte KeshtType, int mainUserId, string gettxtdescription)
         {
             try

@@ -144,6 +144,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ReferallMenhol(int IDMenholDayView, string SelectedUserToRefer, int jobid_recive,string mainUserId,string Description, string getjobsChartID)
         {
             try

@@ -162,6 +162,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             return PartialView("_ReciveMenhol");
         }
         [HttpPost]
+        [ValidateAntiForgeryToken]
 
         public IActionResult ReciveMenhol(int IDMenholDayView, string SelectedUserToRefer, string mainUserId, string Description, string userJobId)
         {

@@ -166,6 +166,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ReferallLetter(int LetterID, string SelectedUserToRefer, string mainUserId, string Description)
         {
             try

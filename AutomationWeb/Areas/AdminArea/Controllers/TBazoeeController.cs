@@ -466,6 +466,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult SendTBazoee(int getTBazoeeID, string getSelectedUserToSent, byte KeshtType, int mainUserId, string gettxtdescription)
         {
             try

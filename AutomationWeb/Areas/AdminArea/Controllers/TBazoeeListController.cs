@@ -201,6 +201,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             return PartialView("_ReferTBazoee");
         }
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ReferallTBazoee(int TBazoeeID, string SelectedUserToRefer, int jobid_recive, string mainUserId, string Description, string getjobsChartID)
         {
             try

@@ -195,6 +195,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
             return PartialView("_ReciveTBazoee");
         }
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ReciveTBazoee(int TBazoeeID, string SelectedUserToRefer, string mainUserId,
             string Description, string userJobId)
         {

@@ -665,6 +665,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
         }
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult SendTaheeGhalameh(int getIDGhlameh, string getSelectedUserToSent, byte GhalamehType, int mainUserId, string gettxtdescription)
         {
             try

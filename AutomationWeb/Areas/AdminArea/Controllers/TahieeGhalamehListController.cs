@@ -164,6 +164,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
         }
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ReferallGalameh(int GalamehID, string SelectedUserToRefer, int jobid_recive,string mainUserId, string Description, string getjobsChartID)
         {
             try

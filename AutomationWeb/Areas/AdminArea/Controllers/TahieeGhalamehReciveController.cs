@@ -177,6 +177,7 @@ namespace AutomationWeb.Areas.AdminArea.Controllers
 
 
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public IActionResult ReciveGalameh(int GalamehID, string SelectedUserToRefer, string mainUserId, string Description, string userJobId)
         {
             try
