@@ -289,48 +289,48 @@ namespace AutomationWeb.DataModelLayer.ViewModels
         public int? Royeshi4 { get; set; }
 
         /// <summary>
-        /// The name fields carry the digit-first pattern, so a name that starts with a letter fails
-        /// validation.
+        /// The name fields take text of at most nine characters without a backslash, slash, colon,
+        /// asterisk, semicolon or parenthesis.
         /// </summary>
         [Display(Name = "نام مزرعه")]
         [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [RegularExpression("^[^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string NameAlafHarz1 { get; set; }
         [Display(Name = "فرم رویشی1")]
         [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [RegularExpression("^[^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string NameRoyeshi1 { get; set; }
         [Display(Name = "نوع علف هرز2 ")]
         [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [RegularExpression("^[^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string NameAlafHarz2 { get; set; }
         [Display(Name = "فرم رویشی2")]
         [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [RegularExpression("^[^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string NameRoyeshi2 { get; set; }
         [Display(Name = "نوع علف هرز3 ")]
         [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [RegularExpression("^[^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string NameAlafHarz3 { get; set; }
         [Display(Name = "فرم رویشی3")]
         [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [RegularExpression("^[^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string NameRoyeshi3 { get; set; }
         [Display(Name = "نوع علف هرز4 ")]
         [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [RegularExpression("^[^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string NameAlafHarz4 { get; set; }
         [Display(Name = "فرم رویشی4")]
         [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [RegularExpression("^[^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string NameRoyeshi4 { get; set; }
         [Display(Name = "نوع کنترل")]
         [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [RegularExpression("^[^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string NoeeKontrol { get;  set; }
         [Display(Name = "نوع ادوات")]
         [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [RegularExpression("^[^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string NoeeAdavat { get; set; }
         /// <summary>
         /// Count fields are int and the hectare fields are float. Validation formats the number as

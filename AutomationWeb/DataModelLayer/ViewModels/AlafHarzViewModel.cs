@@ -9,11 +9,11 @@ namespace AutomationWeb.DataModelLayer.ViewModels
     {
         public int AlafID { get; set; }
         /// <summary>
-        /// The name must start with a digit, be at least two characters long and be at most nine.
+        /// The name must be at least one character long and at most nine.
         /// </summary>
         [Display(Name = "نام علف هرز")]
         [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression("^[0-9][^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [RegularExpression("^[^\\\\/:*;\\\\)\\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string AlafName { get; set; }
         public string AlafDetails { get; set; }
         public int AlafLevel { get; set; }

@@ -85,7 +85,7 @@ namespace AutomationWeb.DataModelLayer.ViewModels
 
         [Display(Name = "نوع ادوات")]
         [MaxLength(9, ErrorMessage = "  [0] رقم باشد")]
-        [RegularExpression(@"^[0-9][^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
+        [RegularExpression(@"^[^\\/:*;\\)\(]+$", ErrorMessage = "کاربر گرامی از کاراکترهای غیرمجاز استفاده نکنید")]
         public string NoeeAdavat { get; set; }
         /// <summary>
         /// Receiver and sender names held as plain strings, apart from the structured sender and
